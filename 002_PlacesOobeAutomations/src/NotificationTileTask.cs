@@ -1,0 +1,34 @@
+using System;
+using Windows.ApplicationModel.Background;
+using Windows.Storage;
+using Windows.UI.Notifications;
+using Places.Tapas.UI.Common.Net;
+using Places.Tapas.UI.Notifications;
+
+namespace Places.Oobe.Automations
+{
+    public sealed class NotificationTileTask : IBackgroundTask
+    {
+        public async void Run(IBackgroundTaskInstance taskInstance)
+        {
+            // The deferral keeps the task alive past the first await; without it the system may
+            // end the task before the channel opens. Complete is only reached if nothing earlier
+            // throws.
+            BackgroundTaskDeferral _deferral = taskInstance.GetDeferral();
+            if (Utils.HasInternetAccess())
+            {
+                string channelServiceUrl = ApplicationData.Current.LocalSettings.Values["NotificationUrl"] as string;
+                // A missing setting or a non-string value gives null, so the default address is
+                // used.
+                if (string.IsNullOrEmpty(channelServiceUrl))
+                {
+                    channelServiceUrl = "http://notifications.service.example/";
+                }
+                await ChannelManager.OpenChannel(channelServiceUrl + "NotificationService.svc");
+            }
+            // Runs even when offline.
+            TileUpdateManager.CreateTileUpdaterForApplication().EnableNotificationQueue(enable: true);
+            _deferral.Complete();
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Places.Framework.Model;
+
+namespace Places.Tapas.UI.Model
+{
+    /// <summary>
+    /// Routes each content section to its loader on the DataService base; sections with no loader
+    /// yield an empty result rather than failing.
+    /// </summary>
+    public class ChannelDataService : DataService
+    { 
+        /// <summary>
+        /// Loads the other items of the channel the given item belongs to. Only games, music,
+        /// books, video and radio are handled; any other section returns an empty sequence.
+        /// </summary>
+        public Task<IEnumerable<HubItem>> GetChannelItemsExcept(HubItem item)
+        {
+            switch (item.DetailPlaceType)
+            {
+                case Place.Games:
+                    return GetGamesExcept(item);
+                case Place.Music:
+                    return GetMusicExcept(item);
+                case Place.Books:
+                    return GetBooksExcept(item);
+                case Place.Video:
+                    return GetVideoExcept(item);
+                case Place.Radio:
+                    return GetAupeoExcept(item);
+                default:
+                    return Task.FromResult(Enumerable.Empty<HubItem>());
+            }
+        }
+
+        /// <summary>
+        /// Resolves the section from a content type first, so an unmapped type throws
+        /// NotSupportedException before any loading starts.
+        /// </summary>
+        public Task<IEnumerable<ChannelGroup<HubItem>>> GetChannelItems(Type type, object theme)
+        {
+            var place = PlacesThemeTypesConverter.GetPlaceByType(type);
+            return GetChannelItems(place, theme);
+        }
+
+        /// <summary>
+        /// Radio and Search have no case here and fall through to an empty group list, even though
+        /// the converter maps types to both.
+        /// </summary>
+        public Task<IEnumerable<ChannelGroup<HubItem>>> GetChannelItems(Place place, object theme)
+        {
+            switch (place)
+            {
+                case Place.Games:
+                    return GetGames(theme);
+                case Place.Music:
+                    return GetMusic(theme);
+                case Place.MyMusic:
+                    return GetMyMusic(theme);
+                case Place.Books:
+                    return GetBooks(theme);
+                case Place.Video:
+                    return GetVideo(theme);
+                case Place.Software:
+                    return GetSoftware(theme);
+                case Place.Products:
+                    return GetProducts(theme);
+                case Place.Support:
+                    return GetSupports(theme);
+                case Place.Services:
+                    return GetServices(theme);
+                case Place.Forecast:
+                    return GetForecast(theme);
+                default:
+                    return Task.FromResult(Enumerable.Empty<ChannelGroup<HubItem>>());
+            }
+        }
+
+        public async Task<IEnumerable<HubItem>> GetChannelFlatItems(Type type, object theme)
+        {
+            var place = PlacesThemeTypesConverter.GetPlaceByType(type);
+            return await GetChannelFlatItems(place, theme);
+        }
+
+        /// <summary>
+        /// Flattens all groups into one sequence in group order. SelectMany runs lazily, so a null
+        /// Items on any group throws only when the result is enumerated.
+        /// </summary>
+        public async Task<IEnumerable<HubItem>> GetChannelFlatItems(Place place, object theme)
+        {
+            var result = await GetChannelItems(place, theme);
+            return result.SelectMany(cg => cg.Items, (cg, hi) => hi);
+        }
+    }
+}

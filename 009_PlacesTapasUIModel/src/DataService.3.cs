@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Places.Framework.BusinessLogic;
+using Places.Framework.BusinessLogic.Channel;
+using Places.Framework.Model;
+using Places.Framework.BusinessLogic.ConfigurationOperation;
+using Places.Framework.BusinessLogic.ConfigurationOperation.iFareDecodingProfileOperation;
+using Places.Framework.BusinessLogic.ConfigurationOperation.ProviderOperation;
+using Windows.ApplicationModel.Resources;
+
+namespace Places.Tapas.UI.Model
+{
+	public partial class DataService
+	{
+
+		/// <summary>
+		/// Builds the home screen groups: a spotlight group first, then one group per available
+		/// place, in a fixed order, leaving out groups without items.
+		/// </summary>
+		public async Task<IEnumerable<ChannelGroup<Channel>>> GetChannelsForHome()
+        {
+            // The device is registered before any channel request is started.
+            await RegisterDevice();
+            var Channel = new Channel();
+            var stringResources = new ResourceLoader();
+            var availablePlaces = await AvailabePlaces();
+            #region Looking existence of places and descions about extracting channels
+			// A task stays null when its place is not in availablePlaces. Only ForecastHome is
+			// always started.
+			Task<ResponseDocument<ChannelsResponse>> MusicHomeTask = null,
+			SoftwareHomeTask = null,
+			DealsHomeTask = null,
+			ServiceHomeTask = null,
+			VideoHomeTask = null,
+			BooksHomeTask = null,
+			GameHomeTask = null,
+			SupportHomeTask = null,
+			TopPicksHomeTask = null,
+			ForecastHome = null;
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SUPPORT) != null)
+            {
+				SupportHomeTask = Channel.GetSupportChannelsForHome();
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.STORE_PRODUCT) != null)
+            {
+                DealsHomeTask = Channel.GetProductChannelsForHome();
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.MUSIC) != null)
+            {
+                MusicHomeTask = Channel.GetMusicChannelsForHome();
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SOFTWARE) != null)
+            {
+                SoftwareHomeTask = Channel.GetSoftwareChannelsForHome();
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SERVICE) != null)
+            {
+                ServiceHomeTask = Channel.GetServiceChannelsForHome();
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.VIDEO) != null)
+            {
+                VideoHomeTask = Channel.GetVideoChannelsForHome();
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.BOOK) != null)
+            {
+                BooksHomeTask = Channel.GetBookChannelsForHome();
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.GAME) != null)
+            {
+                GameHomeTask = Channel.GetGameChannelsForHome();
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.TOP_DEALS) != null)
+            {
+                TopPicksHomeTask = Channel.GetTopPicksChannelsForHome();
+            }
+            // The forecast is requested for every user, with no place check, so the Forecast
+            // spotlight entry always has a task behind it.
+            ForecastHome = Channel.GetForecastChannelForHome();
+            #endregion
+            #region Requesting
+
+			TaskList<ResponseDocument<ChannelsResponse>> tasks = new TaskList<ResponseDocument<ChannelsResponse>>();
+			// The tasks array may hold null entries for places the user cannot see.
+			tasks.AddTask(new Task<ResponseDocument<ChannelsResponse>>[] {  MusicHomeTask,   
+                                                                            VideoHomeTask, 
+                                                                            GameHomeTask,
+                                                                            BooksHomeTask,
+                                                                            SoftwareHomeTask,
+                                                                            DealsHomeTask,
+                                                                            SupportHomeTask,
+                                                                            ServiceHomeTask,
+                                                                            TopPicksHomeTask,
+                                                                            ForecastHome});
+
+			// Every task is awaited here, so the Result reads further down return at once instead
+			// of blocking the UI thread.
+			await Task.WhenAll(tasks.Tasks.ToArray());
+
+            #endregion
+            #region Setting up topsports channel
+
+            // The spotlight group comes first in the returned list and combines an entry from each
+            // place.
+            ChannelGroup<Channel> groupTopSports = new ChannelGroup<Channel>()
+            {
+                Channel = Framework.Model.ChannelsType.TOPSPORTS,
+                Place = Framework.Model.Place.Topsport,
+                GroupName = stringResources.GetString("_ChannelSpotlightPlaces")
+            };
+
+            // Item order sets the display order, with Welcome always first. Create may receive a
+            // null task for a place the user cannot see.
+            groupTopSports.Items = new[] {
+                                        await CreateWelcome(),  //Welcome
+                                        Create(stringResources.GetString("SpotlightMusic"),                Framework.Model.Place.MUSIC,            MusicHomeTask       ),  // Music
+                                        Create(stringResources.GetString("SpotlightGames"),                Framework.Model.Place.GAME,             GameHomeTask        ),  // Games
+                                        Create(stringResources.GetString("SpotlightBooks"),                Framework.Model.Place.BOOK,             BooksHomeTask       ),  // Books
+                                        Create(stringResources.GetString("SpotlightVideo"),                Framework.Model.Place.VIDEO,            VideoHomeTask       ),  // Video
+                                        Create(stringResources.GetString("SpotlightSoftware"),             Framework.Model.Place.SOFTWARE,         SoftwareHomeTask),  // Software
+                                        Create(stringResources.GetString("SpotlightSupport"),              Framework.Model.Place.SUPPORT,          SupportHomeTask     ),  // Support
+                                        Create(stringResources.GetString("SpotlightDeals"),                Framework.Model.Place.STORE_PRODUCT,    DealsHomeTask       ),  // Deals
+                                        Create(stringResources.GetString("SpotlightService"),              Framework.Model.Place.SERVICE,          ServiceHomeTask     ),  // Services
+                                        Create(stringResources.GetString("SpotlightForecast"),             Framework.Model.Place.WEATHER,          ForecastHome        )}; // Forecast
+
+            // Hidden spotlight entries are removed here. Where is lazy, so the filter runs again
+            // each time Items is enumerated.
+            groupTopSports.Items = groupTopSports.Items.Where(o => o.Hidden == false);
+
+            ChannelGroup<Channel> top = groupTopSports;
+            #endregion
+
+            #region Requesting
+            List<ChannelGroup<Channel>> chanelGroups = new List<ChannelGroup<Channel>>()
+                                                    {
+                                                        top
+                                                    };
+	        // Each group reads its task's Result only under the same place check that started the
+	        // request, because a task for a place the user may not see stays null. Keep these
+	        // checks matched with the ones above when adding or removing a place.
+	        if (availablePlaces.Find(o => o.Place == Framework.Model.Place.TOP_DEALS) != null)
+                chanelGroups.Add(LoadGroup(TopPicksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelTopPicks"), Framework.Model.Place.TOP_DEALS));
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SUPPORT) != null)
+                chanelGroups.Add(LoadGroup(SupportHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSupportPlaces"), Framework.Model.Place.SUPPORT));
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.STORE_PRODUCT) != null)
+                chanelGroups.Add(LoadGroup(DealsHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelProdPlaces"), Framework.Model.Place.STORE_PRODUCT));
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.MUSIC) != null)
+            {
+                ChannelGroup<Channel> GrpMusic = LoadGroup(MusicHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelMusicPlaces"), Framework.Model.Place.MUSIC);
+                // Providers are awaited one group at a time after all channel requests have
+                // finished, so each provider call adds to the total load time.
+                GrpMusic.Providers = await ProvidersForPlaces(Framework.Model.Place.MUSIC);
+                chanelGroups.Add(GrpMusic);
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SOFTWARE) != null)
+            {
+                ChannelGroup<Channel> GrpSoftware = LoadGroup(SoftwareHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSoftsPlaces"), Framework.Model.Place.SOFTWARE);
+                GrpSoftware.Providers = await ProvidersForPlaces(Framework.Model.Place.SOFTWARE);
+                chanelGroups.Add(GrpSoftware);
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SERVICE) != null)
+                chanelGroups.Add(LoadGroup(ServiceHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelServicesPlaces"), Framework.Model.Place.SERVICE));
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.VIDEO) != null)
+            {
+                ChannelGroup<Channel> GrpVideo = LoadGroup(VideoHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelVideoPlaces"), Framework.Model.Place.VIDEO);
+                GrpVideo.Providers = await ProvidersForPlaces(Framework.Model.Place.VIDEO);
+                chanelGroups.Add(GrpVideo);
+            }
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.BOOK) != null)
+            {
+                ChannelGroup<Channel> GrpBooks = LoadGroup(BooksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelBookPlaces"), Framework.Model.Place.BOOK);
+                GrpBooks.Providers = await ProvidersForPlaces(Framework.Model.Place.BOOK);
+                chanelGroups.Add(GrpBooks);
+            }
+            // Games is the only group that also checks the task, its result, the response and the
+            // channel list for null before building. A failed or empty games reply simply leaves
+            // the group out.
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.GAME) != null && GameHomeTask != null && GameHomeTask.Result != null && GameHomeTask.Result.Response != null && GameHomeTask.Result.Response.Channels != null)
+            {
+                ChannelGroup<Channel> GrpGames = LoadGroup(GameHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelGamePlaces"), Framework.Model.Place.GAME);
+                GrpGames.Providers = await ProvidersForPlaces(Framework.Model.Place.GAME);
+                chanelGroups.Add(GrpGames);
+            }
+            #endregion
+            // Groups that are null or have no items are dropped. This can remove the spotlight
+            // group too, when every entry in it is hidden.
+            return chanelGroups.Where(o => o != null && o.Items != null && o.Items.Count() > 0);
+        }
+	}
+}

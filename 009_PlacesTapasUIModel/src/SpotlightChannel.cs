@@ -1,0 +1,48 @@
+using Places.Framework.Model;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+
+namespace Places.Tapas.UI.Model
+{
+    [DataContract(Name="spotlight")]
+    public class SpotlightChannel : Channel
+    {
+        [DataMember]
+        public IEnumerable<Channel> Spotlights { get; set; }
+
+        public SpotlightChannel(Framework.Model.Place place, IEnumerable<Channel> spotlighItems)
+		{
+            // Runs before Place is set, so the filter works from the argument, not the property.
+            FilterSpotlight(place, spotlighItems);
+            Place        = place;
+            IsSpotlight = true;
+		}
+
+        void FilterSpotlight(Framework.Model.Place place, IEnumerable<Channel> spotLighItems)
+        {
+            // Only the listed places keep their spotlight channels; every other place gets an
+            // empty array.
+            switch (place)
+            {
+                case Framework.Model.Place.NewRelease:
+                case Framework.Model.Place.TopArtist:
+                case Framework.Model.Place.TopAlbum:
+                case Framework.Model.Place.TopTrack:
+                case Framework.Model.Place.TopRecommendedAlbum:
+                case Framework.Model.Place.TopRecommendedArtist:
+                case Framework.Model.Place.TopRecommendedTrack:
+                case Framework.Model.Place.NewReleaseAlbum:
+                case Framework.Model.Place.TopCollectionTrack:
+                    // ToArray copies the sequence once, so later changes to the source do not show
+                    // through, and a null source throws here.
+                    Spotlights = spotLighItems.ToArray();
+                    break;
+
+                default:
+                    Spotlights = Enumerable.Empty<Channel>().ToArray();
+                    break;
+            }
+        }
+    }
+}

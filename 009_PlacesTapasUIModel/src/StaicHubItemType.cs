@@ -1,0 +1,12 @@
+namespace Places.Tapas.UI.Model
+{
+    /// <summary>
+    /// Kinds of fixed tiles; member names are used as they stand.
+    /// </summary>
+    public enum StaicHubItemType
+    {
+        MyPlayListStaticTile,
+        MyMusicStaticTile,
+        LoginAndContinueStaticTyle
+    }
+}

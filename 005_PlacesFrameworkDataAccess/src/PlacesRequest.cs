@@ -90,10 +90,10 @@ namespace Places.Framework.DataAccess
                 return;
             IClientDal dal = new ClientJsonDal();
             ResponseDocument<Model.Client.ClientResponse> doc =
-                await dal.Register(ClientType.Mobile, 
+                await dal.Register(ClientType.Device, 
                     "tapas_" + Settings.DeviceModel, 
-                    Guid.NewGuid().ToString(), Platform.None);
-            if (!ResponseStatusType.Success.Equals(doc.Response.Status) || 
+                    Guid.NewGuid().ToString(), Platform.Tapas);
+            if (!ResponseStatusType.Ok.Equals(doc.Response.Status) || 
                 doc.Response.Client == null)
                 return;
             Settings.Key = doc.Response.Client.Key;
@@ -159,7 +159,7 @@ namespace Places.Framework.DataAccess
             if (response == null)
                 return false;
 
-            if (!ResponseStatusType.Failure.Equals(response.Status))
+            if (!ResponseStatusType.Error.Equals(response.Status))
                 return false;
 
             ErrorsList errors = response.Errors;
@@ -187,7 +187,7 @@ namespace Places.Framework.DataAccess
             // A T not derived from Response is returned without a status or errors.
             if (response != null)
             {
-                response.Status = ResponseStatusType.Failure;
+                response.Status = ResponseStatusType.Error;
                 response.Errors = new ErrorsList();
                 response.Errors.Errors = new List<Model.Error>();
                 response.Errors.Errors.Add(new Error()

@@ -80,7 +80,7 @@ namespace Places.Framework.BusinessLogic.Book
             // the fields.
             try
             {
-                if (transactionType == TrackingTransactionType.PURCHASE) //Purhcased
+                if (transactionType == TrackingTransactionType.basket_add) //Purhcased
                 {
 					 comercialTrackParams[TrackingData.AUTHORS] = book.Authors.Count() > 0 ? book.Authors.FirstOrDefault() : "";
 					 comercialTrackParams[TrackingData.ID] = book.Id;
@@ -93,7 +93,7 @@ namespace Places.Framework.BusinessLogic.Book
 					 comercialTrackParams[TrackingData.PRICE] = book.Prices.Count() > 0 ? String.Format(CultureInfo.InvariantCulture, "{0}", book.Prices.FirstOrDefault().Value) : "";
                     
                 }
-				else if(transactionType == TrackingTransactionType.VIEW) //View detail
+				else if(transactionType == TrackingTransactionType.detail) //View detail
 				{
 					 comercialTrackParams[TrackingData.AUTHORS] = book.Authors.Count() > 0 ? book.Authors.FirstOrDefault() : "";
 					 comercialTrackParams[TrackingData.ID] = book.Id;

@@ -177,8 +177,8 @@ namespace Places.Framework.BusinessLogic.Channel
                 ResponseDocument<ForecastResponse> response = await helper.GetForecastResponse(false);
 
                 ForecastChannel forecastChannel = new ForecastChannel();
-                forecastChannel.Place = Model.Place.Home;
-                forecastChannel.Provider = Model.Provider.Bing;
+                forecastChannel.Place = Model.Place.Weather;
+                forecastChannel.Provider = Model.Provider.AccuWeather;
                 // The image name is the icon index followed by .png under the base path, so an
                 // IconIndex of 12 gives BaseForecastImagePath + "12.png".
                 forecastChannel.ImageUrl = ForecastHelper.BaseForecastImagePath + response.Response.Forecast.CurrentConditions.IconIndex + ".png";
@@ -192,7 +192,7 @@ namespace Places.Framework.BusinessLogic.Channel
                 // The response is built only after every forecast field has been read, so a
                 // success status is set only when the forecast channel was filled in.
                 responseDocument.Response = new ChannelsResponse();
-                responseDocument.Response.Status = ResponseStatusType.Success;
+                responseDocument.Response.Status = ResponseStatusType.Ok;
                 responseDocument.Response.Channels = new ChannelsResponsePage();
                 responseDocument.Response.Channels.Channels = new List<Model.Channel>();
                 // The page always holds exactly one channel, the forecast.

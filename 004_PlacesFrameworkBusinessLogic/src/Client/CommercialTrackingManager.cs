@@ -20,6 +20,9 @@ namespace Places.Framework.BusinessLogic.Client
     using Book = Places.Framework.Model.Book.Book;
     using Game = Places.Framework.Model.Game.Game;
     using Video = Places.Framework.Model.Video.Video;
+    using Service = Places.Framework.Model.Service.Service;
+    using Product = Places.Framework.Model.Product.Product;
+    using Artist = Places.Framework.Model.Radio.Artist;
 
     public class CommercialTrackingManager
     {
@@ -75,11 +78,11 @@ namespace Places.Framework.BusinessLogic.Client
                 }
                 else if (type == typeof(Application))
                 {
-                    place = Place.Software;
+                    place = Place.App;
                 }
                 // Every path reaches here, so one Load event is sent per call even when the type
                 // matched no section.
-                await TrackAction(place, null, TrackingTransactionType.Load, null, null);
+                await TrackAction(place, null, TrackingTransactionType.PlaceLoad, null, null);
             }
             catch (Exception) {}
         }
@@ -94,7 +97,7 @@ namespace Places.Framework.BusinessLogic.Client
             {
                 var dict = new Dictionary<string, string>();
                 dict[TrackingData.VERSION] = version;
-                await TrackAction(null, null, TrackingTransactionType.VersionControl, null, dict);
+                await TrackAction(null, null, TrackingTransactionType.TapasLoad, null, dict);
             }
             catch (Exception) {}
 
@@ -109,16 +112,16 @@ namespace Places.Framework.BusinessLogic.Client
         {
             try
             {
-                var provider = Provider.None;
-                var transactionType = TrackingTransactionType.View;
-                var resource = TrackingResourceType.Unknown;
+                var provider = Provider.Unknown;
+                var transactionType = TrackingTransactionType.detail;
+                var resource = TrackingResourceType.None;
                 var transactionData = new Dictionary<string, string>();
                 Place? place = null;
                 if (detailItem is Release)
                 {
                     Release release = detailItem as Release;
                     provider = release.Provider;
-                    resource = TrackingResourceType.Music;
+                    resource = TrackingResourceType.Release;
                     // The item builds its own payload for the View transaction type; it replaces
                     // the empty dictionary created above.
                     transactionData = release.CommercialTrackInfo(transactionType);
@@ -186,7 +189,7 @@ namespace Places.Framework.BusinessLogic.Client
         /// <summary>
         /// A null item throws on item.Name, and the catch below swallows it, so nothing is sent.
         /// </summary>
-        public static async Task TrackTopPicksClick(Channel item)
+        public static async Task TrackTopPicksClick(Model.Channel item)
         {
             try
             {

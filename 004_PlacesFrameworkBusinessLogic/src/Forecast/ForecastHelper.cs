@@ -50,7 +50,7 @@ namespace Places.Framework.BusinessLogic.Forecast
                 // Only a successful response replaces the cache and restarts the five minute
                 // window, so failures return the previous forecast, or null if none was ever
                 // cached.
-                if (responseDocument.Response.Status == ResponseStatusType.OK)
+                if (responseDocument.Response.Status == ResponseStatusType.Ok)
                 {
                     Forecast = responseDocument.Response;
                     // 300 seconds gives a five minute lifetime, e.g. a fetch at 10:00:00 is reused
@@ -75,7 +75,7 @@ namespace Places.Framework.BusinessLogic.Forecast
             ResponseDocument<ForecastLocationsResponse> responseDocument = await dal.GetLocations(location);
 
             // Any status other than OK yields an empty list instead of null.
-            if (responseDocument.Response.Status == ResponseStatusType.OK)
+            if (responseDocument.Response.Status == ResponseStatusType.Ok)
                 return responseDocument.Response.LocationList.Location;
             return new List<ForecastLocation>();
         }

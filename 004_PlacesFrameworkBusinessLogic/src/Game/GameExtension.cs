@@ -4,12 +4,13 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Places.Framework.Model;
 using Places.Framework.Model.Game;
-using Places.Framework.Model.Media;
 using Places.Framework.DataAccess.Game;
 using System.Globalization;
 
 namespace Places.Framework.BusinessLogic.Game
 {
+    using Game = Places.Framework.Model.Game.Game;
+
     /// <summary>
     /// Class <see cref="GameExtension"/> extends the <see cref="Game"/> class with game operations.
     /// </summary>
@@ -85,7 +86,7 @@ namespace Places.Framework.BusinessLogic.Game
             try 
             { 
                 // A reservation also records the currency and price of the first entry in Prices.
-                if (transactionType == TrackingTransactionType.Reservation)
+                if (transactionType == TrackingTransactionType.basket_add)
                 {
                     values[TrackingData.ID] = game.Id;
                     values[TrackingData.ITEM_NAME] = game.Name ;
@@ -96,7 +97,7 @@ namespace Places.Framework.BusinessLogic.Game
                     // culture, e.g. 4.99 instead of 4,99.
                     values[TrackingData.PRICE] = game.Prices.Count() > 0 ? String.Format(CultureInfo.InvariantCulture, "{0}", game.Prices.FirstOrDefault().Value) : "";
                 }
-                else if (transactionType == TrackingTransactionType.Review)
+                else if (transactionType == TrackingTransactionType.detail)
                 {
                     values[TrackingData.ID] = game.Id;
                     values[TrackingData.ITEM_NAME] = game.Name;

@@ -17,7 +17,7 @@ namespace Places.Framework.BusinessLogic.Music
         {
             var releaseDal = new MyMusicJsonDal();
             var response = await releaseDal.LockerUserLibraryByRelease(page, pageSize);
-            if (ResponseStatusType.SUCCESS.Equals(response.Response.Status))
+            if (ResponseStatusType.Ok.Equals(response.Response.Status))
             {
                 return response;
             }
@@ -27,7 +27,7 @@ namespace Places.Framework.BusinessLogic.Music
                 // own response, including any error details, is thrown away.
                 var error = new ResponseDocument<ReleasesResponse>();
                 error.Response = new ReleasesResponse();
-                error.Response.Status = ResponseStatusType.FAILED;
+                error.Response.Status = ResponseStatusType.Error;
                 return error;
             }
         }
@@ -63,7 +63,7 @@ namespace Places.Framework.BusinessLogic.Music
                 // latest page. A failed or empty page exits early and keeps whatever was already
                 // collected, so Tracks may end up partial or empty.
                 response = await ReleaseExtension.GetDetails(release, currentPage++, 100);
-                if (ResponseStatusType.SUCCESS.Equals(response.Response.Status)
+                if (ResponseStatusType.Ok.Equals(response.Response.Status)
                     && response.Response.Tracks != null
                     && response.Response.Tracks.Tracks != null)
                 {
@@ -83,14 +83,14 @@ namespace Places.Framework.BusinessLogic.Music
         public async static Task<ResponseDocument<ReleasesResponse>> GetYearChart(this Release release, int page, int pageSize)
         {
             var releaseDal = new ReleaseJsonDal();
-            var response = await releaseDal.Chart(Period.YEAR, page, pageSize);
+            var response = await releaseDal.Chart(Period.Year, page, pageSize);
             return response;
         }
 
         public async static Task<ResponseDocument<ReleasesResponse>> GetWeekChart(this Release release, int page, int pageSize)
         {
             var releaseDal = new ReleaseJsonDal();
-            var response = await releaseDal.Chart(Period.WEEK, page, pageSize);
+            var response = await releaseDal.Chart(Period.Week, page, pageSize);
             return response;
         }
 
@@ -99,7 +99,7 @@ namespace Places.Framework.BusinessLogic.Music
             var releases = new List<Release>();
             var tagDal = new TagJsonDal();
             var tags = await tagDal.GetTags();
-            if (ResponseStatusType.SUCCESS.Equals(tags.Response.Status))
+            if (ResponseStatusType.Ok.Equals(tags.Response.Status))
             {
                 var releaseDal = new ReleaseJsonDal();
                 foreach (var tag in tags.Response.Tags.Tags)
@@ -107,7 +107,7 @@ namespace Places.Framework.BusinessLogic.Music
                     // Only the first release of each tag is used. The request asks for two per
                     // tag, but only index 0 is read.
                     var releasesInTag = await releaseDal.GetTop(tag.Id, 1, 2);
-                    if (ResponseStatusType.SUCCESS.Equals(releasesInTag.Response.Status) 
+                    if (ResponseStatusType.Ok.Equals(releasesInTag.Response.Status) 
                         && releasesInTag.Response.Releases.TotalItems > 0)
                     {
                         releases.Add(releasesInTag.Response.Releases.Releases[0]);
@@ -129,7 +129,7 @@ namespace Places.Framework.BusinessLogic.Music
             var releases = new List<Release>();
             var tagDal = new TagJsonDal();
             var tags = await tagDal.GetTags();
-            if (ResponseStatusType.SUCCESS.Equals(tags.Response.Status))
+            if (ResponseStatusType.Ok.Equals(tags.Response.Status))
             {
                 var releaseDal = new ReleaseJsonDal();
                 foreach (var tag in tags.Response.Tags.Tags)
@@ -137,7 +137,7 @@ namespace Places.Framework.BusinessLogic.Music
                     // Works like GetTop, but uses each tag's newest releases instead. Only the
                     // first release of each tag is kept.
                     var releasesInTag = await releaseDal.GetNew(tag.Id, 1, 2);
-                    if (ResponseStatusType.SUCCESS.Equals(releasesInTag.Response.Status)
+                    if (ResponseStatusType.Ok.Equals(releasesInTag.Response.Status)
                         && releasesInTag.Response.Releases.TotalItems > 0)
                     {
                         releases.Add(releasesInTag.Response.Releases.Releases[0]);
@@ -158,7 +158,7 @@ namespace Places.Framework.BusinessLogic.Music
             // whatever keys were already set. The caller may therefore get a partial dictionary.
             try
             {
-                if (transactionType == TrackingTransactionType.PURCHASE)
+                if (transactionType == TrackingTransactionType.basket_add)
                 {
                     info[TrackingData.RELEASE_ID] = release.Id;
                     info[TrackingData.ITEM_NAME] = release.Name;
@@ -169,7 +169,7 @@ namespace Places.Framework.BusinessLogic.Music
                     // both currency and price are empty strings.
                     info[TrackingData.PRICE] = release.Prices.Count() > 0 ? String.Format(CultureInfo.InvariantCulture, "{0}", release.Prices.FirstOrDefault().Value) : "";
                 }
-                else if (transactionType == TrackingTransactionType.NAVIGATION)
+                else if (transactionType == TrackingTransactionType.detail)
                 {
                     // Navigation tracking stores the name under RELEASE_TITLE, whereas a purchase
                     // stores it under ITEM_NAME.
@@ -192,13 +192,13 @@ namespace Places.Framework.BusinessLogic.Music
             // are tried in chart order, and the first one that gets a successful, non-empty
             // recommendation list is returned. The page and pageSize values apply to that
             // recommendation request, not to the chart.
-            var recommendedReleases = await releaseDal.Chart(Period.WEEK, 1, 20);
-            if (ResponseStatusType.SUCCESS.Equals(recommendedReleases.Response.Status))
+            var recommendedReleases = await releaseDal.Chart(Period.Week, 1, 20);
+            if (ResponseStatusType.Ok.Equals(recommendedReleases.Response.Status))
             {
                 foreach (var recommended in recommendedReleases.Response.Releases.Releases)
                 {
                     var newRecommendation = await releaseDal.GetRecommended(recommended.Id, page, pageSize);
-                    if (ResponseStatusType.SUCCESS.Equals(newRecommendation.Response.Status)
+                    if (ResponseStatusType.Ok.Equals(newRecommendation.Response.Status)
                         && newRecommendation.Response.Releases.TotalItems > 0)
                     {
                         return newRecommendation;
@@ -209,7 +209,7 @@ namespace Places.Framework.BusinessLogic.Music
             // yields any recommendations.
             var error = new ResponseDocument<ReleasesResponse>();
             error.Response = new ReleasesResponse();
-            error.Response.Status = ResponseStatusType.FAILED;
+            error.Response.Status = ResponseStatusType.Error;
             return error;
         }
 

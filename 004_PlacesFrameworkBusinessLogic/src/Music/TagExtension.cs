@@ -19,7 +19,7 @@ namespace Places.Framework.BusinessLogic.Music
             // Trimming applies only on a successful response with a non-null tag list longer than
             // pageSize; otherwise the result is returned as is. A negative or zero pageSize yields
             // an empty list.
-            if (result.Response.Status.Equals(ResponseStatusType.Success) && result.Response.Tags != null && result.Response.Tags.Tags != null && result.Response.Tags.Tags.Count() > pageSize)
+            if (result.Response.Status.Equals(ResponseStatusType.Ok) && result.Response.Tags != null && result.Response.Tags.Tags != null && result.Response.Tags.Tags.Count() > pageSize)
             {
                 result.Response.Tags.Tags = result.Response.Tags.Tags.Take(pageSize).ToList();
             }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Places.Framework.DataAccess;
-using Places.Framework.DataAccess.Ticket;
-using Places.Framework.Model.Ticket;
 using Places.Framework.Model;
 using Places.Framework.DataAccess.Music;
 using Places.Framework.Model.Music;
@@ -30,13 +28,13 @@ namespace Places.Framework.BusinessLogic.Music
             ResponseDocument<ReleasesResponse> response = await cardDal.LockerUserLibrary(page, pageSize);
             // On any non-success status, the caller gets a new document that carries only the
             // FAILURE status, with none of the data from the original response.
-            if (!ResponseStatusType.SUCCESS.Equals(response.Response.Status))
+            if (!ResponseStatusType.Ok.Equals(response.Response.Status))
             {
                 return new ResponseDocument<ReleasesResponse>
                 {
                     Response = new ReleasesResponse
                     {
-                        Status = ResponseStatusType.FAILURE
+                        Status = ResponseStatusType.Error
                     }
                 };
             }
@@ -105,7 +103,7 @@ namespace Places.Framework.BusinessLogic.Music
         {
             ITrackDal trackDal = new TrackJsonDal();
             ResponseDocument<TracksResponse> response = await trackDal.GetPrice(track.ReleaseId, track.Id);
-            if (ResponseStatusType.SUCCESS.Equals(response.Response.Status))
+            if (ResponseStatusType.Ok.Equals(response.Response.Status))
             {
                 // The first price is used only when exactly one track comes back and it has at
                 // least one price. Zero or several tracks fall through to the not-on-sale default.
@@ -132,7 +130,7 @@ namespace Places.Framework.BusinessLogic.Music
             // the first four purchase keys.
             try
             {
-                if (TrackingTransactionType.PURCHASE.Equals(transactionType))
+                if (TrackingTransactionType.basket_add.Equals(transactionType))
                 {
                     info[TrackingData.TRACK_ID] = track.Id;
                     info[TrackingData.RELEASE_ID] = track.ReleaseId;
@@ -144,7 +142,7 @@ namespace Places.Framework.BusinessLogic.Music
                     // stands in when the track has no prices.
                     info[TrackingData.PRICE] = track.Prices.Count() > 0 ? string.Format(CultureInfo.InvariantCulture, "{0}", track.Prices.FirstOrDefault().Value) : "";
                 }
-                else if (TrackingTransactionType.DISCOVER.Equals(transactionType))
+                else if (TrackingTransactionType.detail.Equals(transactionType))
                 {
                     info[TrackingData.TRACK_ID] = track.Id;
                     info[TrackingData.RELEASE_ID] = track.ReleaseId;

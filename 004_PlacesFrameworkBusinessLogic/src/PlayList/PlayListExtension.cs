@@ -20,12 +20,12 @@ namespace Places.Framework.BusinessLogic.PlayList
             IMyMusicDal myMusicDal = new MyMusicJsonDal();
             var response = await myMusicDal.UserPlayLists();
 
-            if(response.Response.Status.Equals(ResponseStatusType.SUCCESS))
+            if(response.Response.Status.Equals(ResponseStatusType.Ok))
                 return response;
 
             return new ResponseDocument<PlayListResponse>()
             {
-                Response = new PlayListResponse() { Status = ResponseStatusType.ERROR }
+                Response = new PlayListResponse() { Status = ResponseStatusType.Error }
             };
         }
 
@@ -42,7 +42,7 @@ namespace Places.Framework.BusinessLogic.PlayList
 
             // Passes when either call succeeded, so the playlist result may still be an
             // unsuccessful response here.
-            if (playListTask.Result.Response.Status == ResponseStatusType.SUCCESS || lockerTask.Result.Response.Status == ResponseStatusType.SUCCESS)
+            if (playListTask.Result.Response.Status == ResponseStatusType.Ok || lockerTask.Result.Response.Status == ResponseStatusType.Ok)
             {
                 if (playListTask.Result.Response.PlayLists.PlayLists.Count() > 0)
                 {
@@ -65,7 +65,7 @@ namespace Places.Framework.BusinessLogic.PlayList
             // Also returned when no playlist came back, even if both calls reported success.
             return new ResponseDocument<PlayListResponse>()
             {
-                Response = new PlayListResponse() { Status = ResponseStatusType.ERROR }
+                Response = new PlayListResponse() { Status = ResponseStatusType.Error }
             };
 
         }

@@ -33,7 +33,7 @@ namespace Places.Framework.BusinessLogic.Radio
             IArtistDal artistDal = new ArtistJsonDal();
             ResponseDocument<TracksResponse> result = await artistDal.GetTracks(artist.Id);
 
-            if (result.Response.Status.Equals(ResponseStatusType.SUCCESS) && result.Response.Tracks != null && result.Response.Tracks.Tracks != null)
+            if (result.Response.Status.Equals(ResponseStatusType.Ok) && result.Response.Tracks != null && result.Response.Tracks.Tracks != null)
             {
                 foreach (Track track in result.Response.Tracks.Tracks)
                 {
@@ -55,7 +55,7 @@ namespace Places.Framework.BusinessLogic.Radio
             // were set before it.
             try
             {
-                if (transactionType == TrackingTransactionType.COMMERCIAL_TRACK)
+                if (transactionType == TrackingTransactionType.basket_add)
                 {
                     trackingInfo[TrackingData.ID] = artist.Id;
                     trackingInfo[TrackingData.ARTIST_NAME] = artist.Name;
@@ -64,7 +64,7 @@ namespace Places.Framework.BusinessLogic.Radio
                     // "1.99" on every device locale.
                     trackingInfo[TrackingData.PRICE] = artist.Prices.Count() > 0 ? String.Format(CultureInfo.InvariantCulture, "{0}", artist.Prices.FirstOrDefault().Value) : "";
                 }
-                else if (transactionType == TrackingTransactionType.ACCEED_TO_MY_MOSAIC)
+                else if (transactionType == TrackingTransactionType.detail)
                 {
                     trackingInfo[TrackingData.ID] = artist.Id;
                     trackingInfo[TrackingData.ARTIST_NAME] = artist.Name;

@@ -30,7 +30,7 @@ namespace Places.Framework.BusinessLogic.Radio
 
             // Tracks are labelled only on a success status with both nested track levels present;
             // otherwise the result is returned untouched.
-            if (ResponseStatusType.Success.Equals(result.Response.Status) && result.Response.Tracks != null && result.Response.Tracks.Tracks != null)
+            if (ResponseStatusType.Ok.Equals(result.Response.Status) && result.Response.Tracks != null && result.Response.Tracks.Tracks != null)
             {
                 foreach (Track track in result.Response.Tracks.Tracks)
                 {
@@ -51,7 +51,7 @@ namespace Places.Framework.BusinessLogic.Radio
             // set are returned.
             try
             {
-                if (TrackingTransactionType.Paid == transactionType)
+                if (TrackingTransactionType.basket_add == transactionType)
                 {
                     trackInfo[TrackingData.ID] = genre.Id;
                     trackInfo[TrackingData.ARTIST_NAME] = genre.Name;
@@ -61,7 +61,7 @@ namespace Places.Framework.BusinessLogic.Radio
                     // strings.
                     trackInfo[TrackingData.PRICE] = genre.Prices.Count() > 0 ? String.Format(CultureInfo.InvariantCulture, "{0}", genre.Prices.FirstOrDefault().Value) : "";
                 }
-                else if (TrackingTransactionType.Visit == transactionType)
+                else if (TrackingTransactionType.detail == transactionType)
                 {
                     trackInfo[TrackingData.ID] = genre.Id;
                     trackInfo[TrackingData.ARTIST_NAME] = genre.Name;

@@ -42,7 +42,7 @@ namespace Places.Framework.BusinessLogic.Radio
 			var dal = new MoodJsonDal();
 			ResponseDocument<TracksResponse> GetResult = await dal.GetTracks(mood.Id);
 
-			if (GetResult.Response.Status == ResponseStatusType.Success && GetResult.Response.Tracks != null && GetResult.Response.Tracks.Tracks != null)
+			if (GetResult.Response.Status == ResponseStatusType.Ok && GetResult.Response.Tracks != null && GetResult.Response.Tracks.Tracks != null)
 			{
 				foreach (var track in GetResult.Response.Tracks.Tracks)
 				{
@@ -60,7 +60,7 @@ namespace Places.Framework.BusinessLogic.Radio
 			var dal = new MoodJsonDal();
 			ResponseDocument<TracksResponse> GetResult = await dal.GetAllMoodsTracks(genre);
 
-			if (GetResult.Response.Status == ResponseStatusType.Success && GetResult.Response.Tracks != null && GetResult.Response.Tracks.Tracks != null)
+			if (GetResult.Response.Status == ResponseStatusType.Ok && GetResult.Response.Tracks != null && GetResult.Response.Tracks.Tracks != null)
 			{
 				foreach (var track in GetResult.Response.Tracks.Tracks)
 				{

@@ -37,7 +37,7 @@ namespace Places.Framework.BusinessLogic.Radio
 
 
 			// Tracks stay unchanged when the type matches no branch or the fetch fails.
-			if (result != null && result.Response.Status == ResponseStatusType.Success && result.Response.Tracks != null && result.Response.Tracks.Tracks != null)
+			if (result != null && result.Response.Status == Model.ResponseStatusType.Ok && result.Response.Tracks != null && result.Response.Tracks.Tracks != null)
 			{
 				playableRadioItem.Tracks = result.Response.Tracks.Tracks;
 			}

@@ -59,7 +59,7 @@ namespace Places.Framework.BusinessLogic.Radio
 
             try
             {
-                if (transactionType == TrackingTransactionType.Transaction)
+                if (transactionType == TrackingTransactionType.basket_add)
                 {
                     trackInfo[TrackingData.ID] = artist.Id;
                     trackInfo[TrackingData.ARTIST_NAME] = artist.Name;
@@ -70,7 +70,7 @@ namespace Places.Framework.BusinessLogic.Radio
                     // on every device locale.
                     trackInfo[TrackingData.PRICE] = artist.Prices.Count() > 0 ? string.Format(CultureInfo.InvariantCulture, "{0}", artist.Prices.FirstOrDefault().Value) : "";
                 }
-                else if (transactionType == TrackingTransactionType.View)
+                else if (transactionType == TrackingTransactionType.detail)
                 {
                     trackInfo[TrackingData.ID] = artist.Id;
                     trackInfo[TrackingData.ARTIST_NAME] = artist.Name;

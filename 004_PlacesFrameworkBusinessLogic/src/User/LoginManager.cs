@@ -1,5 +1,6 @@
 using Places.Framework.DataAccess.User;
 using Places.Framework.Model.User;
+using Places.Framework.Model;
 using System;
 using System.Threading.Tasks;
 

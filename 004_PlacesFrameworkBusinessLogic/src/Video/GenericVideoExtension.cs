@@ -28,7 +28,7 @@ namespace Places.Framework.BusinessLogic.Video
             {
                 // Only Order adds currency and price; other transaction types than Order and Info
                 // yield an empty dictionary.
-                if (transactionType == TrackingTransactionType.Order)
+                if (transactionType == TrackingTransactionType.basket_add)
                 {
                     // With no directors the value is an empty string, not a missing key.
                     commercialInfo[TrackingData.DIRECTOR] = video.Directors.Count() > 0 ? video.Directors.FirstOrDefault() : "";
@@ -39,7 +39,7 @@ namespace Places.Framework.BusinessLogic.Video
                     commercialInfo[TrackingData.PRICE] = video.Prices.Count() > 0 ? String.Format(CultureInfo.InvariantCulture, "{0}", video.Prices.FirstOrDefault().Value) : "";
                     commercialInfo[TrackingData.TITLE] = video.Name;
                 }
-                else if (transactionType == TrackingTransactionType.Info)
+                else if (transactionType == TrackingTransactionType.detail)
                 {
                     commercialInfo[TrackingData.DIRECTOR] = video.Directors.Count() > 0 ? video.Directors.FirstOrDefault() : "";
                     commercialInfo[TrackingData.ID] = video.Id;

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Places.Framework.DataAccess.Endpoint;
 using Places.Framework.DataAccess.Endpoint.Book;
-using Places.Framework.DataAccess.Request;
 using Places.Framework.Model;
 using Places.Framework.Model.Book;
 

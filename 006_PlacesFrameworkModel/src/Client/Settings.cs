@@ -5,6 +5,7 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using Windows.ApplicationModel.Resources.Core;
 using Windows.Globalization;
+using Windows.Foundation.Collections;
 using Windows.Storage;
 
 namespace Places.Framework.Model.Client

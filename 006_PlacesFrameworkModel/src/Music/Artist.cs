@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using Ennova.Foundation.Core.Enumeration;
+using Ixrinor.Foundation.Core.Enumeration;
 
 namespace Places.Framework.Model.Music
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System;
-using Ennova.Foundation.Core.Enumeration;
+using Ixrinor.Foundation.Core.Enumeration;
 
 namespace Places.Framework.Model.Music
 {

@@ -6,7 +6,6 @@ using Places.Framework.DataAccess.Video.Viewster;
 using Places.Framework.Model;
 using Places.Framework.Model.Client;
 using Places.Framework.Model.Video;
-using Places.Framework.Model.Video.Viewster;
 
 namespace Places.Framework.BusinessLogic.Video.Viewster
 {
@@ -68,18 +67,18 @@ namespace Places.Framework.BusinessLogic.Video.Viewster
                 video.Languages.Count(videoLanguage => videoLanguage.Equals(language)) > 0)
             {
                 StreamingUrlType? streamingUrlType = null; 
-                if (video.RentOptions.Count(rentOption => rentOption.Equals(RentType.ViewOnline)) == 1)
+                if (video.RentOptions.Count(rentOption => rentOption.Equals(RentType.Free)) == 1)
                 {
-                    streamingUrlType = StreamingUrlType.ViewOnline;
+                    streamingUrlType = StreamingUrlType.Free;
                 }
                 
-                // When both rent options are present, DownloadAndWatch wins because it is checked
-                // second and overwrites ViewOnline. An option counts only if it occurs exactly
+                // When both rent options are present, Advertised wins because it is checked
+                // second and overwrites Free. An option counts only if it occurs exactly
                 // once; a duplicated option is ignored.
                 if (video.RentOptions.Count(
-                    rentOption => rentOption.Equals(RentType.DownloadAndWatch)) == 1)
+                    rentOption => rentOption.Equals(RentType.Advertised)) == 1)
                 {
-                    streamingUrlType = StreamingUrlType.DownloadAndWatch;
+                    streamingUrlType = StreamingUrlType.Advertised;
                 }
 
                 // With neither rent option there is no stream type to ask for, so null is returned
@@ -96,7 +95,7 @@ namespace Places.Framework.BusinessLogic.Video.Viewster
 
                 // A link is returned only on success with exactly one video in the response. Zero
                 // or several videos give null.
-                if (response.Response.Status.Equals(ResponseStatusType.Success) && response.Response.Videos.Videos.Count == 1)
+                if (response.Response.Status.Equals(ResponseStatusType.Ok) && response.Response.Videos.Videos.Count == 1)
                 {
                     return response.Response.Videos.Videos[0].StreamingUrl;
                 }

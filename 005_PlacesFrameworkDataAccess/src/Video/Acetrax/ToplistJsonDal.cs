@@ -3,7 +3,6 @@ using Places.Framework.Model;
 using Places.Framework.Model.Video;
 using System;
 using System.Threading.Tasks;
-using Windows.Data.Json;
 
 namespace Places.Framework.DataAccess.Video.Acetrax
 {

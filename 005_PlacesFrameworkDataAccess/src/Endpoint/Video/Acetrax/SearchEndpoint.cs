@@ -1,5 +1,5 @@
 using System;
-using Ennova.Foundation.Core.Enumeration;
+using Ixrinor.Foundation.Core.Enumeration;
 using Places.Framework.Model;
 using Places.Framework.Model.Video;
 
@@ -19,10 +19,10 @@ namespace Places.Framework.DataAccess.Endpoint.Video.Acetrax
             Parameters.Add("page", page.ToString());
             Parameters.Add("pageSize", pageSize.ToString());
 
-            // offerType is sent only when given: "1" for Free, "2" for any other offer type.
+            // offerType is sent only when given: "1" for Rent, "2" for any other offer type.
             if (offerType != null)
             {
-                Parameters.Add("offerType", offerType.Equals(OfferType.Free) ? "1" : "2");
+                Parameters.Add("offerType", offerType.Equals(OfferType.Rent) ? "1" : "2");
             }
         }
     }

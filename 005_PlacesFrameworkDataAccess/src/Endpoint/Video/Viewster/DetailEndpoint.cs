@@ -1,4 +1,4 @@
-using Ennova.Foundation.Core.Enumeration;
+using Ixrinor.Foundation.Core.Enumeration;
 
 namespace Places.Framework.DataAccess.Endpoint.Video.Viewster
 {

@@ -1,5 +1,5 @@
 using System.Globalization;
-using Ennova.Foundation.Core.Enumeration;
+using Ixrinor.Foundation.Core.Enumeration;
 
 namespace Places.Framework.DataAccess.Endpoint.Video.Viewster
 {

@@ -97,6 +97,15 @@ namespace Places.Tapas.UI.Controls
             set { SetValue(ImageSourceBindingProperty, value); }
         }
 
+        public RollingTile()
+        {
+            this.DefaultStyleKey = typeof(RollingTile);
+            this.Generator = new Random();
+            this.Loaded += RollingTile_Loaded;
+            this.Unloaded += RollingTile_Unloaded;
+            this.SizeChanged += RollingTile_SizeChanged;
+        }
+
         /// <summary>
         /// Stops the roll so no further Completed callbacks run once the tile leaves the tree.
         /// </summary>

@@ -9,6 +9,11 @@ namespace Places.Tapas.UI.Controls
     /// </summary>
     public class RollingTileSharedInfo
     {
+        static RollingTileSharedInfo()
+        {
+            RollingPlaceToDetailUrl = new Dictionary<Place, string>();
+        }
+
         public static Dictionary<Place, string> RollingPlaceToDetailUrl { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using CinemaExt.Common;
 using Places.Framework.Model;
 using System;
 using Windows.UI.Xaml;

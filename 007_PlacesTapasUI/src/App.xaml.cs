@@ -69,6 +69,11 @@ namespace Places.Tapas.UI
         private Popup settingsPopup;
 
         /// <summary>
+        /// Whether the MyMusic service is available, as checked at start.
+        /// </summary>
+        private bool isMyMusicAvailable;
+
+        /// <summary>
         /// Initializes the singleton Application object.  This is the first line of authored code
         /// executed, and as such is the logical equivalent of main() or WinMain().
         /// </summary>
@@ -112,6 +117,7 @@ namespace Places.Tapas.UI
             SuspensionManager.KnownTypes.Add(typeof(Places.Framework.Model.Product.Product));
             SuspensionManager.KnownTypes.Add(typeof(Places.Framework.Model.Service.Service));
             SuspensionManager.KnownTypes.Add(typeof(Places.Framework.Model.Support.SupportItem));
+            SuspensionManager.KnownTypes.Add(typeof(Places.Framework.Model.Software.Application));
 
             // Closed generic types are distinct to the serializer. Registering Channel does not
             // cover ChannelGroup<Channel>, and that does not cover List<ChannelGroup<Channel>>.
@@ -171,15 +177,17 @@ namespace Places.Tapas.UI
             {
                 if (string.IsNullOrEmpty(url))
                 {
-                    // The default applies only inside the internet check. Offline, url keeps
-                    // whatever the settings held, which may be null, and that value is still used
-                    // to build the tile feed URIs below.
                     url = "http://notifications.example/";
                 }
 
                 // This opens the push channel against the service root. The periodic tile feeds
                 // below use the same root.
                 ChannelManager.OpenChannel(url + "NotificationService.svc");
+            }
+            else if (string.IsNullOrEmpty(url))
+            {
+                // Offline, the tile feed URIs below are still built on the default endpoint.
+                url = "http://notifications.example/";
             }
 
             string country = ApplicationData.Current.LocalSettings.Values["Country"] as string;
@@ -227,10 +235,7 @@ namespace Places.Tapas.UI
                 // A protocol activation should occur when the application's context is ready to
                 // perform an animated transition.
                 Frame frame = new Frame();
-                // This replaces the window content with a bare Frame and no FrameContainer. Code
-                // that reads FrameContainer.Current therefore does not see this frame.
-                Window.Current.Content = frame;
-                Window.Current.Activate();
+                this.EnsureInitialized(frame, args);
                 frame.Navigate(typeof(OobePage), result);
             }
 
@@ -306,22 +311,22 @@ namespace Places.Tapas.UI
         /// <param name="args">The args.</param>
         private async void EnsureInitialized(Frame frame, IActivatedEventArgs args)
         {
+            // Place our app shell in the current Window
+            var window = Window.Current;
+            var frameContainer = new FrameContainer();
+            frameContainer.Content = frame;
+            window.Content = frameContainer;
+
             // Do not repeat app initialization when already running, just ensure that
             // the window is active
             if (args.PreviousExecutionState == ApplicationExecutionState.Terminated)
             {
                 // Callers do not await this method, so they continue as soon as it reaches its
                 // first await. After a termination, the caller's navigations on the frame run
-                // before the restore finishes and before the frame is placed in the window.
+                // before the restore finishes.
                 // Without a restore, everything up to the login check runs synchronously.
                 await SuspensionManager.RestoreAsync();
             }
-
-            // Place our app shell in the current Window
-            var window = Window.Current;
-            var frameContainer = new FrameContainer();
-            frameContainer.Content = frame;
-            window.Content = frameContainer;
 
             // Ensure the current window is active
             Window.Current.Activate();
@@ -353,6 +358,7 @@ namespace Places.Tapas.UI
                 // so the two are assigned in that order.
                 SessionManager.Current.IsLogged = await LoginManager.GetInstance().IsUserLogged();
                 SessionManager.Current.User = LoginManager.GetInstance().UserLogged;
+                this.isMyMusicAvailable = await new DataService().IsMyMusicAvailable();
             }
             catch
             {
@@ -375,7 +381,7 @@ namespace Places.Tapas.UI
         /// <returns>
         /// A SettingsCommand that can be used to instantiate a login dialog.
         /// </returns>
-        private async void PlacesHubPage_CommandsRequested(SettingsPane sender, SettingsPaneCommandsRequestedEventArgs args)
+        private void PlacesHubPage_CommandsRequested(SettingsPane sender, SettingsPaneCommandsRequestedEventArgs args)
         {
             // The settings command ID stays "Login" whether the label reads Login or Logout. The
             // label is taken from the session state at the moment the pane opens.
@@ -395,12 +401,7 @@ namespace Places.Tapas.UI
             {
                 if (Utils.HasInternetAccess())
                 {
-                    var service = new DataService();
-                    Task<bool> query = service.IsMyMusicAvailable();
-                    // Waiting on a single task this way is the same as awaiting it. The task has
-                    // completed when Result is read, so reading it does not block.
-                    await Task.WhenAll(query);
-                    if (query.Result)
+                    if (this.isMyMusicAvailable)
                     {
                         // A matching entry is removed first so the list keeps at most one login
                         // command.
@@ -433,6 +434,9 @@ namespace Places.Tapas.UI
 
                 args.Request.ApplicationCommands.Add(userSettingsCommand);
             }
+#if DEBUG
+            args.Request.ApplicationCommands.Add(new SettingsCommand("Debug", "Debug", this.DebugSettingsCommand));
+#endif
         }
 
         /// <summary>
@@ -468,6 +472,16 @@ namespace Places.Tapas.UI
             // ever holds the most recent one.
             this._settings = new TaskPanePopup(userSettingsControl);
             this._settings.Show();
+        }
+
+        /// <summary>
+        /// Shows the debug popup.
+        /// </summary>
+        /// <param name="command">The command.</param>
+        private void DebugSettingsCommand(IUICommand command)
+        {
+            this._debug = new TaskPanePopup(new DebugSettings { Width = settingsWidth });
+            this._debug.Show();
         }
 
         /// <summary>

@@ -143,6 +143,7 @@ namespace Places.Tapas.UI.Pages
             // same way as Next.
             this.playlistTimer.Interval = new TimeSpan(0, 0, 10);
             this.playlistTimer.Tick += playlistTimer_Tick;
+            this.playlistTimer.Start();
 
             // Hook up the PlayToSourceRequested with our PlayToManager
             this.playToManager = PlayToManager.GetForCurrentView();
@@ -166,6 +167,8 @@ namespace Places.Tapas.UI.Pages
             // unhook any media devices that are waiting for Media elements to be
             // sent from us
             this.playToManager.SourceRequested -= PlayToManager_SourceRequested;
+            this.playlistTimer.Stop();
+            Window.Current.SizeChanged -= Current_SizeChanged;
         }
 
         /// <summary>

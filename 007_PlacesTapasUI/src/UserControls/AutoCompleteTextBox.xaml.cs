@@ -1,4 +1,5 @@
 using Places.Framework.BusinessLogic.Forecast;
+using Places.Framework.Model;
 using Places.Framework.Model.Client;
 using Places.Framework.Model.Forecast;
 using System;
@@ -19,6 +20,7 @@ namespace Places.Tapas.UI.UserControls
         {
             this.InitializeComponent();
 
+            this.Loaded += AutoCompleteTextBox_Loaded;
             this.Unloaded += AutoCompleteTextBox_Unloaded;
         }
 

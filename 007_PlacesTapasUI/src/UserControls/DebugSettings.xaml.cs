@@ -97,7 +97,7 @@ namespace Places.Tapas.UI.UserControls
             {
                 string country = selectedItemForcedCountry.Value;
                 var forceCountryResponse = await deviceLogic.ForceCountry(country);
-                if (forceCountryResponse.Response.Status == ResponseStatusType.Success)
+                if (forceCountryResponse.Response.Status == ResponseStatusType.Ok)
                 {
                     // Reads the device back instead of trusting the requested code, so the stored
                     // country is what the service accepted.

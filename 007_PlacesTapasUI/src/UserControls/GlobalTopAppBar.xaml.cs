@@ -18,7 +18,6 @@ using Places.Tapas.UI.Common;
 using Windows.UI;
 using Places.Framework.Model.Client;
 using Places.Tapas.UI.Common.Net;
-using Places.Tapas.UI.Extensions;
 
 namespace Places.Tapas.UI.UserControls
 {
@@ -28,6 +27,18 @@ namespace Places.Tapas.UI.UserControls
         public event EventHandler Login;
         public event EventHandler MyMusic;
         Helpers.TaskPanePopup taskPane;
+
+        public GlobalTopAppBar()
+        {
+            this.InitializeComponent();
+            this.Loaded += GlobalTopAppBar_Loaded;
+            HomeButton.Click += HandleHomeButtonClick;
+            MyMusicButton.Click += HandleMyMusicButton_Click;
+            MyVideoButton.Click += MyVideoButton_Click;
+            MyBookButton.Click += MyBookButton_Click;
+            LoginButton.Click += HandleLoginLogoutButtonClick;
+            LogoutButton.Click += HandleLoginLogoutButtonClick;
+        }
 
        /// <summary>
        /// When offline nothing is changed, so the buttons keep whatever visibility the XAML gives

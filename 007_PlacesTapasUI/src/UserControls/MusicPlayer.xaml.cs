@@ -14,9 +14,7 @@ using Windows.Media;
 
 
 using Places.Framework.Model;
-using Places.Framework.Model.Command;
 using Places.Framework.Model.Music;
-using Places.Framework.Model.Common;
 using Places.Tapas.UI.Helpers;
 using Places.Tapas.UI.Common;
 using Places.Tapas.UI.Controls;
@@ -27,6 +25,22 @@ namespace Places.Tapas.UI.UserControls
 {
     public partial class MusicPlayer : PlayerBase
     {
+        public MusicPlayer()
+        {
+            this.InitializeComponent();
+            this.TracksToPlay = new Queue<Track>();
+            this.Loaded += MusicPlayer_Loaded;
+            this.Unloaded += MusicPlayer_Unloaded;
+        }
+
+        private void MusicPlayer_Loaded(object sender, RoutedEventArgs e)
+        {
+            this.SkipAheadButton.Click += this.HandleNext;
+            this.PlayButton.Click += this.HandlePlay;
+            this.PauseButton.Click += this.HandlePause;
+            this.SkipBackButton.Click += this.HandlePrevious;
+            GlobalMedia.StateChanged += HandleStateChanged;
+        }
 
         protected override void OnUpdateProgress()
         {
@@ -113,7 +127,7 @@ namespace Places.Tapas.UI.UserControls
         {
             FrameContainer container = FrameContainer.Current;
             var duration = container.CurrentTrackDuration;
-            VisualStateManager.GoToState(this, this.PlayingState, true);
+            VisualStateManager.GoToState(this, PlayingState, true);
            
        }
 
@@ -135,7 +149,7 @@ namespace Places.Tapas.UI.UserControls
             if (GlobalMedia.CurrentState == Windows.UI.Xaml.Media.MediaElementState.Playing)
             {
                 MediaControl.IsPlaying = true;
-                VisualStateManager.GoToState(this, this.PlayingState, false);
+                VisualStateManager.GoToState(this, PlayingState, false);
             }
             else
             {
@@ -269,7 +283,7 @@ namespace Places.Tapas.UI.UserControls
                 this.Resume();
                 // The loading state is set last; OnMediaOpened later switches to the playing
                 // state.
-                VisualStateManager.GoToState(this, this.LoadingState, true);
+                VisualStateManager.GoToState(this, LoadingState, true);
             }
         }
 

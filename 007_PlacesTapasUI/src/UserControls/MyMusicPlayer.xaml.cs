@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Windows.Media;
-using Windows.Media.Playback;
 using Windows.UI.Core;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
@@ -21,6 +20,23 @@ namespace Places.Tapas.UI.UserControls
 {
     public partial class MyMusicPlayer : PlayerBase
     {
+        public MyMusicPlayer()
+        {
+            this.InitializeComponent();
+            TracksToPlay = new Queue<Track>();
+            this.Loaded += MusicPlayer_Loaded;
+            this.Unloaded += MusicPlayer_Unloaded;
+        }
+
+        private void MusicPlayer_Loaded(object sender, RoutedEventArgs e)
+        {
+            SkipAheadButton.Click += HandleNext;
+            PlayButton.Click += HandlePlay;
+            PauseButton.Click += HandlePause;
+            SkipBackButton.Click += HandlePrevious;
+            GlobalMedia.StateChanged += HandleStateChanged;
+        }
+
         protected override void OnUpdateProgress()
         {
             PositionBar.Value = GlobalMedia.PositionPercent;

@@ -1,4 +1,3 @@
-using Places.DataAdapter.BusinessLogic.Model.Service;
 using Places.Framework.Model;
 using Places.Framework.Model.Client;
 using Places.Framework.Model.Radio;
@@ -17,13 +16,23 @@ using Places.Framework.BusinessLogic.Service;
 using System.Threading.Tasks;
 using Windows.UI.Xaml.Media.Imaging;
 using Places.Framework.BusinessLogic.Radio;
-using Utils = Places.Tapas.UI.Common.Utils;
-using Places.Tapas.UI.Notification;
 
 namespace Places.Tapas.UI.UserControls
 {
     public partial class RadioPlayer : PlayerBase
     {
+        public RadioPlayer()
+        {
+            this.InitializeComponent();
+            TracksToPlay = new Queue<Track>();
+            this.Loaded += RadioPlayer_Loaded;
+            this.Unloaded += RadioPlayer_Unloaded;
+            PlayButton.Click += HandlePlay;
+            PauseButton.Click += HandlePause;
+            SkipAheadButton.Click += HandleSkip;
+            BuyButton.Click += HandleBuy;
+        }
+
         /// <summary>
         /// Resets the queue for the new item: stops playback, clears the shown info and refills
         /// from the new station. Does nothing while TracksToPlay is null.

@@ -13,6 +13,15 @@ namespace Places.Tapas.UI.UserControls
     {
         private Storyboard storyboard;
 
+        public SimpleProgressRing()
+        {
+            this.InitializeComponent();
+            this.storyboard = new Storyboard();
+            this.storyboard.Completed += storyboard_Completed;
+            this.Unloaded += SimpleProgressRing_Unloaded;
+            this.AnimatePath(this.progressPath, 20, new Point(20, 0), 359);
+        }
+
         private void SimpleProgressRing_Unloaded(object sender, RoutedEventArgs e)
         {
             storyboard.Stop();

@@ -40,7 +40,8 @@ namespace Places.Framework.Model
         MyMusicChannel,
         MyPlayListsChannel,
         ForecastDaily,
-        ForecastHourly
+        ForecastHourly,
+        AcetraxToplists
     }
 
     /// <summary>

@@ -114,6 +114,11 @@ namespace Places.Framework.Model
 		public string DetailUrl{get;set;}
 
 		/// <summary>
+		/// Set on a home tile whose place is not available, so the hub leaves it out; not serialized.
+		/// </summary>
+		public bool Hidden { get; set; }
+
+		/// <summary>
 		/// The tile spans one row and one column unless a span is set; the value isn't serialized.
 		/// </summary>
 		private int? _IdentityRowSpan = null;

@@ -20,16 +20,16 @@ namespace Places.Tapas.UI.Model
         {
             switch (item.DetailPlaceType)
             {
-                case Place.Games:
-                    return GetGamesExcept(item);
+                case Place.Game:
+                    return GameMediaItems(item);
                 case Place.Music:
-                    return GetMusicExcept(item);
-                case Place.Books:
-                    return GetBooksExcept(item);
+                    return GetReleasesRelated(item);
+                case Place.Book:
+                    return GetDataFromBook(item);
                 case Place.Video:
                     return GetVideoExcept(item);
                 case Place.Radio:
-                    return GetAupeoExcept(item);
+                    return GetDataFromRadio(item);
                 default:
                     return Task.FromResult(Enumerable.Empty<HubItem>());
             }
@@ -53,26 +53,26 @@ namespace Places.Tapas.UI.Model
         {
             switch (place)
             {
-                case Place.Games:
-                    return GetGames(theme);
+                case Place.Game:
+                    return GetGameChannels(theme);
                 case Place.Music:
-                    return GetMusic(theme);
+                    return GetSampleChannelNewMusic(theme);
                 case Place.MyMusic:
-                    return GetMyMusic(theme);
-                case Place.Books:
-                    return GetBooks(theme);
+                    return GetSampleChannelMyMusic(theme);
+                case Place.Book:
+                    return GetBooksChannels(theme);
                 case Place.Video:
-                    return GetVideo(theme);
-                case Place.Software:
-                    return GetSoftware(theme);
-                case Place.Products:
-                    return GetProducts(theme);
+                    return PainVideOnDemandChannelGroupsWithGenresAsync(theme);
+                case Place.App:
+                    return GetSoftwareGroup2(theme);
+                case Place.Product:
+                    return GetProductGroup2(theme);
                 case Place.Support:
-                    return GetSupports(theme);
-                case Place.Services:
-                    return GetServices(theme);
-                case Place.Forecast:
-                    return GetForecast(theme);
+                    return GetSupportGroup2(theme);
+                case Place.Service:
+                    return GetNewsGroup2(theme);
+                case Place.Weather:
+                    return GetForecastChannels(theme);
                 default:
                     return Task.FromResult(Enumerable.Empty<ChannelGroup<HubItem>>());
             }

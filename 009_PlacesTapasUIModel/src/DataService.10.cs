@@ -25,19 +25,19 @@ namespace Places.Tapas.UI.Model
             // response.
             switch (channel)
             {
-                case ChannelsType.ArtistFeatured:
+                case ChannelsType.AupeoStationArtists:
                 {
                     radioResponseDocument1 = await ArtistExtension.Featured(artist, pageNumber, pageSize);
                     break;
                 }
-                case ChannelsType.GenreFeatured:
+                case ChannelsType.AupeoStationGenres:
                 {
                     // Genres are fetched without pageNumber or pageSize, so every call returns the
                     // same unpaged set.
                     radioResponseDocument2 = await GenreExtension.Get(genre);
                     break;
                 }
-                case ChannelsType.StationFeatured:
+                case ChannelsType.AupeoStationsBroadcast:
                 {
                     // Featured stations likewise ignore the paging arguments.
                     radioResponseDocument = await StationExtension.GetBroadcastFeatured(station);
@@ -48,7 +48,7 @@ namespace Places.Tapas.UI.Model
             int totalItems = 0;
             // Only the switch case that ran assigns a document, so at most one of these branches
             // can match; the order of the checks does not matter.
-            if (radioResponseDocument != null && ResponseStatusType.OK.Equals(radioResponseDocument.Response.Status))
+            if (radioResponseDocument != null && ResponseStatusType.Ok.Equals(radioResponseDocument.Response.Status))
             {
                 List<Station> stations = radioResponseDocument.Response.Stations.Stations;
                 // Select is lazy, so each HubItem is built only when the caller enumerates the
@@ -58,13 +58,13 @@ namespace Places.Tapas.UI.Model
                 // genres come back.
                 totalItems = 0;
             }
-            else if (radioResponseDocument1 != null && ResponseStatusType.OK.Equals(radioResponseDocument1.Response.Status))
+            else if (radioResponseDocument1 != null && ResponseStatusType.Ok.Equals(radioResponseDocument1.Response.Status))
             {
                 List<Artist> artists = radioResponseDocument1.Response.Artists.Artists;
                 hubItems = artists.Select<Artist, HubItem>((Artist v) => new HubItem(v, channel, channelID, theme));
                 totalItems = 0;
             }
-            else if (radioResponseDocument2 != null && ResponseStatusType.OK.Equals(radioResponseDocument2.Response.Status))
+            else if (radioResponseDocument2 != null && ResponseStatusType.Ok.Equals(radioResponseDocument2.Response.Status))
             {
                 List<Genre> genres = radioResponseDocument2.Response.Genres.Genres;
                 hubItems = genres.Select<Genre, HubItem>((Genre v) => new HubItem(v, channel, channelID, theme));
@@ -85,7 +85,7 @@ namespace Places.Tapas.UI.Model
             ResponseDocument<BooksResponse> bookResponseDocument = null;
             switch (channel)
             {
-                case ChannelsType.Book:
+                case ChannelsType.Tag:
                 {
                     // The tag list is loaded on every call so that channelID can be matched
                     // against a real Tag object.
@@ -101,25 +101,25 @@ namespace Places.Tapas.UI.Model
                         }
                         // Only the first tag whose id matches is queried. If none matches, the
                         // document stays null and the result is empty.
-                        bookResponseDocument = await TagExtension.GetBooks(t, OrderField.TagOrder, OrderDirection.ASC, pageNumber, pageSize);
+                        bookResponseDocument = await TagExtension.GetBooks(t, OrderField.PublicationDate, OrderDirection.Ascending, pageNumber, pageSize);
                         break;
                     }
                     break;
                 }
-                case ChannelsType.Subject:
+                case ChannelsType.BookTags:
                 {
                     // Only the Id is set, so the lookup relies on channelID alone.
                     Subject subject = new Subject();
                     subject.Id = channelID;
                     // Subject books are requested in descending order, whereas tag books use
                     // ascending order.
-                    bookResponseDocument = await SubjectExtension.GetBooks(subject, OrderField.SubjectOrder, OrderDirection.DESC, pageNumber, pageSize);
+                    bookResponseDocument = await SubjectExtension.GetBooks(subject, OrderField.PublicationDate, OrderDirection.Descending, pageNumber, pageSize);
                     break;
                 }
             }
             IEnumerable<HubItem> hubItems = null;
             int totalItems = 0;
-            if (bookResponseDocument != null && ResponseStatusType.OK.Equals(bookResponseDocument.Response.Status))
+            if (bookResponseDocument != null && ResponseStatusType.Ok.Equals(bookResponseDocument.Response.Status))
             {
                 List<Book> books = bookResponseDocument.Response.Books.Books;
                 hubItems = books.Select<Book, HubItem>((Book v) => new HubItem(v, channel, channelID, theme));
@@ -142,22 +142,22 @@ namespace Places.Tapas.UI.Model
             ResponseDocument<GamesResponse> gamesResponseDocument1 = null;
             switch (channel)
             {
-                case ChannelsType.CasualGame:
+                case ChannelsType.WildtangentCasual:
                 {
                     gamesResponseDocument1 = await game.GetCasual();
                     break;
                 }
-                case ChannelsType.FamilyGame:
+                case ChannelsType.WildtangentFamily:
                 {
                     gamesResponseDocument1 = await game.GetFamily();
                     break;
                 }
-                case ChannelsType.EnthusiastGame:
+                case ChannelsType.WildtangentEnthusiast:
                 {
                     gamesResponseDocument1 = await game.GetEnthusiast();
                     break;
                 }
-                case ChannelsType.NewGame:
+                case ChannelsType.WildtangentNew:
                 {
                     gamesResponseDocument1 = await game.GetNew();
                     break;
@@ -166,7 +166,7 @@ namespace Places.Tapas.UI.Model
             IEnumerable<HubItem> values = null;
             // A null document, from an unhandled channel or from a non-OK status, gives an empty
             // list.
-            if (gamesResponseDocument1 == null || !ResponseStatusType.OK.Equals(gamesResponseDocument1.Response.Status))
+            if (gamesResponseDocument1 == null || !ResponseStatusType.Ok.Equals(gamesResponseDocument1.Response.Status))
             {
                 values = Enumerable.Empty<HubItem>();
             }

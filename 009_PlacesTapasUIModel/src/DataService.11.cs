@@ -27,17 +27,17 @@ namespace Places.Tapas.UI.Model
             {
                 // The new and top channels have no paging. They return a plain list, so they fill
                 // pagelessResponse instead of response.
-                case ChannelsType.discos: pagelessResponse = await releases.GetNew(20);
+                case ChannelsType.SevendigitalNewReleases: pagelessResponse = await releases.GetNew(20);
                     break;
-                case ChannelsType.top100: pagelessResponse = await releases.GetTop(20);
+                case ChannelsType.SevendigitalTop: pagelessResponse = await releases.GetTop(20);
                     break;
-                case ChannelsType.recomendados: response = await releases.GetRecommended(1, 20);
+                case ChannelsType.SevendigitalRecommended: response = await releases.GetRecommended(1, 20);
                     break;
-                case ChannelsType.semana: response = await releases.GetWeekChart(1, 20);
+                case ChannelsType.SevendigitalWeeklyReleaseChart: response = await releases.GetWeekChart(1, 20);
                     break;
-                case ChannelsType.ano: response = await releases.GetYearChart(1, 20);
+                case ChannelsType.SevendigitalBestOfYear: response = await releases.GetYearChart(1, 20);
                     break;
-                case ChannelsType.generos:
+                case ChannelsType.SevendigitalTags:
                     var tags = await GetReleaseTags();
                     // Compares every tag id with ChannelID. The inner break only leaves the
                     // foreach, and the outer break then leaves the switch.
@@ -53,7 +53,7 @@ namespace Places.Tapas.UI.Model
 
             // A response that is not successful falls through to the pageless check and then to
             // the empty result.
-            if (response != null && ResponseStatusType.Sucess.Equals(response.Response.Status))
+            if (response != null && ResponseStatusType.Ok.Equals(response.Response.Status))
                 return response.Response.Releases.Releases
                     .Where(o => !o.Id.Equals(release.Detail.Id))
                     .Select(v => new HubItem(v, release.Channel, release.ChannelID, release.Theme));
@@ -78,17 +78,17 @@ namespace Places.Tapas.UI.Model
 
             switch (channel)
             {
-                case ChannelsType.discos: pagelessResponse = await releases.GetNew(50);
+                case ChannelsType.SevendigitalNewReleases: pagelessResponse = await releases.GetNew(50);
                     break;
-                case ChannelsType.top100: pagelessResponse = await releases.GetTop(50);
+                case ChannelsType.SevendigitalTop: pagelessResponse = await releases.GetTop(50);
                     break;
-                case ChannelsType.recomendados: response = await releases.GetRecommended(pageNumber, pageSize);
+                case ChannelsType.SevendigitalRecommended: response = await releases.GetRecommended(pageNumber, pageSize);
                     break;
-                case ChannelsType.semana: response = await releases.GetWeekChart(pageNumber, pageSize);
+                case ChannelsType.SevendigitalWeeklyReleaseChart: response = await releases.GetWeekChart(pageNumber, pageSize);
                     break;
-                case ChannelsType.ano: response = await releases.GetYearChart(pageNumber, pageSize);
+                case ChannelsType.SevendigitalBestOfYear: response = await releases.GetYearChart(pageNumber, pageSize);
                     break;
-                case ChannelsType.generos:
+                case ChannelsType.SevendigitalTags:
                     // A Tag built from channelID alone is enough to page its releases, so the full
                     // tag list is not loaded here, unlike in GetReleasesRelated.
                     var tag = new Tag { Id = channelID };
@@ -103,7 +103,7 @@ namespace Places.Tapas.UI.Model
             // reports 20 total items over an empty collection.
             int totalItems = pageSize;
 
-            if (response != null && ResponseStatusType.Sucess.Equals(response.Response.Status))
+            if (response != null && ResponseStatusType.Ok.Equals(response.Response.Status))
             {
                 // The projection is lazy. HubItems are created each time the result is enumerated.
                 collection = response.Response.Releases.Releases.Select(o => new HubItem(o, channel, channelID, theme));

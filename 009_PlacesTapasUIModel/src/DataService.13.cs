@@ -9,7 +9,6 @@ using Places.Framework.Model.Book;
 using Places.Framework.Model.Music;
 using Places.Framework.Model.Video;
 using Places.Framework.Model.Radio;
-using Places.Framework.Model.Cache;
 using Places.Framework.Model.Game;
 using System;
 using System.Collections.Generic;
@@ -20,7 +19,9 @@ using Windows.ApplicationModel.Resources;
 using System.Resources;
 #endif
 using System.Threading.Tasks;
-using Places.Framework.Model.Radio.Sonos;
+using Artist = Places.Framework.Model.Radio.Artist;
+using ArtistsResponse = Places.Framework.Model.Radio.ArtistsResponse;
+using Genre = Places.Framework.Model.Radio.Genre;
 
 namespace Places.Tapas.UI.Model
 {
@@ -42,27 +43,27 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<VideosResponse>> responseVideo = Task.FromResult(new ResponseDocument<VideosResponse>());
 
             // Get available providers...
-            var musicProviders = await ProvidersForPlaces(Place.MUSIC);
-            if (musicProviders.Contains(Provider.PHYSICAL_EMUSICLAB))
+            var musicProviders = await ProvidersForPlaces(Place.Music);
+            if (musicProviders.Contains(Provider.SevenDigital))
             {
                 responseMusic = release.Search(query, 1, 25);
             }
-            if (musicProviders.Contains(Provider.RADIO_SONOS))
+            if (musicProviders.Contains(Provider.Aupeo))
             {
                 responsedRadio = artist.Search(query);
             }
 
-            var videoProviders = await ProvidersForPlaces(Place.VIDEO);
-            if (videoProviders.Contains(Provider.VIDEO_ACETRAX))
+            var videoProviders = await ProvidersForPlaces(Place.Video);
+            if (videoProviders.Contains(Provider.Acetrax))
             {
                 responseVideo = Places.Framework.BusinessLogic.Video.Acetrax.VideoExtension.Search(video, query, null, default(Places.Framework.Model.Video.OrderField), default(OrderDirection), 1, 15);
             }
-            if (videoProviders.Contains(Provider.VIDEO_VIEWSTER))
+            if (videoProviders.Contains(Provider.Viewster))
             {
                 responseVideoViewster = Places.Framework.BusinessLogic.Video.Viewster.VideoExtension.Search(video, query, 1, 15);
             }
 
-            var bookProviders = await ProvidersForPlaces(Place.BOOK);
+            var bookProviders = await ProvidersForPlaces(Place.Book);
             if (bookProviders.Count() > 0)
             {
                 responseBook = book.Search(query, default(Places.Framework.Model.Book.OrderField), default(OrderDirection), 1, 25);
@@ -72,23 +73,23 @@ namespace Places.Tapas.UI.Model
             await Task.WhenAll(responseBook, responseMusic, responsedRadio,responseVideoViewster, responseVideo);
 
             List<PlaceItem> allMusicResultsForQuery = new List<PlaceItem>();
-            if (musicProviders.Contains(Provider.PHYSICAL_EMUSICLAB) && ((Response)responseMusic.Result.Response).Status == ResponseStatusType.ALL_OK
+            if (musicProviders.Contains(Provider.SevenDigital) && ((Response)responseMusic.Result.Response).Status == ResponseStatusType.Ok
                 && responseMusic.Result.Response.Releases.Releases != null)
                 foreach (Release t in responseMusic.Result.Response.Releases.Releases)
                     allMusicResultsForQuery.Add(t);
 
-            if (musicProviders.Contains(Provider.RADIO_SONOS) && ((Response)responsedRadio.Result.Response).Status == ResponseStatusType.ALL_OK
+            if (musicProviders.Contains(Provider.Aupeo) && ((Response)responsedRadio.Result.Response).Status == ResponseStatusType.Ok
                 && responsedRadio.Result.Response.Artists.Artists != null)
                 foreach (Artist art in responsedRadio.Result.Response.Artists.Artists)
                     allMusicResultsForQuery.Add(art);
 
             List<PlaceItem> allVideosResultsForQuery = new List<PlaceItem>();
-            if (videoProviders.Contains(Provider.VIDEO_VIEWSTER) && ((Response)responseVideoViewster.Result.Response).Status == ResponseStatusType.ALL_OK
+            if (videoProviders.Contains(Provider.Viewster) && ((Response)responseVideoViewster.Result.Response).Status == ResponseStatusType.Ok
                 && responseVideoViewster.Result.Response.Videos.Videos != null)
                 foreach (Video t in responseVideoViewster.Result.Response.Videos.Videos)
                     allVideosResultsForQuery.Add(t);
 
-            if (videoProviders.Contains(Provider.VIDEO_ACETRAX) && ((Response)responseVideo.Result.Response).Status == ResponseStatusType.ALL_OK
+            if (videoProviders.Contains(Provider.Acetrax) && ((Response)responseVideo.Result.Response).Status == ResponseStatusType.Ok
                 && responseVideo.Result.Response.Videos.Videos != null)
                 foreach (Video t in responseVideo.Result.Response.Videos.Videos)
                     allVideosResultsForQuery.Add(t);
@@ -96,9 +97,9 @@ namespace Places.Tapas.UI.Model
             // Manage THEME
             ChannelGroup<HubItem>[] groups = new[]
            {
-                LoadGroupFromList(allMusicResultsForQuery, resourceLoader.GetString("_ChannelMusicPlaces"), Place.MUSIC, ChannelsType.MUSIC_SEARCH_RESULTS_MUSIC, Provider.UNKNOWN, string.Empty, theme, false),
-                LoadGroupFromList(allVideosResultsForQuery, resourceLoader.GetString("_ChannelVideoPlaces"), Place.VIDEO, ChannelsType.VIDEO_SEARCH_RESULTS_VIDEO, Provider.UNKNOWN, string.Empty, theme, false),
-                LoadGroup(responseBook.Result, o => o.Response.Books != null ? o.Response.Books.Books : new List<Book>(), resourceLoader.GetString("_ChannelBookPlaces"), Place.BOOK, ChannelsType.BOOK_SEARCH_RESULTS_BOOK, Provider.UNKNOWN, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),
+                LoadGroupFromList(allMusicResultsForQuery, resourceLoader.GetString("_ChannelMusicPlaces"), Place.Music, ChannelsType.MusicSearched, Provider.Unknown, string.Empty, theme, false),
+                LoadGroupFromList(allVideosResultsForQuery, resourceLoader.GetString("_ChannelVideoPlaces"), Place.Video, ChannelsType.VideoSearched, Provider.Unknown, string.Empty, theme, false),
+                LoadGroup(responseBook.Result, o => o.Response.Books != null ? o.Response.Books.Books : new List<Book>(), resourceLoader.GetString("_ChannelBookPlaces"), Place.Book, ChannelsType.BookSearched, Provider.Unknown, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),
             };
 
             var responseGroups = new List<ChannelGroup<HubItem>>(groups.Where(o => o != null && o.Items.Count() > 0));
@@ -108,72 +109,70 @@ namespace Places.Tapas.UI.Model
 
         public async Task<HubItem> GetItemById(Place place, ChannelsType channel, string itemId)
         {
-            if (place == Place.RADIO)
-            {
                 Station station = new Station();
-                if (channel == ChannelsType.RADIO_DETAIL_RADIOS)
+                if (channel == ChannelsType.AupeoStationsBroadcast)
                 {
-                    var responseStations = await station.GetById(itemId);
+                    var responseStations = await station.GetBroadcastFeatured();
                     if (responseStations.Response.Stations != null && responseStations.Response.Stations.Stations != null && responseStations.Response.Stations.Stations.Exists((o) => o.Id.Equals(itemId)))
                     {
-                        return responseStations.Response.Stations.Stations.Find((o) => o.Id.Equals(itemId));
+                        return new HubItem(responseStations.Response.Stations.Stations.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);
                     }
                 }
                 Artist artist = new Artist();
-                if (channel == ChannelsType.RADIO_DETAIL_ARTISTS)
+                if (channel == ChannelsType.AupeoStationArtists)
                 {
-                    var responseArtists = await artist.GetById(itemId);
+                    var responseArtists = await artist.Featured(1, 50);
                     if (responseArtists.Response.Artists != null && responseArtists.Response.Artists.Artists != null && responseArtists.Response.Artists.Artists.Exists((o) => o.Id.Equals(itemId)))
                     {
-                        return responseArtists.Response.Artists.Artists.Find((o) => o.Id.Equals(itemId));
+                        return new HubItem(responseArtists.Response.Artists.Artists.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);
                     }
                 }
                 Genre genre = new Genre();
-                if (channel == ChannelsType.RADIO_DETAIL_GENRE_RADIOS)
+                if (channel == ChannelsType.AupeoStationGenres)
                 {
-                    var responseGenres = await genre.GetById(itemId);
+                    var responseGenres = await genre.Get();
                     if (responseGenres.Response.Genres != null && responseGenres.Response.Genres.Genres != null && responseGenres.Response.Genres.Genres.Exists((o) => o.Id.Equals(itemId)))
                     {
-                        return responseGenres.Response.Genres.Genres.Find((o) => o.Id.Equals(itemId));
+                        return new HubItem(responseGenres.Response.Genres.Genres.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);
                     }
                 }
                 Release release = new Release();
-                if (channel == ChannelsType.MUSIC_DETAIL_RELEASES)
+                if (place == Place.Music)
                 {
-                    var responseReleases = await release.GetById(itemId);
+                    var responseReleases = await new Release { Id = itemId }.GetDetails(1, 50);
                     if (responseReleases.Response.Releases != null && responseReleases.Response.Releases.Releases != null && responseReleases.Response.Releases.Releases.Exists((o) => o.Id.Equals(itemId)))
                     {
-                        return responseReleases.Response.Releases.Releases.Find((o) => o.Id.Equals(itemId));
+                        return new HubItem(responseReleases.Response.Releases.Releases.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);
                     }
                 }
 
                 Video video = new Video();
-                if (channel == ChannelsType.VIDEO_DETAIL_VIDEOS)
+                if (place == Place.Video)
                 {
-                    var responseVideos = await video.GetById(itemId);
+                    var responseVideos = await (channel == ChannelsType.AcetraxTags || channel == ChannelsType.AcetraxToplists ? new Video { Id = itemId }.GetAcetraxDetails() : new Video { Id = itemId }.GetViesterDetails());
                     if (responseVideos.Response.Videos != null && responseVideos.Response.Videos.Videos != null && responseVideos.Response.Videos.Videos.Exists((o) => o.Id.Equals(itemId)))
                     {
-                        return responseVideos.Response.Videos.Videos.Find((o) => o.Id.Equals(itemId));
+                        return new HubItem(responseVideos.Response.Videos.Videos.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);
                     }
                 }
 
                 Book book = new Book();
-                if (channel == ChannelsType.BOOK_DETAIL_BOOKS)
+                if (place == Place.Book)
                 {
-                    var responseBooks = await book.GetById(itemId);
+                    var responseBooks = await new Book { Id = itemId }.GetDetails();
                     if (responseBooks.Response.Books != null && responseBooks.Response.Books.Books != null && responseBooks.Response.Books.Books.Exists((o) => o.Id.Equals(itemId)))
                     {
-                        return responseBooks.Response.Books.Books.Find((o) => o.Id.Equals(itemId));
+                        return new HubItem(responseBooks.Response.Books.Books.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);
                     }
                 }
 
                 Game game = new Game();
-                if (channel == ChannelsType.GAME_DETAIL_GAMES)
+                if (place == Place.Game)
                 {
-                    var responseGames = await game.GetById(itemId);
+                    var responseGames = await (channel == ChannelsType.WildtangentCasual ? game.GetCasual() : channel == ChannelsType.WildtangentFamily ? game.GetFamily() : channel == ChannelsType.WildtangentEnthusiast ? game.GetEnthusiast() : game.GetNew());
                     if (responseGames.Response.Games != null && responseGames.Response.Games.Games != null && responseGames.Response.Games.Games.Exists((o) => o.Id.Equals(itemId)))
                     {
-                        return responseGames.Response.Games.Games.Find((o) => o.Id.Equals(itemId));
+                        return new HubItem(responseGames.Response.Games.Games.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);
                     }
                     else
                     {
@@ -181,11 +180,10 @@ namespace Places.Tapas.UI.Model
 
                         if (responseGames.Response.Games != null && responseGames.Response.Games.Games != null && responseGames.Response.Games.Games.Exists((o) => o.Id.StartsWith(itemdIdNormalized)))
                         {
-                            return responseGames.Response.Games.Games.Find((o) => o.Id.StartsWith(itemdIdNormalized));
+                            return new HubItem(responseGames.Response.Games.Games.Find((o) => o.Id.StartsWith(itemdIdNormalized)), channel, itemId, null);
                         }
                     }
                 }
-            }
             // Nothing found
             return null;
         }

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Places.Framework.Model.Music;
 using Places.Framework.Model.Video;
 using Places.Framework.Model.Book;
-using Places.Framework.Model.Video.Viewster;
 using System.Collections.Generic;
 using System.Linq;
 using Places.Framework.Model.Game;
@@ -30,94 +29,87 @@ namespace Places.Tapas.UI.Model
             HubItem resultHubItem = null;
             switch (place)
             {
-                case Place.Place_Music:
+                case Place.Music:
                     {
                         switch (channel)
                         {
-                            case ChannelsType.Channel_Music_Station:
+                            case ChannelsType.AupeoStationsBroadcast:
                                 {
                                     var response = await new Station().GetBroadcastFeatured();
-                                    // The featured item is chosen by an exact, case-sensitive name
+                                    // The featured item is chosen by an exact, case-sensitive id
                                     // match in the returned list. With no match, HubItem receives
                                     // null and no exception is raised here.
-                                    resultHubItem = new HubItem(response.Response.Stations.Stations.Where(s => s.Name.Equals("Atlantis")).FirstOrDefault(), channel, String.Empty);
+                                    resultHubItem = new HubItem(response.Response.Stations.Stations.Where(s => s.Id.Equals(itemId)).FirstOrDefault(), channel, String.Empty, null);
                                 }
                                 break;
-                            case ChannelsType.Channel_Music_Artist:
+                            case ChannelsType.AupeoStationArtists:
                                 {
-                                    var response = await new Artist().Featured(offset: 1, limit: 50);
-                                    resultHubItem = new HubItem(response.Response.Artists.Artists.Where(a => a.Name.Equals("The Boss")).FirstOrDefault(), channel, String.Empty);
+                                    var response = await new Places.Framework.Model.Radio.Artist().Featured(1, 50);
+                                    resultHubItem = new HubItem(response.Response.Artists.Artists.Where(a => a.Id.Equals(itemId)).FirstOrDefault(), channel, String.Empty, null);
                                 }
                                 break;
-                            case ChannelsType.Channel_Music_Genre:
+                            case ChannelsType.AupeoStationGenres:
                                 {
                                     var response = await new Places.Framework.Model.Radio.Genre().Get();
-                                    resultHubItem = new HubItem(response.Response.Genres.Genres.Where(g => g.Name.Equals("Christmas")).FirstOrDefault(), channel, String.Empty);
+                                    resultHubItem = new HubItem(response.Response.Genres.Genres.Where(g => g.Id.Equals(itemId)).FirstOrDefault(), channel, String.Empty, null);
                                 }
                                 break;
                             default:
                                 {
-                                    // Only this branch and the video, book and game branches use
-                                    // itemId. The station, artist and genre branches ignore it.
-                                    var response = await new Release() { Id = itemId }.GetDetails(offset: 1, limit: 50);
-                                    resultHubItem = new HubItem(response.Response.Releases.Releases.Where(a => a.Title.Equals("Stronger Than Pride")).FirstOrDefault(), channel, String.Empty);
+                                    var response = await new Release() { Id = itemId }.GetDetails(1, 50);
+                                    resultHubItem = new HubItem(response.Response.Releases.Releases.Where(a => a.Id.Equals(itemId)).FirstOrDefault(), channel, String.Empty, null);
                                 }
                                 break;
                         }
                     }
                     break;
-                case Place.Place_Video:
+                case Place.Video:
                     {
                         var video = new Video();
                         ResponseDocument<VideosResponse> response = null;
                         switch (channel)
                         {
-                            case ChannelsType.Channel_Video_Movie:
-                            case ChannelsType.Channel_Video_TV:
-                            case ChannelsType.Channel_Video_News:
-                            case ChannelsType.Channel_Video_Event:
+                            case ChannelsType.ViewsterTags:
+                            case ChannelsType.ViewsterHighlights:
+                            case ChannelsType.ViewsterFree:
+                            case ChannelsType.ViewsterTop:
                                 video.Id = itemId;
                                 response = await video.GetViesterDetails();
-                                // Title matching uses Contains, so the first title holding the
-                                // substring wins. The order in the response decides between
-                                // several matches.
-                                resultHubItem = new HubItem(response.Response.Videos.Videos.Where(v => v.Title.Contains("Fat Joe")).FirstOrDefault(), channel, String.Empty);
+                                resultHubItem = new HubItem(response.Response.Videos.Videos.Where(v => v.Id.Equals(itemId)).FirstOrDefault(), channel, String.Empty, null);
                                 break;
-                            case ChannelsType.Channel_Video_Shortform:
-                            case ChannelsType.Channel_Video_Special:
+                            case ChannelsType.AcetraxTags:
+                            case ChannelsType.AcetraxToplists:
                                 video.Id = itemId;
                                 response = await video.GetAcetraxDetails();
-                                resultHubItem = new HubItem(response.Response.Videos.Videos.Where(v => v.Title.Contains("Biker Build-Off")).FirstOrDefault(), channel, String.Empty);
+                                resultHubItem = new HubItem(response.Response.Videos.Videos.Where(v => v.Id.Equals(itemId)).FirstOrDefault(), channel, String.Empty, null);
                                 break;
                             default:
                                 throw new Exception();
                         }
                     }
                     break;
-                case Place.Place_Book:
+                case Place.Book:
                     {
                         var response = await new Book() { Id = itemId }.GetDetails();
-                        // Authors.Contains matches a whole entry in the author collection, not a
-                        // substring of a name.
-                        resultHubItem = new HubItem(response.Response.Books.Books.Where(b => b.Authors.Contains("Ruskin Bond")).FirstOrDefault(), channel, String.Empty);
+                        resultHubItem = new HubItem(response.Response.Books.Books.Where(b => b.Id.Equals(itemId)).FirstOrDefault(), channel, String.Empty, null);
                     }
                     break;
-                case Place.Place_Game:
+                case Place.Game:
                     {
                         var game = new Game();
                         ResponseDocument<GamesResponse> response = null;
                         switch (channel)
                         {
-                            case ChannelsType.Channel_Game_New:
+                            case ChannelsType.WildtangentNew:
                                 response = await game.GetNew();
                                 break;
-                            case ChannelsType.Channel_Game_Enthusiast:
+                            case ChannelsType.WildtangentEnthusiast:
                                 response = await game.GetEnthusiast();
                                 break;
-                            case ChannelsType.Channel_Game_Casual:
+                            case ChannelsType.WildtangentCasual:
                                 response = await game.GetCasual();
                                 break;
-                            case ChannelsType.Channel_Game_Family:
+                            case ChannelsType.WildtangentFamily:
                                 response = await game.GetFamily();
                                 break;
                         }
@@ -136,7 +128,7 @@ namespace Places.Tapas.UI.Model
                             }
                             // The match is exact and case-sensitive against the trimmed id. If no
                             // game matches, FirstOrDefault passes null to HubItem.
-                            resultHubItem = new HubItem(response.Response.Games.Games.Where(s => s.UID.Equals(itemdIdNormalized)).FirstOrDefault(), channel, String.Empty);
+                            resultHubItem = new HubItem(response.Response.Games.Games.Where(s => s.Id.Equals(itemdIdNormalized)).FirstOrDefault(), channel, String.Empty, null);
                         }
                         else
                         {
@@ -163,7 +155,7 @@ namespace Places.Tapas.UI.Model
             // Awaiting WhenAll on the single task means Result below is read only after completion
             // and does not block.
             await Task.WhenAll(getGenresTask);
-            if (ResponseStatusType.Success.Equals(getGenresTask.Result.Response.Status))
+            if (ResponseStatusType.Ok.Equals(getGenresTask.Result.Response.Status))
             {
                 foreach (var genreElement in getGenresTask.Result.Response.Genres.Genres)
                 {

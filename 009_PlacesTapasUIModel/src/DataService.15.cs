@@ -26,7 +26,7 @@ namespace Places.Tapas.UI.Model
             await Task.WhenAll(genresDocumentsResult);
             // On any status other than Success the empty list is returned, so callers see no
             // genres rather than an error.
-            if (Places.Framework.Model.ResponseStatusType.Success.Equals(genresDocumentsResult.Result.Response.Status))
+            if (Places.Framework.Model.ResponseStatusType.Ok.Equals(genresDocumentsResult.Result.Response.Status))
             {
                 foreach (var g in genresDocumentsResult.Result.Response.Genres.Genres)
                 {
@@ -44,7 +44,7 @@ namespace Places.Tapas.UI.Model
             var toplistParam = new Toplist();
             var toplistsDocumentsResult = ToplistExtension.GetToplists(toplistParam);
             await Task.WhenAll(toplistsDocumentsResult);
-            if (Places.Framework.Model.ResponseStatusType.Success.Equals(toplistsDocumentsResult.Result.Response.Status))
+            if (Places.Framework.Model.ResponseStatusType.Ok.Equals(toplistsDocumentsResult.Result.Response.Status))
             {
                 foreach (var g in toplistsDocumentsResult.Result.Response.Toplists.Toplists)
                 {
@@ -64,7 +64,7 @@ namespace Places.Tapas.UI.Model
             // call.
             var tagsDocumentsResult = Places.Framework.BusinessLogic.Music.TagExtension.GetTags(tagsParam, 9);
             await Task.WhenAll(tagsDocumentsResult);
-            if (Places.Framework.Model.ResponseStatusType.Success.Equals(tagsDocumentsResult.Result.Response.Status))
+            if (Places.Framework.Model.ResponseStatusType.Ok.Equals(tagsDocumentsResult.Result.Response.Status))
             {
                 foreach (var g in tagsDocumentsResult.Result.Response.Tags.Tags)
                 {
@@ -82,7 +82,7 @@ namespace Places.Tapas.UI.Model
             var tagParam = new Places.Framework.Model.Tag();
             var tagsDocumentsResult = Places.Framework.BusinessLogic.Book.TagExtension.Get(tagParam);
             await Task.WhenAll(tagsDocumentsResult);
-            if (Places.Framework.Model.ResponseStatusType.Success.Equals(tagsDocumentsResult.Result.Response.Status))
+            if (Places.Framework.Model.ResponseStatusType.Ok.Equals(tagsDocumentsResult.Result.Response.Status))
             {
                 foreach (var g in tagsDocumentsResult.Result.Response.Tags.Tags)
                 {
@@ -102,7 +102,7 @@ namespace Places.Tapas.UI.Model
             var subjectsDocumentsResult = await SubjectExtension.Get(new Subject(), 1, 20);
             // Subjects and its inner list are null-checked here, unlike the other loaders, so an
             // empty success response yields an empty list.
-            if (Places.Framework.Model.ResponseStatusType.Success.Equals(subjectsDocumentsResult.Response.Status) && subjectsDocumentsResult.Response.Subjects != null && subjectsDocumentsResult.Response.Subjects.Subjects != null)
+            if (Places.Framework.Model.ResponseStatusType.Ok.Equals(subjectsDocumentsResult.Response.Status) && subjectsDocumentsResult.Response.Subjects != null && subjectsDocumentsResult.Response.Subjects.Subjects != null)
             {
                 allSubjects.AddRange(subjectsDocumentsResult.Response.Subjects.Subjects);
             }

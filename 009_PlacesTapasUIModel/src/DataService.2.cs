@@ -17,6 +17,7 @@ namespace Places.Tapas.UI.Model
     {
         private static int MAX_GENERIC_ITEMS_OCCURENCES = 8;
         private static int videoItemsIncrementalSourceTotalItemsPatch = 0;
+        private static int radioItemsIncrementalSourceTotalItemsPatch = 0;
         public static List<PlaceProvider> providersForPlace = null;
 
         /// <summary>
@@ -53,7 +54,7 @@ namespace Places.Tapas.UI.Model
             // before AvailabePlaces.
             var availablePlaces = await this.ProvidersForPlaces(Place.Music);
 
-            if (availablePlaces.Contains(Provider.ItunesMusicRss))
+            if (availablePlaces.Contains(Provider.SevenDigital))
                 return true;
             else
                 return false;

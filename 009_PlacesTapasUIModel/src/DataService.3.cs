@@ -5,9 +5,6 @@ using System.Threading.Tasks;
 using Places.Framework.BusinessLogic;
 using Places.Framework.BusinessLogic.Channel;
 using Places.Framework.Model;
-using Places.Framework.BusinessLogic.ConfigurationOperation;
-using Places.Framework.BusinessLogic.ConfigurationOperation.iFareDecodingProfileOperation;
-using Places.Framework.BusinessLogic.ConfigurationOperation.ProviderOperation;
 using Windows.ApplicationModel.Resources;
 
 namespace Places.Tapas.UI.Model
@@ -39,39 +36,39 @@ namespace Places.Tapas.UI.Model
 			SupportHomeTask = null,
 			TopPicksHomeTask = null,
 			ForecastHome = null;
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SUPPORT) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Support) != null)
             {
 				SupportHomeTask = Channel.GetSupportChannelsForHome();
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.STORE_PRODUCT) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Product) != null)
             {
                 DealsHomeTask = Channel.GetProductChannelsForHome();
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.MUSIC) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Music) != null)
             {
                 MusicHomeTask = Channel.GetMusicChannelsForHome();
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SOFTWARE) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.App) != null)
             {
                 SoftwareHomeTask = Channel.GetSoftwareChannelsForHome();
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SERVICE) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Service) != null)
             {
                 ServiceHomeTask = Channel.GetServiceChannelsForHome();
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.VIDEO) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Video) != null)
             {
                 VideoHomeTask = Channel.GetVideoChannelsForHome();
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.BOOK) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Book) != null)
             {
                 BooksHomeTask = Channel.GetBookChannelsForHome();
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.GAME) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Game) != null)
             {
                 GameHomeTask = Channel.GetGameChannelsForHome();
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.TOP_DEALS) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Toppics) != null)
             {
                 TopPicksHomeTask = Channel.GetTopPicksChannelsForHome();
             }
@@ -105,24 +102,24 @@ namespace Places.Tapas.UI.Model
             // place.
             ChannelGroup<Channel> groupTopSports = new ChannelGroup<Channel>()
             {
-                Channel = Framework.Model.ChannelsType.TOPSPORTS,
-                Place = Framework.Model.Place.Topsport,
+                Channel = Framework.Model.ChannelsType.SpotlightChannel,
+                Place = Framework.Model.Place.Spotlight,
                 GroupName = stringResources.GetString("_ChannelSpotlightPlaces")
             };
 
             // Item order sets the display order, with Welcome always first. Create may receive a
             // null task for a place the user cannot see.
             groupTopSports.Items = new[] {
-                                        await CreateWelcome(),  //Welcome
-                                        Create(stringResources.GetString("SpotlightMusic"),                Framework.Model.Place.MUSIC,            MusicHomeTask       ),  // Music
-                                        Create(stringResources.GetString("SpotlightGames"),                Framework.Model.Place.GAME,             GameHomeTask        ),  // Games
-                                        Create(stringResources.GetString("SpotlightBooks"),                Framework.Model.Place.BOOK,             BooksHomeTask       ),  // Books
-                                        Create(stringResources.GetString("SpotlightVideo"),                Framework.Model.Place.VIDEO,            VideoHomeTask       ),  // Video
-                                        Create(stringResources.GetString("SpotlightSoftware"),             Framework.Model.Place.SOFTWARE,         SoftwareHomeTask),  // Software
-                                        Create(stringResources.GetString("SpotlightSupport"),              Framework.Model.Place.SUPPORT,          SupportHomeTask     ),  // Support
-                                        Create(stringResources.GetString("SpotlightDeals"),                Framework.Model.Place.STORE_PRODUCT,    DealsHomeTask       ),  // Deals
-                                        Create(stringResources.GetString("SpotlightService"),              Framework.Model.Place.SERVICE,          ServiceHomeTask     ),  // Services
-                                        Create(stringResources.GetString("SpotlightForecast"),             Framework.Model.Place.WEATHER,          ForecastHome        )}; // Forecast
+                                        await GetAboutChannel2(),  //Welcome
+                                        Create(stringResources.GetString("SpotlightMusic"),                Framework.Model.Place.Music,            MusicHomeTask       ),  // Music
+                                        Create(stringResources.GetString("SpotlightGames"),                Framework.Model.Place.Game,             GameHomeTask        ),  // Games
+                                        Create(stringResources.GetString("SpotlightBooks"),                Framework.Model.Place.Book,             BooksHomeTask       ),  // Books
+                                        Create(stringResources.GetString("SpotlightVideo"),                Framework.Model.Place.Video,            VideoHomeTask       ),  // Video
+                                        Create(stringResources.GetString("SpotlightSoftware"),             Framework.Model.Place.App,         SoftwareHomeTask),  // Software
+                                        Create(stringResources.GetString("SpotlightSupport"),              Framework.Model.Place.Support,          SupportHomeTask     ),  // Support
+                                        Create(stringResources.GetString("SpotlightDeals"),                Framework.Model.Place.Product,    DealsHomeTask       ),  // Deals
+                                        Create(stringResources.GetString("SpotlightService"),              Framework.Model.Place.Service,          ServiceHomeTask     ),  // Services
+                                        Create(stringResources.GetString("SpotlightForecast"),             Framework.Model.Place.Weather,          ForecastHome        )}; // Forecast
 
             // Hidden spotlight entries are removed here. Where is lazy, so the filter runs again
             // each time Items is enumerated.
@@ -139,47 +136,47 @@ namespace Places.Tapas.UI.Model
 	        // Each group reads its task's Result only under the same place check that started the
 	        // request, because a task for a place the user may not see stays null. Keep these
 	        // checks matched with the ones above when adding or removing a place.
-	        if (availablePlaces.Find(o => o.Place == Framework.Model.Place.TOP_DEALS) != null)
-                chanelGroups.Add(LoadGroup(TopPicksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelTopPicks"), Framework.Model.Place.TOP_DEALS));
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SUPPORT) != null)
-                chanelGroups.Add(LoadGroup(SupportHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSupportPlaces"), Framework.Model.Place.SUPPORT));
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.STORE_PRODUCT) != null)
-                chanelGroups.Add(LoadGroup(DealsHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelProdPlaces"), Framework.Model.Place.STORE_PRODUCT));
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.MUSIC) != null)
+	        if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Toppics) != null)
+                chanelGroups.Add(LoadGroup(TopPicksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelTopPicks"), Framework.Model.Place.Toppics));
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Support) != null)
+                chanelGroups.Add(LoadGroup(SupportHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSupportPlaces"), Framework.Model.Place.Support));
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Product) != null)
+                chanelGroups.Add(LoadGroup(DealsHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelProdPlaces"), Framework.Model.Place.Product));
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Music) != null)
             {
-                ChannelGroup<Channel> GrpMusic = LoadGroup(MusicHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelMusicPlaces"), Framework.Model.Place.MUSIC);
+                ChannelGroup<Channel> GrpMusic = LoadGroup(MusicHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelMusicPlaces"), Framework.Model.Place.Music);
                 // Providers are awaited one group at a time after all channel requests have
                 // finished, so each provider call adds to the total load time.
-                GrpMusic.Providers = await ProvidersForPlaces(Framework.Model.Place.MUSIC);
+                GrpMusic.Providers = await ProvidersForPlaces(Framework.Model.Place.Music);
                 chanelGroups.Add(GrpMusic);
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SOFTWARE) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.App) != null)
             {
-                ChannelGroup<Channel> GrpSoftware = LoadGroup(SoftwareHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSoftsPlaces"), Framework.Model.Place.SOFTWARE);
-                GrpSoftware.Providers = await ProvidersForPlaces(Framework.Model.Place.SOFTWARE);
+                ChannelGroup<Channel> GrpSoftware = LoadGroup(SoftwareHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSoftsPlaces"), Framework.Model.Place.App);
+                GrpSoftware.Providers = await ProvidersForPlaces(Framework.Model.Place.App);
                 chanelGroups.Add(GrpSoftware);
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.SERVICE) != null)
-                chanelGroups.Add(LoadGroup(ServiceHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelServicesPlaces"), Framework.Model.Place.SERVICE));
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.VIDEO) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Service) != null)
+                chanelGroups.Add(LoadGroup(ServiceHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelServicesPlaces"), Framework.Model.Place.Service));
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Video) != null)
             {
-                ChannelGroup<Channel> GrpVideo = LoadGroup(VideoHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelVideoPlaces"), Framework.Model.Place.VIDEO);
-                GrpVideo.Providers = await ProvidersForPlaces(Framework.Model.Place.VIDEO);
+                ChannelGroup<Channel> GrpVideo = LoadGroup(VideoHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelVideoPlaces"), Framework.Model.Place.Video);
+                GrpVideo.Providers = await ProvidersForPlaces(Framework.Model.Place.Video);
                 chanelGroups.Add(GrpVideo);
             }
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.BOOK) != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Book) != null)
             {
-                ChannelGroup<Channel> GrpBooks = LoadGroup(BooksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelBookPlaces"), Framework.Model.Place.BOOK);
-                GrpBooks.Providers = await ProvidersForPlaces(Framework.Model.Place.BOOK);
+                ChannelGroup<Channel> GrpBooks = LoadGroup(BooksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelBookPlaces"), Framework.Model.Place.Book);
+                GrpBooks.Providers = await ProvidersForPlaces(Framework.Model.Place.Book);
                 chanelGroups.Add(GrpBooks);
             }
             // Games is the only group that also checks the task, its result, the response and the
             // channel list for null before building. A failed or empty games reply simply leaves
             // the group out.
-            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.GAME) != null && GameHomeTask != null && GameHomeTask.Result != null && GameHomeTask.Result.Response != null && GameHomeTask.Result.Response.Channels != null)
+            if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Game) != null && GameHomeTask != null && GameHomeTask.Result != null && GameHomeTask.Result.Response != null && GameHomeTask.Result.Response.Channels != null)
             {
-                ChannelGroup<Channel> GrpGames = LoadGroup(GameHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelGamePlaces"), Framework.Model.Place.GAME);
-                GrpGames.Providers = await ProvidersForPlaces(Framework.Model.Place.GAME);
+                ChannelGroup<Channel> GrpGames = LoadGroup(GameHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelGamePlaces"), Framework.Model.Place.Game);
+                GrpGames.Providers = await ProvidersForPlaces(Framework.Model.Place.Game);
                 chanelGroups.Add(GrpGames);
             }
             #endregion

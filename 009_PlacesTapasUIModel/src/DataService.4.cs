@@ -30,27 +30,6 @@ namespace Places.Tapas.UI.Model
     public partial class DataService
     {
         /// <summary>
-        /// Get the groups
-        /// </summary>
-        /// <returns>IEnumerable of Groups</returns>
-        public async Task<IEnumerable<ChannelGroup<Channel>>> GetGroups2()
-        {
-            DataDownloader downloader = new DataDownloader();
-
-
-           // The groups come from the configured host; the cast assumes the downloader returns
-           // this exact sequence type.
-           IEnumerable<ChannelGroup<Channel>> channelGroups = (IEnumerable<ChannelGroup<Channel>>)await downloader.GetChannelGroups(Places.Framework.Model.Client.Settings.Host);
-
-
-
-            return channelGroups;
-        }
-
-
-
-
-        /// <summary>
         /// Returns the full http URL when content is false, or the response body when content is
         /// true; any failure, from building the URI to reading the stream, gives null instead of an
         /// exception.
@@ -128,11 +107,11 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<ServicesResponse>> task = service.Get();
             await Task.WhenAll(task);
 
-            int max = (int)Place.ChannelsNewsGroup;
+            int max = (int)Place.Service;
 
             // The news group is built with no title and at most MAX_GENERIC_ITEMS_OCCURENCES
             // items, taken from the services list of the response.
-            var lol = new ChannelGroup<HubItem>[] { LoadGroup(task.Result, o => o.Response.Services.Services, "", (Place)max, ChannelsType.ServiceChannel, Provider.Push, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES) };
+            var lol = new ChannelGroup<HubItem>[] { LoadGroup(task.Result, o => o.Response.Services.Services, "", (Place)max, ChannelsType.ArvatoService, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES) };
             // A group that could not be built or has no items is removed, so an empty catalogue
             // yields an empty sequence rather than a blank tile group.
             var pif =  lol.Where(o => o != null && o.Items.Count() > 0).ToArray().ToList();
@@ -151,12 +130,12 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<SupportItemsResponse>> task = item.Get();
             await Task.WhenAll(task);
 
-            int max = (int)Place.ChannelsSupportGroup;
+            int max = (int)Place.Support;
 
             // The support group uses the static provider, so its items are shown as fixed content
             // rather than pushed channels.
             var lol = new ChannelGroup<HubItem>[] {
-                LoadGroup(task.Result, o => o.Response.SupportItems.SupportItems, "", (Place)max, ChannelsType.SupportChannel, Provider.Static, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES)
+                LoadGroup(task.Result, o => o.Response.SupportItems.SupportItems, "", (Place)max, ChannelsType.SolvimexSupport, Provider.Solvimex, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES)
             };
 
             var pif =  lol.Where(o => o != null && o.Items.Count() > 0).ToList();
@@ -174,13 +153,13 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<ProductsResponse>> task = product.Get();
             await Task.WhenAll(task);
 
-            int max = (int)Place.ChannelsProductGroup;
+            int max = (int)Place.Product;
             ResourceLoader loader = new ResourceLoader();
 
             // Notebooks get a localized title from the ChannelNotebooks resource, unlike news and
             // support which have none.
             var lol = new ChannelGroup<HubItem>[] {
-                LoadGroup(task.Result, o => o.Response.Products.Products, loader.GetString("ChannelNotebooks"), (Place)max, ChannelsType.NotebookChannel, Provider.Push, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),
+                LoadGroup(task.Result, o => o.Response.Products.Products, loader.GetString("ChannelNotebooks"), (Place)max, ChannelsType.ArvatoProduct, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),
             };
             
             var pif = lol.Where(o => o != null && o.Items.Count() > 0).ToList();
@@ -199,7 +178,7 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<ApplicationsResponse>> task = app.Get();
             await Task.WhenAll(task);
 
-            int max = (int)Place.ChannelsSoftareGroup;
+            int max = (int)Place.App;
 
             List<ChannelGroup<HubItem>> groups = new List<ChannelGroup<HubItem>>();
             var loader = new ResourceLoader();
@@ -212,7 +191,7 @@ namespace Places.Tapas.UI.Model
                     List<Application> apps = category.Applications;
                     // Each category becomes its own group, named after the category, so the hub
                     // shows one software group per category.
-                    groups.Add(LoadGroupFromList(apps, category.Name, (Place)max, ChannelsType.SoftwareChannel, Provider.Push, string.Empty, theme, true));
+                    groups.Add(LoadGroupFromList(apps, category.Name, (Place)max, ChannelsType.ArvatoSoftware, Provider.Arvato, string.Empty, theme, true));
                 }
             }
 
@@ -228,27 +207,20 @@ namespace Places.Tapas.UI.Model
         /// <returns>IEnumerable of channel group</returns>
         public async Task<IEnumerable<ChannelGroup<HubItem>>> GetGameGroup2(object theme)
         {
-            // The device type is fetched here but not passed to any of the loads below.
-            var device = new Places.Framework.Model.Device.Device().GetDeviceType();
 
             Game game = new Game();
 
-            Task<ResponseDocument<GamesResponse>> task1 = game.GetTopDownloads();
+            Task<ResponseDocument<GamesResponse>> task1 = game.GetNew();
 
-            Task<ResponseDocument<GamesResponse>> task2 = game.GetTopFreeDownloads();
-            Task<ResponseDocument<GamesResponse>> task3 = game.GetPaidForGames();
-            Task<ResponseDocument<GamesResponse>> task4 = game.GetTopGrossingGames();
-            // Only the top downloads request is awaited and used for the tile group; the other
-            // three requests run without being awaited.
             await Task.WhenAll(new[] {task1});
 
-            int max = (int)Place.ChannelsGamesGroup;
+            int max = (int)Place.Game;
             ResourceLoader loader = new ResourceLoader();
 
             // Top games use the static provider with the top list parameter, so their tiles open a
             // fixed list rather than a pushed channel.
             var lol = new ChannelGroup<HubItem>[] {
-                    LoadGroup(task1.Result, o => o.Response.Games.Games, loader.GetString("ChannelTopGames"), (Place)max, ChannelsType.GameChannel, Provider.Static, ChannelView.gameStaticTopListParameter, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),  
+                    LoadGroup(task1.Result, o => o.Response.Games.Games, loader.GetString("ChannelTopGames"), (Place)max, ChannelsType.WildtangentNew, Provider.Wildtangent, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),  
                  };
 
             var pif = lol.Where(o => o != null && o.Items.Count() > 0).ToList();

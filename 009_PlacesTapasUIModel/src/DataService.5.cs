@@ -37,17 +37,17 @@ namespace Places.Tapas.UI.Model
             var genres = new List<ChannelGroup<HubItem>>();
             var gb = new Book();
 
-            const Place sourcePlace = Place.Place3;
-            const ChannelsType channelNumber = ChannelsType.ListBooksByTag;
+            const Place sourcePlace = Place.Book;
+            const ChannelsType channelNumber = ChannelsType.Tag;
 
             // Tags are fetched one after another, each awaited in turn, so total time grows with
             // the number of tags; each request asks for page 1 with 8 books, most recommended
             // first.
             foreach (var tag in requestTags.Result)
             {
-                var rep = await tag.GetBooks(OrderField.Recommendations, OrderDirection.Descending, 1, 8);
+                var rep = await tag.GetBooks(OrderField.PublicationDate, OrderDirection.Descending, 1, 8);
                 var group = LoadGroup(rep, o => o.Response.Books.Books, tag.Name, sourcePlace,
-                    channelNumber, Provider.Bds, tag.Id, theme, true, MAX_GENERIC_ITEMS_OCCURENCES);
+                    channelNumber, Provider.Txtr, tag.Id, theme, true, MAX_GENERIC_ITEMS_OCCURENCES);
 
                 // A tag whose request yields no books is left out rather than shown as an empty
                 // group.
@@ -55,8 +55,8 @@ namespace Places.Tapas.UI.Model
                     genres.Add(group);
             }
 
-            const Place bookPlace = Place.Place3;
-            const ChannelsType bookChannelNumber = ChannelsType.ListBooksBySubject;
+            const Place bookPlace = Place.Book;
+            const ChannelsType bookChannelNumber = ChannelsType.BookTags;
 
             var subjectGroup = LoadGroupFromGenreList(requestSubjects.Result,
                 resource.GetString("ChannelBrowse"), bookPlace, bookChannelNumber, theme,
@@ -91,30 +91,30 @@ namespace Places.Tapas.UI.Model
             await Task.WhenAll(tasks);
 
             const int componentCount = 4;
-            const Place place = Place.Place4;
+            const Place place = Place.Game;
 
-            const ChannelsType channelCategoryNumberProperty = ChannelsType.ListGameCategoryNew;
-            const ChannelsType channelCategoryNumberCasual = ChannelsType.ListGameCategoryCasual;
-            const ChannelsType channelCategoryNumberFamily = ChannelsType.ListGameCategoryFamily;
-            const ChannelsType channelCategoryNumberEnthusiast = ChannelsType.ListGameCategoryEnthusiast;
+            const ChannelsType channelCategoryNumberProperty = ChannelsType.WildtangentNew;
+            const ChannelsType channelCategoryNumberCasual = ChannelsType.WildtangentCasual;
+            const ChannelsType channelCategoryNumberFamily = ChannelsType.WildtangentFamily;
+            const ChannelsType channelCategoryNumberEnthusiast = ChannelsType.WildtangentEnthusiast;
 
             // Group order here sets the hub order: new, casual, family, then enthusiast.
             var components = new ChannelGroup<HubItem>[componentCount]
             {
                 LoadGroup(requestNew.Result, o => o.Response.Games.Games, resource.GetString("ChannelNewGames"),
-                    place, channelCategoryNumberProperty, Provider.Cyg, string.Empty, theme, true,
+                    place, channelCategoryNumberProperty, Provider.Wildtangent, string.Empty, theme, true,
                     MAX_GENERIC_ITEMS_OCCURENCES),
 
                 LoadGroup(requestCasual.Result, o => o.Response.Games.Games, resource.GetString("ChannelCasual"), place,
-                    channelCategoryNumberCasual, Provider.Cyg, string.Empty, theme, true,
+                    channelCategoryNumberCasual, Provider.Wildtangent, string.Empty, theme, true,
                     MAX_GENERIC_ITEMS_OCCURENCES),
 
                 LoadGroup(requestFamily.Result, o => o.Response.Games.Games, resource.GetString("ChannelFamily"),
-                    place, channelCategoryNumberFamily, Provider.Cyg, string.Empty, theme, true,
+                    place, channelCategoryNumberFamily, Provider.Wildtangent, string.Empty, theme, true,
                     MAX_GENERIC_ITEMS_OCCURENCES),
 
                 LoadGroup(requestEnthusiast.Result, o => o.Response.Games.Games,
-                    resource.GetString("ChannelEnthusiast"), place, channelCategoryNumberEnthusiast, Provider.Cyg,
+                    resource.GetString("ChannelEnthusiast"), place, channelCategoryNumberEnthusiast, Provider.Wildtangent,
                     string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES)
             };
 
@@ -148,11 +148,11 @@ namespace Places.Tapas.UI.Model
             var items = new List<HubItem>();
             group.Channel = ChannelsType.None;
             group.GroupName = resource.GetString("ForecastDailyGroupName");
-            // Both forecast groups use Place14, ChannelsType.None and a null channelID, and each
+            // Both forecast groups use Weather, ChannelsType.None and a null channelID, and each
             // is added even when it holds no items.
-            group.Place = Place.Place14;
+            group.Place = Place.Weather;
             group.channelID = null;
-            group.GroupProvider = Provider.Forecast;
+            group.GroupProvider = Provider.AccuWeather;
 
             var forecastConditions = requestForecast.Result.Response.Forecast.CurrentConditions;
 
@@ -168,7 +168,7 @@ namespace Places.Tapas.UI.Model
             forecastCurrent.IsDay = true;
             forecastCurrent.TimeStr = requestForecast.Result.Response.Forecast.Time;
 
-            forecastCurrent.Provider = Provider.Forecast;
+            forecastCurrent.Provider = Provider.AccuWeather;
 
 
             var forecastCurrentItem = new HubItem(forecastCurrent, ChannelsType.ForecastDaily, null, theme);
@@ -189,7 +189,7 @@ namespace Places.Tapas.UI.Model
                 if (isFirstIgnored)
                 {
                     var forecast = new Places.Framework.Model.Forecast.Forecast();
-                    forecast.Provider = Provider.Forecast;
+                    forecast.Provider = Provider.AccuWeather;
                     //Forecast
                     forecast.ImageHqUrl = ForecastHelper.BaseForecastImagePath +
                                           daily.DayTime.IconIndex + ".png";
@@ -220,14 +220,14 @@ namespace Places.Tapas.UI.Model
             var itemsHourly = new List<HubItem>();
             groupHourly.Channel = ChannelsType.None;
             groupHourly.GroupName = resource.GetString("ForecastHourlyGroupName");
-            groupHourly.Place = Place.Place14;
+            groupHourly.Place = Place.Weather;
             groupHourly.channelID = null;
-            groupHourly.GroupProvider = Provider.Forecast;
+            groupHourly.GroupProvider = Provider.AccuWeather;
 
             foreach (var hourly in requestForecast.Result.Response.Forecast.HourlyForecastList.HourlyForecast)
             {
                 var forecast = new Places.Framework.Model.Forecast.Forecast();
-                forecast.Provider = Provider.Forecast;
+                forecast.Provider = Provider.AccuWeather;
                 //Forecast
                 forecast.ImageHqUrl = ForecastHelper.BaseForecastImagePath +
                                       hourly.IconIndex + ".png";

@@ -34,10 +34,10 @@ namespace Places.Tapas.UI.Model
 
             // The set of enabled providers for the store decides which blocks run. With no
             // matching providers, only an empty sequence is returned.
-            var providers = await ProvidersForPlaces(Place.Store);
-            Place enabledPlace = Place.Store;
+            var providers = await ProvidersForPlaces(Place.Music);
+            Place enabledPlace = Place.Music;
             // Music store sections are added in this fixed order, which becomes the hub order.
-            if (providers.Contains(Provider.Universe_Music))
+            if (providers.Contains(Provider.SevenDigital))
             {
                 #region load music data
 
@@ -54,18 +54,18 @@ namespace Places.Tapas.UI.Model
 
                 // Create a list of group items.
 
-                groups.Add(LoadGroupFromList(groupNewRelease.Result, loader.GetString("ChannelNewRelease"), enabledPlace, ChannelsType.Music_Store_NewRelease, Provider.Universe_Music, string.Empty, theme, true));
-                groups.Add(LoadGroupFromList(groupTop200.Result, loader.GetString("ChannelTopAlbums"), enabledPlace, ChannelsType.Music_Store_Top200, Provider.Universe_Music, string.Empty, theme, true));
-                groups.Add(LoadGroup(groupRecommended.Result, o => o.Response.Releases.Releases, loader.GetString("ChanneReccomended"), enabledPlace, ChannelsType.Music_Store_Recommended, Provider.Universe_Music, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
-                groups.Add(LoadGroup(groupWeeklyChart.Result, o => o.Response.Releases.Releases, loader.GetString("ChanneWeeklyChart"), enabledPlace, ChannelsType.Music_Store_WeeklyChart, Provider.Universe_Music, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
+                groups.Add(LoadGroupFromList(groupNewRelease.Result, loader.GetString("ChannelNewRelease"), enabledPlace, ChannelsType.SevendigitalNewReleases, Provider.SevenDigital, string.Empty, theme, true));
+                groups.Add(LoadGroupFromList(groupTop200.Result, loader.GetString("ChannelTopAlbums"), enabledPlace, ChannelsType.SevendigitalTop, Provider.SevenDigital, string.Empty, theme, true));
+                groups.Add(LoadGroup(groupRecommended.Result, o => o.Response.Releases.Releases, loader.GetString("ChanneReccomended"), enabledPlace, ChannelsType.SevendigitalRecommended, Provider.SevenDigital, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
+                groups.Add(LoadGroup(groupWeeklyChart.Result, o => o.Response.Releases.Releases, loader.GetString("ChanneWeeklyChart"), enabledPlace, ChannelsType.SevendigitalWeeklyReleaseChart, Provider.SevenDigital, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
                 // The year chart title takes the previous calendar year as its format argument, so
                 // in 2024 the section is titled with 2023.
-                groups.Add(LoadGroup(groupYearChart.Result, o => o.Response.Releases.Releases, string.Format(loader.GetString("ChanneBest2011"), DateTime.Now.Year - 1), enabledPlace, ChannelsType.Music_Store_YearChart, Provider.Universe_Music, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
+                groups.Add(LoadGroup(groupYearChart.Result, o => o.Response.Releases.Releases, string.Format(loader.GetString("ChanneBest2011"), DateTime.Now.Year - 1), enabledPlace, ChannelsType.SevendigitalBestOfYear, Provider.SevenDigital, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
 
                 #endregion
             }
 
-            if (providers.Contains(Provider.Universe_Radio))
+            if (providers.Contains(Provider.Aupeo))
             {
                 #region load radio data
 
@@ -81,9 +81,9 @@ namespace Places.Tapas.UI.Model
                 // method, because nothing here catches it.
                 await Task.WhenAll(groupBroadcast, groupBroadcastArtist, groupBroadcastGenre);
 
-                groups.Add(LoadGroup(groupBroadcast.Result, o => o.Response.Stations.Stations, loader.GetString("StationsBroadcast"), enabledPlace, ChannelsType.Radio_Store_StationFeatured, Provider.Universe_Radio, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
-                groups.Add(LoadGroup(groupBroadcastArtist.Result, o => o.Response.Artists.Artists, loader.GetString("ArtistBroadcast"), enabledPlace, ChannelsType.Radio_Store_ArtistFeatured, Provider.Universe_Radio, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
-                groups.Add(LoadGroup(groupBroadcastGenre.Result, o => o.Response.Genres.Genres, loader.GetString("GenresBroadcast"), enabledPlace, ChannelsType.Radio_Store_GenreFeatured, Provider.Universe_Radio, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
+                groups.Add(LoadGroup(groupBroadcast.Result, o => o.Response.Stations.Stations, loader.GetString("StationsBroadcast"), enabledPlace, ChannelsType.AupeoStationsBroadcast, Provider.Aupeo, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
+                groups.Add(LoadGroup(groupBroadcastArtist.Result, o => o.Response.Artists.Artists, loader.GetString("ArtistBroadcast"), enabledPlace, ChannelsType.AupeoStationArtists, Provider.Aupeo, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
+                groups.Add(LoadGroup(groupBroadcastGenre.Result, o => o.Response.Genres.Genres, loader.GetString("GenresBroadcast"), enabledPlace, ChannelsType.AupeoStationGenres, Provider.Aupeo, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES));
 
                 #endregion
             }
@@ -97,7 +97,7 @@ namespace Places.Tapas.UI.Model
             {
                 #region load local disk music data
 
-                if (providers.Contains(Provider.Universe_Music))
+                if (providers.Contains(Provider.SevenDigital))
                 {
                     bool logged = await LoginManager.GetInstance().IsUserLogged();
                     if (logged)
@@ -116,7 +116,7 @@ namespace Places.Tapas.UI.Model
                             // The tiles built here are not used; the group below is built from the
                             // releases alone.
                             GetStaticMyMusicTiles(true, true, false, false, theme);
-                            var groupMyCollection = LoadGroup(loadLocalCollection.Result, o => o.Response.Releases.Releases, "MyMusic", Place.Network, ChannelsType.MyMusic_MyCollection, Provider.MyMusic, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES);
+                            var groupMyCollection = LoadGroup(loadLocalCollection.Result, o => o.Response.Releases.Releases, "MyMusic", Place.MyMusic, ChannelsType.MyMusicChannel, Provider.SevenDigital, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES);
                             groups.Add(groupMyCollection);
                         }
                         else
@@ -125,8 +125,8 @@ namespace Places.Tapas.UI.Model
                             // with the static collection tiles.
                             var groupMyMusicTiles = new ChannelGroup<HubItem>
                             {
-                                Place = Place.Network,
-                                Channel = ChannelsType.MyMusic_MyCollection,
+                                Place = Place.MyMusic,
+                                Channel = ChannelsType.MyMusicChannel,
                                 GroupName = "MyMusic",
                                 Items = GetStaticMyMusicTiles(true, true, false, false, theme)
                             };
@@ -139,8 +139,8 @@ namespace Places.Tapas.UI.Model
                         // set, unlike the signed-in case.
                         var myCollectionTiles = new ChannelGroup<HubItem>
                         {
-                            Place = Place.Network,
-                            Channel = ChannelsType.MyMusic_MyCollection,
+                            Place = Place.MyMusic,
+                            Channel = ChannelsType.MyMusicChannel,
                             GroupName = "MyMusic",
                             Items = GetStaticMyMusicTiles(true, true, true, false, theme)
                         };
@@ -157,12 +157,12 @@ namespace Places.Tapas.UI.Model
             #endregion music local data
 
             // The browse section always comes last because it is added after the personal section.
-            if (providers.Contains(Provider.Universe_Music))
+            if (providers.Contains(Provider.SevenDigital))
             {
                 var tag = new Tag();
                 var response = tag.GetTags(9);
                 await Task.WhenAll(response);
-                const ChannelsType channel = ChannelsType.Built_In_Browse;
+                const ChannelsType channel = ChannelsType.SevendigitalTags;
                 // Genre tags go through LoadGroupForGenres rather than LoadGroup, and take no
                 // provider or item limit.
                 var resultingTags = LoadGroupForGenres(response.Result, o => o.Response.Tags.Tags, loader.GetString("ChannelBrowse"), enabledPlace, channel, theme, true);
@@ -185,7 +185,7 @@ namespace Places.Tapas.UI.Model
         {
             var groupsMy = new List<ChannelGroup<HubItem>>();
             var resLoader = new ResourceLoader();
-            Place enabledPlace = Place.Store;
+            Place enabledPlace = Place.Music;
             #region all music
             var myRelease = new Places.Framework.Model.Music.Release();
             var myPlaylist = new PlayList();
@@ -198,14 +198,14 @@ namespace Places.Tapas.UI.Model
 
             // Unlike the store hub, this path also requires a successful status before using the
             // releases.
-            if (loadLocalCollection.Result.Response.Status == ResponseStatusType.Successful && loadLocalCollection.Result.Response.Releases != null && loadLocalCollection.Result.Response.Releases.Releases != null && loadLocalCollection.Result.Response.Releases.Releases.Count > 0)
+            if (loadLocalCollection.Result.Response.Status == ResponseStatusType.Ok && loadLocalCollection.Result.Response.Releases != null && loadLocalCollection.Result.Response.Releases.Releases != null && loadLocalCollection.Result.Response.Releases.Releases.Count > 0)
             {
                 foreach (var item in loadLocalCollection.Result.Response.Releases.Releases)
                 {
                     item.MyItem = true;
                 }
-                var groupMyCollection = LoadGroup(loadLocalCollection.Result, o => o.Response.Releases.Releases, "MyMusic", Place.Network,
-                    ChannelsType.MyMusic_MyCollection, Provider.MyMusic, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES+6);
+                var groupMyCollection = LoadGroup(loadLocalCollection.Result, o => o.Response.Releases.Releases, "MyMusic", Place.MyMusic,
+                    ChannelsType.MyMusicChannel, Provider.SevenDigital, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES+6);
                 groupsMy.Add(groupMyCollection);
             }
             else
@@ -220,7 +220,7 @@ namespace Places.Tapas.UI.Model
                 groupsMy.Add(groupMyMusicTiles);
             }
             
-            if (loadPlayLists.Result.Response.Status == ResponseStatusType.Successful && loadPlayLists.Result.Response.PlayLists != null && loadPlayLists.Result.Response.PlayLists.PlayLists != null && loadPlayLists.Result.Response.PlayLists.PlayLists.Count > 0)
+            if (loadPlayLists.Result.Response.Status == ResponseStatusType.Ok && loadPlayLists.Result.Response.PlayLists != null && loadPlayLists.Result.Response.PlayLists.PlayLists != null && loadPlayLists.Result.Response.PlayLists.PlayLists.Count > 0)
             {
                 foreach (var item in loadPlayLists.Result.Response.PlayLists.PlayLists)
                 {
@@ -230,7 +230,7 @@ namespace Places.Tapas.UI.Model
                 // The playlist cap is one below the usual limit, and one static tile is prepended
                 // below. If GetStaticMyMusicTiles returns a single tile for these flags, the group
                 // keeps the same total count.
-                var g = LoadGroup(loadPlayLists.Result, o => o.Response.PlayLists.PlayLists, "My PlayLists", Place.Network, ChannelsType.MyMusic_Mix, Provider.MyMusic, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES-1);
+                var g = LoadGroup(loadPlayLists.Result, o => o.Response.PlayLists.PlayLists, "My PlayLists", Place.MyMusic, ChannelsType.MyPlayListsChannel, Provider.SevenDigital, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES-1);
                 var l = g.Items.ToList();
                 // The static playlist tiles go at index 0, so they come before the user's
                 // playlists.

@@ -1,23 +1,14 @@
 using Places.Framework.BusinessLogic.Book;
 using Places.Framework.BusinessLogic.Game;
-using Places.Framework.BusinessLogic.Movie;
-using Places.Framework.BusinessLogic.News;
-using Places.Framework.BusinessLogic.Network;
-using Places.Framework.BusinessLogic.Program;
 using Places.Framework.BusinessLogic.Radio;
-using Places.Framework.BusinessLogic.Series;
 using Places.Framework.BusinessLogic.Video.Acetrax;
 using Places.Framework.BusinessLogic.Video.Viewster;
 using Places.Framework.Model;
 using Places.Framework.Model.Book;
 using Places.Framework.Model.Game;
-using Places.Framework.Model.Movie;
-using Places.Framework.Model.News;
-using Places.Framework.Model.Program;
 using Places.Framework.Model.Radio;
-using Places.Framework.Model.Series;
 using Places.Framework.Model.Video;
-using Places.Framework.Model.Video.Viewster;
+using Genre = Places.Framework.Model.Video.Genre;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,9 +30,9 @@ namespace Places.Tapas.UI.Model
             Video video = new Video();
             ChannelsType channelsType = new ChannelsType();
             var resourceLoader = new ResourceLoader();
-            var place = Place.VideOnDemand;
+            var place = Place.Video;
 
-            List<Provider> providers = await ProvidersForPlaces(Place.VideOnDemand);
+            List<Provider> providers = await ProvidersForPlaces(Place.Video);
 
             // Every task starts already completed with an empty result, so a provider that is not
             // available leaves its groups empty and the single WhenAll below still has five tasks
@@ -52,13 +43,13 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<VideosResponse>> highlights = Task.FromResult(new ResponseDocument<VideosResponse>());
             Task<ResponseDocument<VideosResponse>> topOfWeek = Task.FromResult(new ResponseDocument<VideosResponse>());
 
-            if (providers.Contains(Provider.ACETRAX))
+            if (providers.Contains(Provider.Acetrax))
             {
                 toplists = GetAcetraxToplists();
                 genres = GetAcetraxGenres();
             }
 
-            if (providers.Contains(Provider.VIEWSTER))
+            if (providers.Contains(Provider.Viewster))
             {
                 responseFree = video.GetFree(1, 8);
                 highlights = video.GetHighlights(1, 8);
@@ -66,7 +57,7 @@ namespace Places.Tapas.UI.Model
 
                 // Genres come from Viewster only when Acetrax is not available, so the browse
                 // group is always built from exactly one provider.
-                if (!providers.Contains(Provider.ACETRAX))
+                if (!providers.Contains(Provider.Acetrax))
                 {
                     genres = GetViewsterGenres();
                 }
@@ -76,7 +67,7 @@ namespace Places.Tapas.UI.Model
             // only after this await, so no read can block.
             await Task.WhenAll(toplists, genres, responseFree, highlights, topOfWeek);
 
-            channelsType = ChannelsType.DynamicVideOnDemandToplist;
+            channelsType = ChannelsType.AcetraxToplists;
 
             // Each toplist's videos are fetched one at a time, in list order. The toplist groups
             // therefore come first in the hub and keep the provider's order.
@@ -88,7 +79,7 @@ namespace Places.Tapas.UI.Model
                 // also dropped instead of being shown as an empty row.
                 if (responseVideo.Response.Videos.Videos != null)
                 {
-                    ChannelGroup<HubItem> group = LoadGroup<VideosResponse>(responseVideo, x => x.Response.Videos.Videos, toplist.Name, place, channelsType, Provider.ACETRAX, toplist.Id, theme, true, MAX_GENERIC_ITEMS_OCCURENCES);
+                    ChannelGroup<HubItem> group = LoadGroup<VideosResponse>(responseVideo, x => x.Response.Videos.Videos, toplist.Name, place, channelsType, Provider.Acetrax, toplist.Id, theme, true, MAX_GENERIC_ITEMS_OCCURENCES);
                     if (group != null && group.Items.Count() > 0)
                         result.Add(group);
                 }
@@ -99,9 +90,9 @@ namespace Places.Tapas.UI.Model
             // empty is filtered out below.
             ChannelGroup<HubItem>[] groupsFromList = new ChannelGroup<HubItem>[]
             {
-                LoadGroup<VideosResponse>(responseFree.Result, o => o != null ? o.Response.Videos.Videos : new List<Video>(), resourceLoader.GetString("ChannelFree"), place, ChannelsType.StaticVideOnDemandHighlight_Movies, Provider.VIEWSTER, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES),
-                LoadGroup<VideosResponse>(highlights.Result, o => o != null ? o.Response.Videos.Videos : new List<Video>(), resourceLoader.GetString("ChannelHighlits"), place, ChannelsType.StaticVideOnDemandHighlight_History, Provider.VIEWSTER, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES),
-                LoadGroup<VideosResponse>(topOfWeek.Result, o => o != null ? o.Response.Videos.Videos : new List<Video>(), resourceLoader.GetString("ChannelTop"), place, ChannelsType.StaticVideOnDemandHighlight_Weeks, Provider.VIEWSTER, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES)
+                LoadGroup<VideosResponse>(responseFree.Result, o => o != null ? o.Response.Videos.Videos : new List<Video>(), resourceLoader.GetString("ChannelFree"), place, ChannelsType.ViewsterFree, Provider.Viewster, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES),
+                LoadGroup<VideosResponse>(highlights.Result, o => o != null ? o.Response.Videos.Videos : new List<Video>(), resourceLoader.GetString("ChannelHighlits"), place, ChannelsType.ViewsterHighlights, Provider.Viewster, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES),
+                LoadGroup<VideosResponse>(topOfWeek.Result, o => o != null ? o.Response.Videos.Videos : new List<Video>(), resourceLoader.GetString("ChannelTop"), place, ChannelsType.ViewsterTop, Provider.Viewster, string.Empty, theme, true, MAX_GENERIC_ITEMS_OCCURENCES)
             };
 
             List<ChannelGroup<HubItem>> groups = new List<ChannelGroup<HubItem>>(groupsFromList.Where(o => o != null && o.Items.Count() > 0));
@@ -109,7 +100,7 @@ namespace Places.Tapas.UI.Model
 
             // The browse group's channel type must match the provider the genres came from,
             // Acetrax genres or Viewster thematics.
-            channelsType = providers.Contains(Provider.ACETRAX) ? ChannelsType.DynamicVideOnDemandGenre : ChannelsType.DynamicVideOnDemandThematic;
+            channelsType = providers.Contains(Provider.Acetrax) ? ChannelsType.AcetraxTags : ChannelsType.ViewsterTags;
 
             var thematics = LoadGroupFromGenreList(genres.Result, resourceLoader.GetString("ChannelBrowse"), place, channelsType, theme, false);
 
@@ -132,21 +123,21 @@ namespace Places.Tapas.UI.Model
             // stays null and the method returns an empty sequence.
             switch (game.Channel)
             {
-                case ChannelsType.NewGames: //New
+                case ChannelsType.WildtangentNew: //New
                     response = await games.GetNew();
                     break;
-                case ChannelsType.FavoriteGames: //Enthusiast
+                case ChannelsType.WildtangentEnthusiast: //Enthusiast
                     response = await games.GetEnthusiast();
                     break;
-                case ChannelsType.GamblesGames: //Casual
+                case ChannelsType.WildtangentCasual: //Casual
                     response = await games.GetCasual();
                     break;
-                case ChannelsType.FamilyGames: //Family
+                case ChannelsType.WildtangentFamily: //Family
                     response = await games.GetFamily();
                     break;
             }
 
-            if (response != null && response.Response.Status == ResponseStatusType.SUCCESS)
+            if (response != null && response.Response.Status == ResponseStatusType.Ok)
                 return response.Response.Games.Games.Where(o => !o.Id.Equals(game.Detail.Id)).Select(g => new HubItem(g, game.Channel, game.ChannelID, game.Theme));
             else
                 return Enumerable.Empty<HubItem>();

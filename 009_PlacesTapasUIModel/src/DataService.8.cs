@@ -1,18 +1,17 @@
-using Places.Framework.BusinessLogic.Blog;
 using Places.Framework.BusinessLogic.Book;
-using Places.Framework.BusinessLogic.Photo;
 using Places.Framework.BusinessLogic.Radio;
-using Places.Framework.BusinessLogic.Video;
+using Places.Framework.BusinessLogic.Video.Viewster;
+using Places.Framework.BusinessLogic.Video.Acetrax;
 using Places.Framework.Model;
 using Places.Framework.Model.Book;
-using Places.Framework.Model.Geo;
-using Places.Framework.Model.Photo;
 using Places.Framework.Model.Radio;
 using Places.Framework.Model.Video;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using OrderField = Places.Framework.Model.Book.OrderField;
+using GenresResponse = Places.Framework.Model.Radio.GenresResponse;
 
 namespace Places.Tapas.UI.Model
 {
@@ -25,13 +24,13 @@ namespace Places.Tapas.UI.Model
         /// </summary>
         public async Task<IEnumerable<HubItem>> GetDataFromBook(HubItem book)
         {
-            // Stays null when the channel is neither Part nor Category, or when no tag matches, so
+            // Stays null when the channel is neither Tag nor BookTags, or when no tag matches, so
             // the method then yields an empty sequence.
             ResponseDocument<BooksResponse> booksResponse = null;
 
             switch (book.Channel)
             {
-                case ChannelsType.Part:
+                case ChannelsType.Tag:
                     // WhenAll over one task returns an array with a single result, so First()
                     // below is that tag list.
                     var tags = await Task.WhenAll(GetBookTags());
@@ -41,13 +40,13 @@ namespace Places.Tapas.UI.Model
                         //Check if this book is inside the correct tag. Tag id is stored in book.ChannelID
                         if (tag.Id.Equals(book.ChannelID))
                         {
-                            booksResponse = await tag.GetBooks();
+                            booksResponse = await tag.GetBooks(OrderField.PublicationDate, OrderDirection.Descending, 1, 50);
                             // Only the first tag whose Id matches the ChannelID is used.
                             break;
                         }
                     }
                     break;
-                case ChannelsType.Category:
+                case ChannelsType.BookTags:
                     var subject = new Subject { Id = book.ChannelID };
 
                     // Asks for the first page of 50 books, newest publication date first; books
@@ -58,7 +57,7 @@ namespace Places.Tapas.UI.Model
                     break;
             }
 
-            if (booksResponse != null && ResponseStatusType.OK.Equals(booksResponse.Response.Status))
+            if (booksResponse != null && ResponseStatusType.Ok.Equals(booksResponse.Response.Status))
             {
                 // Drops the book already shown, so the hub can hold up to 49 items from a 50-book
                 // page. The sequence is lazy, so the filter runs when the caller enumerates it.
@@ -84,14 +83,14 @@ namespace Places.Tapas.UI.Model
 
             switch (aupeo.Channel)
             {
-                case ChannelsType.SoggettiRadioCategorie:
+                case ChannelsType.AupeoStationsBroadcast:
                     stationsResponse = await station.GetBroadcastFeatured();
                     break;
-                case ChannelsType.SoggettiRadioArtisti:
+                case ChannelsType.AupeoStationArtists:
                     // Asks for the first page of 50 featured artists.
                     artistsResponse = await artist.Featured(1, 50);
                     break;
-                case ChannelsType.SoggettiRadioGeneri:
+                case ChannelsType.AupeoStationGenres:
                     genresResponse = await genre.Get();
                     break;
                 default:
@@ -100,20 +99,20 @@ namespace Places.Tapas.UI.Model
 
             // Only one response can be non-null, so the order of these checks does not change the
             // result.
-            if (stationsResponse != null && ResponseStatusType.OK.Equals(stationsResponse.Response.Status))
+            if (stationsResponse != null && ResponseStatusType.Ok.Equals(stationsResponse.Response.Status))
             {
                 // Each branch drops the item already shown by comparing its Id with the Detail Id.
                 return stationsResponse.Response.Stations.Stations.Where(o => !o.Id.Equals(aupeo.Detail.Id))
                                                                   .Select(s => new HubItem(s, aupeo.Channel, aupeo.ChannelID, aupeo.Theme));
             }
 
-            if (artistsResponse != null && ResponseStatusType.OK.Equals(artistsResponse.Response.Status))
+            if (artistsResponse != null && ResponseStatusType.Ok.Equals(artistsResponse.Response.Status))
             {
                 return artistsResponse.Response.Artists.Artists.Where(o => !o.Id.Equals(aupeo.Detail.Id))
                                                                .Select(s => new HubItem(s, aupeo.Channel, aupeo.ChannelID, aupeo.Theme));
             }
 
-            if (genresResponse != null && ResponseStatusType.OK.Equals(genresResponse.Response.Status))
+            if (genresResponse != null && ResponseStatusType.Ok.Equals(genresResponse.Response.Status))
             {
                 return genresResponse.Response.Genres.Genres.Where(o => !o.Id.Equals(aupeo.Detail.Id))
                                                             .Select(s => new HubItem(s, aupeo.Channel, aupeo.ChannelID, aupeo.Theme));
@@ -123,7 +122,7 @@ namespace Places.Tapas.UI.Model
         }
 
         /// <summary>
-        /// Paging arguments are passed on only for GenereVideo; similar videos ignore them, and a
+        /// Paging arguments are passed on for similar and genre videos, while a
         /// top list always reports one page.
         /// </summary>
         public async Task<IPagedResponse<HubItem>> GetDataFromVideo(ChannelsType channel,
@@ -136,23 +135,23 @@ namespace Places.Tapas.UI.Model
 
             switch (channel)
             {
-                case ChannelsType.Video:
+                case ChannelsType.None:
                     //Click from home bucket
                     var video = new Video { Id = channelID };
 
                     // The ChannelID is used as the Id of the source video, so the result is videos
                     // similar to that one.
-                    videoResponse = await video.GetSimilarVideos();
+                    videoResponse = await video.GetSimilar(pageNumber, pageSize);
                     break;
-                case ChannelsType.GenereVideo:
+                case ChannelsType.ViewsterTags:
                     //Click from CategoriePrincipaliVideo TextBlock
                     var genre = new Places.Framework.Model.Video.Genre { Id = channelID };
 
-                    videoResponse = await genre.GetVideoPaged(pageNumber, pageSize);
+                    videoResponse = await genre.GetVideos(pageNumber, pageSize);
                     break;
-                case ChannelsType.Toplist:
+                case ChannelsType.AcetraxToplists:
                     //Click from TOPNOW TextBlock
-                    var topList = await Toplist.GetTopListVideo();
+                    var topList = await ToplistListForMovies();
 
                     //Foreach topList find the Toplist with same Id from HubItem.ChannelID. In videoResponse we need to have an object of type VideosResponse
                     foreach (var toplist in topList)
@@ -165,14 +164,8 @@ namespace Places.Tapas.UI.Model
                         {
                             // Reports page 1 of 1 with a fixed page size of 50, while TotalRecords
                             // is the real count of videos in the list.
-                            return new DataServicePagedResponse
-                            {
-                                PageNumber = 1,
-                                PageSize = 50,
-                                TotalPages = 1,
-                                TotalRecords = toplist.Videos.Count(),
-                                Items = toplist.Videos.Select(s => new HubItem(s, channel, channelID, theme))
-                            };
+                            var videos = (await toplist.GetVideos(1, 50)).Response.Videos.Videos;
+                            return new DataServicePagedResponse(videos.Select(s => new HubItem(s, channel, channelID, theme)), videos.Count());
                         }
                     }
 
@@ -183,19 +176,12 @@ namespace Places.Tapas.UI.Model
 
             // A failed status or an unhandled channel returns a response with default paging
             // values.
-            if (videoResponse != null && ResponseStatusType.OK.Equals(videoResponse.Response.Status))
+            if (videoResponse != null && ResponseStatusType.Ok.Equals(videoResponse.Response.Status))
             {
-                return new DataServicePagedResponse
-                {
-                    PageSize = videoResponse.Response.Videos.PageSize,
-                    PageNumber = videoResponse.Response.Videos.PageNumber,
-                    TotalRecords = videoResponse.Response.Videos.TotalRecords,
-                    TotalPages = videoResponse.Response.Videos.TotalPages,
-                    Items = videoResponse.Response.Videos.Videos.Select(s => new HubItem(s, channel, channelID, theme))
-                };
+                return new DataServicePagedResponse(videoResponse.Response.Videos.Videos.Select(s => new HubItem(s, channel, channelID, theme)), videoResponse.Response.Videos.TotalItems);
             }
 
-            return new DataServicePagedResponse();
+            return new DataServicePagedResponse(Enumerable.Empty<HubItem>(), 0);
         }
 
         #endregion

@@ -6,19 +6,16 @@ using Places.Framework.BusinessLogic.Music;
 using Places.Framework.BusinessLogic.PlayList;
 using Places.Framework.BusinessLogic.Radio;
 using Places.Framework.BusinessLogic.Video.Acetrax;
-using Places.Framework.BusinessLogic.Video.Recommendarr;
 using Places.Framework.BusinessLogic.Video.Viewster;
-using Places.Framework.Commons;
 using Places.Framework.Model;
 using Places.Framework.Model.Music;
-using Places.Framework.Model.My;
 using Places.Framework.Model.MyMusic;
 using Places.Framework.Model.Radio;
 using Places.Framework.Model.Video;
-using Places.Framework.Model.Video.Viewster;
-using Places.Tapas.UI.Model.ViewModels;
 using RadioModel = Places.Framework.Model.Radio;
 using VideoModel = Places.Framework.Model.Video;
+using ArtistsResponse = Places.Framework.Model.Radio.ArtistsResponse;
+using GenresResponse = Places.Framework.Model.Radio.GenresResponse;
 
 namespace Places.Tapas.UI.Model
 {
@@ -38,15 +35,15 @@ namespace Places.Tapas.UI.Model
             var video = new Video();
             switch (channel)
             {
-                case ChannelsType.Acetrax:
+                case ChannelsType.AcetraxTags:
                     var acetraxGenre = new VideoModel.Genre { Id = channelID };
-                    response = await acetraxGenre.GetVideos(OfferType.Rent, OrderField.Popularity, OrderDirection.Descending, pageNumber, pageSize);
+                    response = await acetraxGenre.GetVideos(OfferType.Rent, OrderField.ReleaseYear, OrderDirection.Descending, pageNumber, pageSize);
                     break;
-                case ChannelsType.Viewster:
+                case ChannelsType.ViewsterTags:
                     var viewsterGenre = new VideoModel.Genre { Id = channelID };
                     response = await viewsterGenre.GetVideos(pageNumber, pageSize);
                     break;
-                case ChannelsType.ToplistAcetrax:
+                case ChannelsType.AcetraxToplists:
                     var toplistAcetrax = await GetAcetraxToplists();
                     foreach (var toplist in toplistAcetrax)
                     {
@@ -61,13 +58,13 @@ namespace Places.Tapas.UI.Model
                         }
                     }
                     break;
-                case ChannelsType.ViewsterMostPopular:
+                case ChannelsType.ViewsterFree:
                     response = await video.GetFree(pageNumber, pageSize);
                     break;
                 case ChannelsType.ViewsterHighlights:
                     response = await video.GetHighlights(pageNumber, pageSize);
                     break;
-                case ChannelsType.ViewsterTopOfWeek:
+                case ChannelsType.ViewsterTop:
                     response = await video.GetTopOfWeek(pageNumber, pageSize);
                     break;
             }
@@ -120,45 +117,14 @@ namespace Places.Tapas.UI.Model
             var genre = new RadioModel.Genre();
             switch (channel)
             {
-                case ChannelsType.AllStations:
-                    station.Name = GetPlaceName(ReleaseType.AllStations);
-                    radioStationsResponse = await station.GetAllStations(pageNumber, pageSize);
+                case ChannelsType.AupeoStationsBroadcast:
+                    radioStationsResponse = await station.GetBroadcastFeatured();
                     break;
-                case ChannelsType.Top40Charts:
-                    station.Name = GetPlaceName(ReleaseType.Top40Charts);
-                    radioStationsResponse = await station.GetTop40Charts(pageNumber, pageSize);
+                case ChannelsType.AupeoStationGenres:
+                    radioGenresResponse = await genre.Get();
                     break;
-                case ChannelsType.PopularCollage:
-                    station.Name = GetPlaceName(ReleaseType.PopularCollage);
-                    radioStationsResponse = await station.GetPopular(pageNumber, pageSize);
-                    break;
-                case ChannelsType.NewCollage:
-                    station.Name = GetPlaceName(ReleaseType.NewCollage);
-                    radioStationsResponse = await station.GetNew(pageNumber, pageSize);
-                    break;
-                case ChannelsType.MostSimilarCollage:
-                    station.Name = GetPlaceName(ReleaseType.MostSimilarCollage);
-                    radioStationsResponse = await station.GetMostSimilar(pageNumber, pageSize);
-                    break;
-                case ChannelsType.Genres:
-                    genre.Name = GetPlaceName(ReleaseType.Genres);
-                    radioGenresResponse = await genre.GetGenres(pageNumber, pageSize);
-                    break;
-                case ChannelsType.GenreArtist:
-                    // channelID must be numeric. Convert.ToInt32 returns 0 for null and throws
-                    // FormatException for non-numeric text. ArtistStation below parses it as Int64
-                    // instead.
-                    radioArtistsResponse = await genre.GetArtists(Convert.ToInt32(channelID), pageNumber, pageSize);
-                    break;
-                case ChannelsType.GenreStation:
-                    radioStationsResponse = await genre.GetStations(Convert.ToInt32(channelID), pageNumber, pageSize);
-                    break;
-                case ChannelsType.Artists:
-                    artist.Name = GetPlaceName(ReleaseType.Artists);
-                    radioArtistsResponse = await artist.GetArtists(pageNumber, pageSize);
-                    break;
-                case ChannelsType.ArtistStation:
-                    radioStationsResponse = await artist.GetStations(Convert.ToInt64(channelID), pageNumber, pageSize);
+                case ChannelsType.AupeoStationArtists:
+                    radioArtistsResponse = await artist.Featured(pageNumber, pageSize);
                     break;
             }
 
@@ -177,7 +143,7 @@ namespace Places.Tapas.UI.Model
                         // Stations, artists and genres share one stored radio total, set only on
                         // page 1. Page 2 of one radio channel after page 1 of another reports the
                         // other channel's total.
-                        radioItemsIncrementalSourceTotalItemsPatch = radioStationsResponse.Response.Stations.TotalItems;
+                        radioItemsIncrementalSourceTotalItemsPatch = radioStationsResponse.Response.Stations.Stations.Count;
                         totalRecords = radioItemsIncrementalSourceTotalItemsPatch;
                     }
                     else
@@ -196,7 +162,7 @@ namespace Places.Tapas.UI.Model
                     hubItemsToReturn = radioArtistsResponse.Response.Artists.Artists.Select(v => new HubItem(v, channel, channelID, theme));
                     if (pageNumber == 1) // only update total of items from the first request
                     {
-                        radioItemsIncrementalSourceTotalItemsPatch = radioArtistsResponse.Response.Artists.TotalItems;
+                        radioItemsIncrementalSourceTotalItemsPatch = radioArtistsResponse.Response.Artists.Artists.Count;
                         totalRecords = radioItemsIncrementalSourceTotalItemsPatch;
                     }
                     else
@@ -215,7 +181,7 @@ namespace Places.Tapas.UI.Model
                     hubItemsToReturn = radioGenresResponse.Response.Genres.Genres.Select(v => new HubItem(v, channel, channelID, theme));
                     if (pageNumber == 1) // only update total of items from the first request
                     {
-                        radioItemsIncrementalSourceTotalItemsPatch = radioGenresResponse.Response.Genres.TotalItems;
+                        radioItemsIncrementalSourceTotalItemsPatch = radioGenresResponse.Response.Genres.Genres.Count;
                         totalRecords = radioItemsIncrementalSourceTotalItemsPatch;
                     }
                     else
@@ -235,6 +201,21 @@ namespace Places.Tapas.UI.Model
             return new DataServicePagedResponse(hubItemsToReturn, totalRecords);
         }
 
+        private static bool ChannelFetchesStations(ChannelsType channel)
+        {
+            return channel == ChannelsType.AupeoStationsBroadcast;
+        }
+
+        private static bool ChannelFetchesArtists(ChannelsType channel)
+        {
+            return channel == ChannelsType.AupeoStationArtists;
+        }
+
+        private static bool ChannelFetchesGenres(ChannelsType channel)
+        {
+            return channel == ChannelsType.AupeoStationGenres;
+        }
+
         #endregion
 
         #region MUSIC ASYNC
@@ -251,10 +232,10 @@ namespace Places.Tapas.UI.Model
 
             switch (channel)
             {
-                case ChannelsType.Releases:
+                case ChannelsType.MyMusicChannel:
                     musicReleaseResponse = await release.GetUserReleases(pageNumber, pageSize);
                     break;
-                case ChannelsType.MyReleases:
+                case ChannelsType.MyPlayListsChannel:
                     // The playlist request takes no page arguments, so every page number returns
                     // the same full list.
                     playListResponse = await playList.GetUserPlayLists();

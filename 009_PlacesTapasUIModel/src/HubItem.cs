@@ -114,7 +114,8 @@ namespace Places.Tapas.UI.Model
             set { this.Detail.DetailUrl = value; }
         }
 
-        [DataMember]
+        // Restored after Detail (members without an Order come first), as its setter writes through Detail.
+        [DataMember(Order = 1)]
         public string Description
         {
             get { return this.Detail.Description; }
@@ -185,7 +186,7 @@ namespace Places.Tapas.UI.Model
 
                     // The description is taken only when the call succeeds and returns exactly one
                     // book. Otherwise Description stays empty and a later call asks again.
-                    if (result.Response.Status == ResponseStatusType.Success && result.Response.Books.Books.Count() == 1)
+                    if (result.Response.Status == ResponseStatusType.Ok && result.Response.Books.Books.Count() == 1)
                     {
                         this.Detail.Description = result.Response.Books.Books.First().Description;
                     }
@@ -205,7 +206,7 @@ namespace Places.Tapas.UI.Model
 
                             // The description is copied only on success with exactly one video
                             // returned.
-                            if (result.Response.Status == ResponseStatusType.Success && result.Response.Videos.Videos.Count() == 1)
+                            if (result.Response.Status == ResponseStatusType.Ok && result.Response.Videos.Videos.Count() == 1)
                             {
                                 this.Detail.Description = result.Response.Videos.Videos.First().Description;
                             }
@@ -220,7 +221,7 @@ namespace Places.Tapas.UI.Model
 
                             // The description is copied only on success with exactly one video
                             // returned.
-                            if (result.Response.Status == ResponseStatusType.Success && result.Response.Videos.Videos.Count() == 1)
+                            if (result.Response.Status == ResponseStatusType.Ok && result.Response.Videos.Videos.Count() == 1)
                             {
                                 this.Detail.Description = result.Response.Videos.Videos.First().Description;
                             }
@@ -259,19 +260,19 @@ namespace Places.Tapas.UI.Model
                 // had.
                 switch (ct)
                 {
-                    case ChannelsType.Videos:
-                    case ChannelsType.VControl:
-                    case ChannelsType.VNext:
-                    case ChannelsType.Movies:
+                    case ChannelsType.ViewsterTags:
+                    case ChannelsType.ViewsterHighlights:
+                    case ChannelsType.ViewsterFree:
+                    case ChannelsType.ViewsterTop:
 
                         item.DetailUrl = ((Video)item).GetViewsterDetailUri().AbsoluteUri;
                         break;
 
-                    case ChannelsType.Bios:
+                    case ChannelsType.AcetraxTags:
                         item.DetailUrl = ((Video)item).GetAcetraxDetailUri().AbsoluteUri;
                         break;
 
-                    case ChannelsType.Gemstones:
+                    case ChannelsType.AcetraxToplists:
                         item.DetailUrl = ((Video)item).GetAcetraxDetailUri().AbsoluteUri;
                         break;
 

@@ -13,7 +13,7 @@ namespace Places.Tapas.UI.Model
         /// </summary>
         public async Task<IEnumerable<ChannelGroup<Channel>>> GetPlacesHubItems()
         {
-            return await GetPlacesHub();
+            return await GetChannelsForHome();
         }
     }
 }

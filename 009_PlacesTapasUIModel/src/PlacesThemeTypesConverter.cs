@@ -26,9 +26,9 @@ namespace Places.Tapas.UI.Model
         {
             if(type == typeof(Game))
             {
-                return Place.Games;
+                return Place.Game;
             }
-            if (type == typeof(Release) || type == typeof(Places.Framework.Model.Tag) || type == typeof(Track) || type == typeof(PlayList))
+            if (type == typeof(Release) || type == typeof(Places.Framework.Model.Tag) || type == typeof(Places.Framework.Model.Music.Track) || type == typeof(PlayList))
             {
                 return Place.Music;
             }
@@ -38,7 +38,7 @@ namespace Places.Tapas.UI.Model
             }
             if (type == typeof(Book) || type == typeof(Subject))
             {
-                return Place.Books;
+                return Place.Book;
             }
             // Genre exists in both the Video and Radio namespaces and is fully qualified in each
             // check, so each maps to its own section.
@@ -48,7 +48,7 @@ namespace Places.Tapas.UI.Model
             }
             if(type == typeof(Application) || type == typeof(Category))
             {
-                return Place.Software;
+                return Place.App;
             }
             if (type == typeof(Station) || type == typeof(Places.Framework.Model.Radio.Artist) || type == typeof(Places.Framework.Model.Radio.Genre))
             {
@@ -56,7 +56,7 @@ namespace Places.Tapas.UI.Model
             }
             if(type == typeof(Product))
             {
-                return Place.Products;
+                return Place.Product;
             }
             if (type == typeof(SupportItem))
             {
@@ -64,7 +64,7 @@ namespace Places.Tapas.UI.Model
             }
             if (type == typeof(Service))
             {
-                return Place.Services;
+                return Place.Service;
             }
             if (type == typeof(Search))
             {
@@ -72,7 +72,7 @@ namespace Places.Tapas.UI.Model
             }
             if (type == typeof(Forecast))
             {
-                return Place.Forecast;
+                return Place.Weather;
             }
 
             // A null type matches no branch and also ends up here.

@@ -9,11 +9,11 @@ namespace Places.Tapas.UI.Model
         #region Services
 
         /// <summary>
-        /// Awaits the inherited SearchAll and passes the query and theme through unchanged.
+        /// Awaits the inherited Search and passes the query and theme through unchanged.
         /// </summary>
         public async Task<IEnumerable<ChannelGroup<HubItem>>> Search(string query, object theme)
         {
-            return await SearchAll(query, theme);
+            return await base.Search(query, theme);
         }
         #endregion
     }

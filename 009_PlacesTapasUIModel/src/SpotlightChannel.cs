@@ -25,15 +25,15 @@ namespace Places.Tapas.UI.Model
             // empty array.
             switch (place)
             {
-                case Framework.Model.Place.NewRelease:
-                case Framework.Model.Place.TopArtist:
-                case Framework.Model.Place.TopAlbum:
-                case Framework.Model.Place.TopTrack:
-                case Framework.Model.Place.TopRecommendedAlbum:
-                case Framework.Model.Place.TopRecommendedArtist:
-                case Framework.Model.Place.TopRecommendedTrack:
-                case Framework.Model.Place.NewReleaseAlbum:
-                case Framework.Model.Place.TopCollectionTrack:
+                case Framework.Model.Place.Music:
+                case Framework.Model.Place.Video:
+                case Framework.Model.Place.Book:
+                case Framework.Model.Place.Game:
+                case Framework.Model.Place.App:
+                case Framework.Model.Place.Product:
+                case Framework.Model.Place.Service:
+                case Framework.Model.Place.Support:
+                case Framework.Model.Place.Weather:
                     // ToArray copies the sequence once, so later changes to the source do not show
                     // through, and a null source throws here.
                     Spotlights = spotLighItems.ToArray();

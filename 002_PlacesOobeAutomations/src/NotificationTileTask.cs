@@ -22,7 +22,7 @@ namespace Places.Oobe.Automations
                 // used.
                 if (string.IsNullOrEmpty(channelServiceUrl))
                 {
-                    channelServiceUrl = "http://notifications.service.example/";
+                    channelServiceUrl = "http://notifications.example/";
                 }
                 await ChannelManager.OpenChannel(channelServiceUrl + "NotificationService.svc");
             }

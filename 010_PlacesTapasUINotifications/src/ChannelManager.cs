@@ -1,21 +1,14 @@
 using System;
-using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using Windows.Data.Json;
 using Windows.Networking.PushNotifications;
 using System.Net;
 using System.IO;
 using Places.Framework.Model.Client;
 using Places.Tapas.UI.Model;
-using Places.Tapas.UI.Model.Common;
-using Windows.UI.Core;
 using Windows.UI.Popups;
 using Windows.ApplicationModel.Resources;
-using Windows.Networking.NetworkOperators;
 using Places.Tapas.UI.Common.Net;
-using Places.Framework.Model;
-using System.Net.Http.Headers;
 using System.Net.Http;
 using System.Runtime.Serialization.Json;
 

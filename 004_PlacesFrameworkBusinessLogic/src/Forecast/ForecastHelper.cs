@@ -33,7 +33,7 @@ namespace Places.Framework.BusinessLogic.Forecast
             ResponseDocument<ForecastResponse> response = new ResponseDocument<ForecastResponse>();
             // Refetch when asked, when nothing is cached, after expiry, or when the language
             // changed; a changed city only counts when geolocation is off.
-            if (erasecache || Forecast == null || ExpirationDate.CompareTo(DateTime.Now) < 0 || !LastClientLang.Equals(Settings.ClientLanguage) || (!Settings.ForecastGeoLocation && !LastCityId.Equals(Settings.ForecastLastCityId)))
+            if (erasecache || Forecast == null || ExpirationDate.CompareTo(DateTime.Now) < 0 || !LastClientLang.Equals(Settings.ClientLanguage) || (!Settings.ForecastGeoLocation && !Equals(LastCityId, Settings.ForecastLastCityId)))
             {
                 // The keys are updated before the fetch, so a failed fetch still records the new
                 // city and language while the old forecast is kept.

@@ -75,9 +75,9 @@ namespace Places.Framework.BusinessLogic.Music
         public static async Task<string> GetDownloadUrl(this Track track)
         {
             ITrackDal trackDal = new TrackJsonDal();
-            // This builds the request from the same streaming format ID and the same DAL call as
+            // This builds the request from the same streaming format ID as
             // GetStreamingUrl.
-            ResponseDocument<UrlResponse> response = await trackDal.GetStreamingUrl(track.Id, track.ReleaseId, track.StreamingUrl.FormatID);
+            ResponseDocument<UrlResponse> response = await trackDal.GetDownloadUrl(track.Id, track.ReleaseId, track.StreamingUrl.FormatID);
             return response.Response.Url;
         }
 

@@ -40,9 +40,8 @@ namespace Places.Framework.BusinessLogic.PlayList
 
             await Task.WhenAll(playListTask, lockerTask);
 
-            // Passes when either call succeeded, so the playlist result may still be an
-            // unsuccessful response here.
-            if (playListTask.Result.Response.Status == ResponseStatusType.Ok || lockerTask.Result.Response.Status == ResponseStatusType.Ok)
+            // Passes only when both calls succeeded, since both results are read below.
+            if (playListTask.Result.Response.Status == ResponseStatusType.Ok && lockerTask.Result.Response.Status == ResponseStatusType.Ok)
             {
                 if (playListTask.Result.Response.PlayLists.PlayLists.Count() > 0)
                 {

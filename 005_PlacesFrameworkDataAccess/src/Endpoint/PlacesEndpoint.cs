@@ -67,11 +67,11 @@ namespace Places.Framework.DataAccess.Endpoint
             // Append updated query string. If language is supplied update the query string 
             string query = string.Empty;
 
-            // Adding "userlanguage" mutates Parameters, so calling ToUri twice with a language on
-            // the same instance throws, because Dictionary.Add rejects a duplicate key.
+            // Setting "userlanguage" mutates Parameters; the indexer replaces an earlier value, so
+            // ToUri can be called again on the same instance when a request is re-signed.
             if (!string.IsNullOrEmpty(language))
             {
-                this.Parameters.Add("userlanguage", language);
+                this.Parameters["userlanguage"] = language;
             }
 
             // Only values are escaped, not keys, so keys must stay URI-safe. Key order follows the

@@ -28,6 +28,7 @@ namespace Places.Framework.DataAccess.Helpers
             catch (Exception ex)
             {
                 Debug.WriteLine(ex.Message);
+                throw;
             }
 
             String responseString = null;

@@ -31,7 +31,7 @@ namespace Places.Framework.Model.Client
 		/// Must match the namespace and class of the registered background task, or registration
 		/// fails to find the task.
 		/// </summary>
-		public const string RawNotificationBackgroundTaskEntryPoint = "Places.Notifications.Automations.NotificationBackgroundTask";
+		public const string RawNotificationBackgroundTaskEntryPoint = "Places.Notifications.Automations.ClearTileAndBadgeTask";
 
 		public const string LanguageSettingsName = "Language";
 		public const string CountrySettingsName = "Country";

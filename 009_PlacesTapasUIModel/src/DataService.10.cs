@@ -89,7 +89,7 @@ namespace Places.Tapas.UI.Model
                 {
                     // The tag list is loaded on every call so that channelID can be matched
                     // against a real Tag object.
-                    Task<List<Tag>> bookTags = this.GetBookTags();
+                    Task<List<Tag>> bookTags = this.TagListForBooks();
                     await Task.WhenAll<List<Tag>>(new Task<List<Tag>>[] { bookTags });
                     foreach (Tag t in bookTags.Result)
                     {

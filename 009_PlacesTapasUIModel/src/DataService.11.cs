@@ -38,7 +38,7 @@ namespace Places.Tapas.UI.Model
                 case ChannelsType.SevendigitalBestOfYear: response = await releases.GetYearChart(1, 20);
                     break;
                 case ChannelsType.SevendigitalTags:
-                    var tags = await GetReleaseTags();
+                    var tags = await TagsListForAudio();
                     // Compares every tag id with ChannelID. The inner break only leaves the
                     // foreach, and the outer break then leaves the switch.
                     foreach (var tag in tags)

@@ -26,8 +26,8 @@ namespace Places.Tapas.UI.Model
 
             var resource = new ResourceLoader();
 
-            var requestTags = GetBookTags();
-            var requestSubjects = GetBookSubjects();
+            var requestTags = TagListForBooks();
+            var requestSubjects = SubjectListForBooks();
 
             var tasks = new Task[] { requestTags, requestSubjects };
             // Both requests run at once; reading Result below does not block because both tasks

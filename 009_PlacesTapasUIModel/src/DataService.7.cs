@@ -45,8 +45,8 @@ namespace Places.Tapas.UI.Model
 
             if (providers.Contains(Provider.Acetrax))
             {
-                toplists = GetAcetraxToplists();
-                genres = GetAcetraxGenres();
+                toplists = ToplistListForMovies();
+                genres = GenreListForMovies();
             }
 
             if (providers.Contains(Provider.Viewster))
@@ -59,7 +59,7 @@ namespace Places.Tapas.UI.Model
                 // group is always built from exactly one provider.
                 if (!providers.Contains(Provider.Acetrax))
                 {
-                    genres = GetViewsterGenres();
+                    genres = GetVideoGenres();
                 }
             }
 

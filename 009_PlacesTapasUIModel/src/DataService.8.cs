@@ -33,7 +33,7 @@ namespace Places.Tapas.UI.Model
                 case ChannelsType.Tag:
                     // WhenAll over one task returns an array with a single result, so First()
                     // below is that tag list.
-                    var tags = await Task.WhenAll(GetBookTags());
+                    var tags = await Task.WhenAll(TagListForBooks());
 
                     foreach (var tag in tags.First())
                     {

@@ -44,7 +44,7 @@ namespace Places.Tapas.UI.Model
                     response = await viewsterGenre.GetVideos(pageNumber, pageSize);
                     break;
                 case ChannelsType.AcetraxToplists:
-                    var toplistAcetrax = await GetAcetraxToplists();
+                    var toplistAcetrax = await ToplistListForMovies();
                     foreach (var toplist in toplistAcetrax)
                     {
                         // channelID must not be null here, or Equals throws. If no toplist id

@@ -115,7 +115,7 @@ namespace Places.Tests.ViewModel
         [Fact]
         public async Task V4_MyMusic_ShowsTheLoggedInUsersReleasesAndPlaylists()
         {
-            Assert.True(await LoginManager.GetInstance().Login(PlacesServerFixture.User, PlacesServerFixture.Password));
+            await Places.Tests.BusinessLogic.Server.LogIn();
             try
             {
                 var service = new ChannelDataService();

@@ -480,7 +480,7 @@ namespace Places.Tapas.UI
         /// <param name="command">The command.</param>
         private void DebugSettingsCommand(IUICommand command)
         {
-            this._debug = new TaskPanePopup(new DebugSettings { Width = settingsWidth });
+            this._debug = new TaskPanePopup(new UserControls.DebugSettings { Width = settingsWidth });
             this._debug.Show();
         }
 

@@ -51,9 +51,10 @@ namespace Places.Framework.DataAccess
         /// <summary>
         /// Appends the response format and, unless the endpoint has no security, the client key,
         /// plus the secret for protected endpoints. For example, "…/x" becomes
-        /// "…/x?response-format=…&amp;clientKey=…".
+        /// "…/x?response-format=…&amp;clientKey=…". A caller that holds the credentials lock signs
+        /// with the stored credentials as they are.
         /// </summary>
-        async Task<string> GetSignedEndpointUri()
+        async Task<string> GetSignedEndpointUri(bool credentialsLockHeld = false)
         {
             Uri uri = endpoint.ToUri(
                 Settings.Host, Settings.ContentLanguage);
@@ -65,8 +66,8 @@ namespace Places.Framework.DataAccess
             url += suffix + "response-format=" + responseFormat.GetStringValue();
             if (SecurityType.None.Equals(endpoint.SecurityType))
                 return url;
-            if (string.IsNullOrEmpty(Settings.Key) ||
-                string.IsNullOrEmpty(Settings.Secret))
+            if (!credentialsLockHeld && (string.IsNullOrEmpty(Settings.Key) ||
+                string.IsNullOrEmpty(Settings.Secret)))
             {
                 // The lock keeps concurrent requests from each registering a separate device;
                 // RetrieveCredentials checks the settings again inside it.
@@ -116,7 +117,7 @@ namespace Places.Framework.DataAccess
                  {
                      using (await SharedAsyncLocks.CredentialsAcquireLock.LockAsync())
                      {
-                         url = await GetSignedEndpointUri();
+                         url = await GetSignedEndpointUri(true);
                          responseDocument =
                              await RequestHelper<T>.Invoke(url);
                      
@@ -130,7 +131,7 @@ namespace Places.Framework.DataAccess
                             
                              await RetrieveCredentials();
                              
-                             url = await GetSignedEndpointUri();
+                             url = await GetSignedEndpointUri(true);
                     
                              responseDocument =
                                  await RequestHelper<T>.Invoke(url);

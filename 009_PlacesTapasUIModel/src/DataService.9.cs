@@ -143,7 +143,7 @@ namespace Places.Tapas.UI.Model
                         // Stations, artists and genres share one stored radio total, set only on
                         // page 1. Page 2 of one radio channel after page 1 of another reports the
                         // other channel's total.
-                        radioItemsIncrementalSourceTotalItemsPatch = radioStationsResponse.Response.Stations.Stations.Count;
+                        radioItemsIncrementalSourceTotalItemsPatch = radioStationsResponse.Response.Stations.TotalItems;
                         totalRecords = radioItemsIncrementalSourceTotalItemsPatch;
                     }
                     else
@@ -162,7 +162,7 @@ namespace Places.Tapas.UI.Model
                     hubItemsToReturn = radioArtistsResponse.Response.Artists.Artists.Select(v => new HubItem(v, channel, channelID, theme));
                     if (pageNumber == 1) // only update total of items from the first request
                     {
-                        radioItemsIncrementalSourceTotalItemsPatch = radioArtistsResponse.Response.Artists.Artists.Count;
+                        radioItemsIncrementalSourceTotalItemsPatch = radioArtistsResponse.Response.Artists.TotalItems;
                         totalRecords = radioItemsIncrementalSourceTotalItemsPatch;
                     }
                     else
@@ -181,7 +181,7 @@ namespace Places.Tapas.UI.Model
                     hubItemsToReturn = radioGenresResponse.Response.Genres.Genres.Select(v => new HubItem(v, channel, channelID, theme));
                     if (pageNumber == 1) // only update total of items from the first request
                     {
-                        radioItemsIncrementalSourceTotalItemsPatch = radioGenresResponse.Response.Genres.Genres.Count;
+                        radioItemsIncrementalSourceTotalItemsPatch = radioGenresResponse.Response.Genres.TotalItems;
                         totalRecords = radioItemsIncrementalSourceTotalItemsPatch;
                     }
                     else

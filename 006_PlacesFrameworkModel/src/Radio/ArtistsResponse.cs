@@ -27,7 +27,7 @@ namespace Places.Framework.Model.Radio
     /// Specifies list of artists.
     /// </summary>
     [DataContract(Name = "artists")]
-    public sealed class ArtistsResponsePage
+    public sealed class ArtistsResponsePage : ResponsePage
     {        
         /// <summary>
         /// Gets or sets the artists.

@@ -27,7 +27,7 @@ namespace Places.Framework.Model.Radio
     /// Specifies list of genres.
     /// </summary>
     [DataContract(Name = "genres")]
-    public sealed class GenresResponsePage
+    public sealed class GenresResponsePage : ResponsePage
     {        
         /// <summary>
         /// Gets or sets the genres.

@@ -18,7 +18,7 @@ namespace Places.Framework.Model.Radio
     }
 
     [DataContract(Name = "stations")]
-    public sealed class StationsResponsePage
+    public sealed class StationsResponsePage : ResponsePage
     {
         [DataMember(Name = "station")]
         public List<Station> Stations

@@ -1,4 +1,9 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using Places.Framework.BusinessLogic;
 using Places.Framework.DataAccess;
@@ -16,7 +21,8 @@ using static Places.Tests.BusinessLogic.Server;
 namespace Places.Tests.BusinessLogic
 {
     /// <summary>B1: PlacesRequest registers the device, signs Public and Protected calls, re-registers on an
-    /// invalid client and turns a failed call into its error document.</summary>
+    /// invalid client, gives the service's answer when it refuses the registration too, and turns a failed call into
+    /// its error document.</summary>
     [Collection("Places")]
     public class RequestTests
     {
@@ -54,6 +60,49 @@ namespace Places.Tests.BusinessLogic
             finally
             {
                 ApplicationData.Current.LocalSettings.Values.Remove("ContentLanguage");
+            }
+        }
+
+        [Fact]
+        public async Task Request_WhenTheServiceRefusesEveryKeyAndTheRegistration_GivesItsAnswerWithoutHanging()
+        {
+            // A service that rejects every key, and answers the registration with an error of its own.
+            var listener = new TcpListener(IPAddress.Parse("127.0.0.2"), 80);
+            listener.Start();
+            int requests = 0;
+            _ = Task.Run(async () =>
+            {
+                while (true)
+                {
+                    using (TcpClient client = await listener.AcceptTcpClientAsync())
+                    using (var stream = client.GetStream())
+                    using (var reader = new StreamReader(stream))
+                    using (var writer = new StreamWriter(stream))
+                    {
+                        string code = (await reader.ReadLineAsync()).Contains("/client/registration") ? "places.command.invalid.parameters" : "places.command.invalid.client";
+                        while (!string.IsNullOrEmpty(await reader.ReadLineAsync())) { }
+                        Interlocked.Increment(ref requests);
+                        string refusal = "{\"response\":{\"status\":\"error\",\"errors\":{\"error\":[{\"code\":\"" + code + "\",\"errorMessage\":\"refused\"}]}}}";
+                        await writer.WriteAsync("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: " + refusal.Length + "\r\nConnection: close\r\n\r\n" + refusal);
+                    }
+                }
+            });
+            string host = Settings.Host;
+            Settings.Host = "127.0.0.2";
+            Settings.Key = null;
+            Settings.Secret = null;
+            try
+            {
+                var request = new PlacesRequest<BooksResponse>(new HighlightsEndpoint(1, 10)).GetResponse();
+
+                Assert.Same(request, await Task.WhenAny(request, Task.Delay(TimeSpan.FromSeconds(30))));
+                Assert.True(request.Result.Response.Errors.HasError("places.command.invalid.client"));
+                Assert.Equal(5, requests);
+            }
+            finally
+            {
+                Settings.Host = host;
+                listener.Stop();
             }
         }
 

@@ -140,6 +140,7 @@ namespace Places.Tests.ViewModel
             switch (kind)
             {
                 case "radio": return service.GetRadioItems(ChannelsType.AupeoStationsBroadcast, channelID, page, pageSize);
+                case "radioArtists": return service.GetRadioHubItemsByItemAsync(ChannelsType.AupeoStationArtists, channelID, page, pageSize, null);
                 case "books": return service.GetBookItems(ChannelsType.Tag, channelID, page, pageSize);
                 case "subject": return service.GetBookItems(ChannelsType.BookTags, channelID, page, pageSize);
                 case "games": return service.GetGameItems(ChannelsType.WildtangentCasual, channelID, page, pageSize);
@@ -169,6 +170,7 @@ namespace Places.Tests.ViewModel
         [InlineData("books", "classic", "b3", "b1")]
         [InlineData("releases", "rock", "r1", "r3")]
         [InlineData("video", "vg2", "w2", "w3")]
+        [InlineData("radioArtists", "", "ra1", "ra2")]
         public async Task Paging_GivesEachPageItsItemsAndTheChannelsTotal(string kind, string channelID, string first, string second)
         {
             var page1 = await Page(kind, channelID, 1, 1);

@@ -1,6 +1,6 @@
-// Replacement of the Places web service (paths /tp-api/1.0/...), which can't be had here: one
-// generic handler over a route table (path -> data collection, filters, envelope names) and the data
-// file places-data.json. Every answer is {"response":{"status":"ok"|"error",...}}, errors as
+// Replacement of the Places web service (paths /tp-api/1.0/..., and the about tile's welcome image
+// and label under /tp-api/resource/tapas/welcome/), which can't be had here: one generic handler over
+// a route table (path -> data collection, filters, envelope names) and the data file places-data.json. Every answer is {"response":{"status":"ok"|"error",...}}, errors as
 // {"errors":{"error":[{"code":...,"errorMessage":...}]}}, the shapes the DataContracts of 006 read.
 // Members of the data items that start with "_" are the service's own (lists, tags, genres an item
 // belongs to) and are not sent.
@@ -55,12 +55,15 @@ namespace Places.Server
     internal sealed class PlacesService
     {
         public const string Root = "/tp-api/1.0";
+        public const string Welcome = "/tp-api/resource/tapas/welcome/";
         public const string InvalidClient = "places.command.invalid.client";
         public const string NotFound = "places.command.item.notfound";
         public const string InvalidParameters = "places.command.invalid.parameters";
 
         public readonly List<Dictionary<string, string>> Registrations = new List<Dictionary<string, string>>();
         public readonly List<Dictionary<string, string>> TrackingMessages = new List<Dictionary<string, string>>();
+
+        static readonly byte[] BlankPng = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII=");
 
         readonly object gate = new object();
         readonly Dictionary<string, Client> clients = new Dictionary<string, Client>();
@@ -189,6 +192,11 @@ namespace Places.Server
         public async Task Handle(HttpContext context)
         {
             string path = context.Request.Path.Value ?? string.Empty;
+            if (path.StartsWith(Welcome))
+            {
+                await WelcomeResource(context, path.Substring(Welcome.Length));
+                return;
+            }
             Route route = null;
             if (!path.StartsWith(Root) || !routes.TryGetValue(path.Substring(Root.Length), out route))
             {
@@ -202,6 +210,30 @@ namespace Places.Server
             }
             context.Response.ContentType = "application/json; charset=utf-8";
             await context.Response.WriteAsync(new JsonObject { ["response"] = answer }.ToJsonString());
+        }
+
+        /// <summary>welcome_[country].png (a blank image) and welcomelabel_[country].txt (the label as text)
+        /// for a country that the data file gives a welcome label; 404 for the others.</summary>
+        async Task WelcomeResource(HttpContext context, string name)
+        {
+            bool label = name.StartsWith("welcomelabel_") && name.EndsWith(".txt");
+            bool image = name.StartsWith("welcome_") && name.EndsWith(".png");
+            string text = null;
+            if (label || image)
+            {
+                lock (gate)
+                    text = Text(data["welcome"][name.Substring(name.IndexOf('_') + 1, name.Length - name.IndexOf('_') - 5)]);
+            }
+            if (text == null)
+            {
+                context.Response.StatusCode = StatusCodes.Status404NotFound;
+                return;
+            }
+            context.Response.ContentType = label ? "text/plain; charset=utf-8" : "image/png";
+            if (label)
+                await context.Response.WriteAsync(text);
+            else
+                await context.Response.Body.WriteAsync(BlankPng);
         }
 
         JsonObject Answer(Route route, IQueryCollection query, bool https)
@@ -226,9 +258,13 @@ namespace Places.Server
             if (route.Required && items.Count == 0)
                 return Error(NotFound, "Nothing matches " + query.ToString());
             string orderBy = Value(query, "orderBy");
-            if (orderBy != null && items.All(item => item[orderBy] != null))
+            // The release year is the year of the items' release_date; other fields are members of that name.
+            Func<JsonObject, string> key = orderBy == "releaseYear"
+                ? item => Text(item["release_date"])?.Substring(0, 4)
+                : item => Text(item[orderBy]);
+            if (orderBy != null && items.All(item => key(item) != null))
             {
-                items = items.OrderBy(item => Text(item[orderBy]), StringComparer.OrdinalIgnoreCase).ToList();
+                items = items.OrderBy(key, StringComparer.OrdinalIgnoreCase).ToList();
                 if (Value(query, "orderDirection") == "desc")
                     items.Reverse();
             }

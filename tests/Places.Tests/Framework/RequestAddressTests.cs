@@ -21,7 +21,7 @@ namespace Places.Tests.Framework
         {
             var request = new PlacesRequest<ReleasesResponse>(endpoint);
             var method = request.GetType().GetMethod("GetSignedEndpointUri", BindingFlags.Instance | BindingFlags.NonPublic);
-            return await (Task<string>)method.Invoke(request, null);
+            return await (Task<string>)method.Invoke(request, new object[] { false });
         }
 
         static async Task<string> SignedWith(PlacesEndpoint endpoint, string key, string secret)

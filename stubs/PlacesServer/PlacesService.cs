@@ -1,6 +1,7 @@
 // Replacement of the Places web service (paths /tp-api/1.0/..., and the about tile's welcome image
 // and label under /tp-api/resource/tapas/welcome/), which can't be had here: one generic handler over
-// a route table (path -> data collection, filters, envelope names) and the data file places-data.json. Every answer is {"response":{"status":"ok"|"error",...}}, errors as
+// a route table (path -> data collection, filters, envelope names) and the data file
+// places-data.json. Every answer is {"response":{"status":"ok"|"error",...}}, errors as
 // {"errors":{"error":[{"code":...,"errorMessage":...}]}}, the shapes the DataContracts of 006 read.
 // Members of the data items that start with "_" are the service's own (lists, tags, genres an item
 // belongs to) and are not sent.
@@ -217,12 +218,12 @@ namespace Places.Server
         async Task WelcomeResource(HttpContext context, string name)
         {
             bool label = name.StartsWith("welcomelabel_") && name.EndsWith(".txt");
-            bool image = name.StartsWith("welcome_") && name.EndsWith(".png");
+            string country = label || name.StartsWith("welcome_") && name.EndsWith(".png") ? name[(name.IndexOf('_') + 1)..^4] : null;
             string text = null;
-            if (label || image)
+            if (country != null)
             {
                 lock (gate)
-                    text = Text(data["welcome"][name.Substring(name.IndexOf('_') + 1, name.Length - name.IndexOf('_') - 5)]);
+                    text = Text(data["welcome"][country]);
             }
             if (text == null)
             {

@@ -1,6 +1,7 @@
 // Plain stand-in for the Windows Runtime (not available off Windows): the app's string resources,
 // read from the Strings/en-US/Resources.resw that ships with the app (embedded in this assembly).
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -30,7 +31,16 @@ namespace Windows.ApplicationModel.Resources
 
     internal static class AppResources
     {
+        private static readonly ConcurrentDictionary<string, IReadOnlyDictionary<string, string>> loaded =
+            new ConcurrentDictionary<string, IReadOnlyDictionary<string, string>>();
+
+        /// <summary>The resource file's strings, read once per process: the app's resources don't change while it runs.</summary>
         public static IReadOnlyDictionary<string, string> Load(string name)
+        {
+            return loaded.GetOrAdd(name, Read);
+        }
+
+        private static IReadOnlyDictionary<string, string> Read(string name)
         {
             var assembly = typeof(AppResources).Assembly;
             using (Stream stream = assembly.GetManifestResourceStream(name + ".resw"))

@@ -7,6 +7,7 @@
 // belongs to) and are not sent.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
@@ -259,13 +260,17 @@ namespace Places.Server
             if (route.Required && items.Count == 0)
                 return Error(NotFound, "Nothing matches " + query.ToString());
             string orderBy = Value(query, "orderBy");
-            // The release year is the year of the items' release_date; other fields are members of that name.
-            Func<JsonObject, string> key = orderBy == "releaseYear"
-                ? item => Text(item["release_date"])?.Substring(0, 4)
+            // The release year is the year of the items' release_date, a book's author its first contributor's name
+            // and its price its first price's value; other fields are members of that name.
+            Func<JsonObject, string> key = orderBy == "releaseYear" ? item => Text(item["release_date"])?.Substring(0, 4)
+                : orderBy == "author" ? item => Text((Member(item, "contributors.contributor") as JsonArray)?.FirstOrDefault()?["name"])
+                : orderBy == "price" ? item => Text((Member(item, "prices.price") as JsonArray)?.FirstOrDefault()?["value"])
                 : item => Text(item[orderBy]);
             if (orderBy != null && items.All(item => key(item) != null))
             {
-                items = items.OrderBy(key, StringComparer.OrdinalIgnoreCase).ToList();
+                items = orderBy == "price"
+                    ? items.OrderBy(item => double.Parse(key(item), CultureInfo.InvariantCulture)).ToList()
+                    : items.OrderBy(key, StringComparer.OrdinalIgnoreCase).ToList();
                 if (Value(query, "orderDirection") == "desc")
                     items.Reverse();
             }

@@ -35,8 +35,10 @@ namespace Places.Framework.BusinessLogic.Forecast
             // changed; a changed city only counts when geolocation is off.
             if (erasecache || Forecast == null || ExpirationDate.CompareTo(DateTime.Now) < 0 || !LastClientLang.Equals(Settings.ClientLanguage) || (!Settings.ForecastGeoLocation && !Equals(LastCityId, Settings.ForecastLastCityId)))
             {
-                // The keys are updated before the fetch, so a failed fetch still records the new
-                // city and language while the old forecast is kept.
+                // The keys are updated before the fetch; a new city or language drops the old
+                // forecast, so a failed fetch for it returns null and the next call fetches again.
+                if (!LastClientLang.Equals(Settings.ClientLanguage) || (!Settings.ForecastGeoLocation && !Equals(LastCityId, Settings.ForecastLastCityId)))
+                    Forecast = null;
                 LastCityId = Settings.ForecastLastCityId;
                 LastClientLang = Settings.ClientLanguage;
 
@@ -48,8 +50,8 @@ namespace Places.Framework.BusinessLogic.Forecast
                     responseDocument = await dal.GetForecastByLocation(LastCityId, Settings.ClientLanguage, "metric");
 
                 // Only a successful response replaces the cache and restarts the five minute
-                // window, so failures return the previous forecast, or null if none was ever
-                // cached.
+                // window, so failures return the previous forecast of the same city and language,
+                // or null if there is none.
                 if (responseDocument.Response.Status == ResponseStatusType.Ok)
                 {
                     Forecast = responseDocument.Response;

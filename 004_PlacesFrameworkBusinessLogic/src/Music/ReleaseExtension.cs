@@ -65,7 +65,8 @@ namespace Places.Framework.BusinessLogic.Music
                 response = await ReleaseExtension.GetDetails(release, currentPage++, 100);
                 if (ResponseStatusType.Ok.Equals(response.Response.Status)
                     && response.Response.Tracks != null
-                    && response.Response.Tracks.Tracks != null)
+                    && response.Response.Tracks.Tracks != null
+                    && response.Response.Tracks.Tracks.Count > 0)
                 {
                     totalTracks.AddRange(response.Response.Tracks.Tracks);
                     total = response.Response.Tracks.TotalItems;
@@ -223,13 +224,13 @@ namespace Places.Framework.BusinessLogic.Music
                 {
                     locale = Settings.Country.ToLower();
                 }
-                // The release name is escaped with EscapeUriString and placed into the query. The
+                // The release name is escaped with EscapeDataString and placed into the query. The
                 // Id is inserted unescaped.
                 return new Uri(String.Format("http://{0}?place=music&{1}={2}&{3}={4}&oid_hash_arg_name_0=itemName&oid_hash_arg_value_0={5}&oid_hash_arg_name_1=itemId&oid_hash_arg_value_1={6}&oid_hashSplitted=2&add=true", 
                     "detail-proxy.example/promo/detailProxy.do", 
                     Settings.CountryParam, Settings.Country, 
                     Settings.LocaleParam, locale,
-                    Uri.EscapeUriString(release.Name), 
+                    Uri.EscapeDataString(release.Name), 
                     release.Id));
             }
             else

@@ -78,7 +78,7 @@ namespace Places.Framework.Model.Client
 		public static string GetProxyUrl(string target, bool localeUI)
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.Append(string.Format("http://{0}?target={1}&store={2}&locale={3}", PromoUrlProxy, target, Settings.Country, localeUI ? Settings.ClientLanguage : Settings.Locale));
+			sb.Append(string.Format("http://{0}?target={1}&store={2}&locale={3}", PromoUrlProxy, System.Uri.EscapeDataString(target), Settings.Country, localeUI ? Settings.ClientLanguage : Settings.Locale));
 
 			return sb.ToString();
 		}

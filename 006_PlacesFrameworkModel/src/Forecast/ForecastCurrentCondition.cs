@@ -3,17 +3,16 @@ using System.Runtime.Serialization;
 namespace Places.Framework.Model.Forecast
 {
     /// <summary>
-    /// All values except IconIndex arrive as strings; a number or null in IconIndex must fit an
-    /// int.
+    /// All values except IconIndex arrive as strings; IconIndex is a number, or null.
     /// </summary>
     [DataContract(Name = "currentConditions")]
     public class ForecastCurrentCondition
     {
         /// <summary>
-        /// Deserialized as an int, so a non-numeric value in the reply fails the whole read.
+        /// Deserialized as a nullable int, so a non-numeric value in the reply fails the whole read.
         /// </summary>
         [DataMember(Name = "icon_index")]
-        public int IconIndex { get; set; }
+        public int? IconIndex { get; set; }
 
         [DataMember(Name = "description")]
         public string Description { get; set; }

@@ -54,9 +54,12 @@ namespace Places.Tests.BusinessLogic
             try
             {
                 var city = await helper.GetForecastResponse(false);
+                Settings.ForecastLastCityId = "213490";
+                var noIcon = await helper.GetForecastResponse(false);
 
                 Assert.Equal("Berlin", city.Response.Forecast.Location.City);
                 Assert.Equal("Cloudy", city.Response.Forecast.CurrentConditions.Description);
+                Assert.Equal("Roma Sunny", noIcon.Response.Forecast.Location.City + " " + noIcon.Response.Forecast.CurrentConditions.Description);
             }
             finally
             {

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
+using System.Web;
 using Places.Framework.BusinessLogic.Music;
 using Places.Framework.BusinessLogic.PlayList;
 using Places.Framework.Model;
@@ -32,6 +33,7 @@ namespace Places.Tests.BusinessLogic
             Assert.Equal("r1", Ids(await release.GetTop(1)));
             Assert.Equal("r1,r2", Ids(await release.GetNew(5)));
             Assert.Equal("r2", Ids((await release.GetRecommended(1, 10)).Response.Releases.Releases));
+            Assert.Equal("Rock & Roll #1", HttpUtility.ParseQueryString(new Release { Id = "r9", Name = "Rock & Roll #1" }.GetDetailUri().Query)["oid_hash_arg_value_0"]);
             await LogIn();
             try
             {

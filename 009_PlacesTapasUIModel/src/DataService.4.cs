@@ -49,7 +49,7 @@ namespace Places.Tapas.UI.Model
 
                 // The response is awaited even when only the URL is wanted, so a resource is
                 // reported as present only after the server answers it.
-                WebResponse wresp = await request.GetResponseAsync();
+                using WebResponse wresp = await request.GetResponseAsync();
                 string res = builder.Uri.ToString();
 
                 if (content)

@@ -245,7 +245,7 @@ namespace Places.Tapas.UI.Model
             IEnumerable<HubItem> hubItemsToReturn;
             int totalRecords;
             if (musicReleaseResponse != null && musicReleaseResponse.Response != null &&
-                musicReleaseResponse.Response.Releases != null &&
+                musicReleaseResponse.Response.Releases != null && musicReleaseResponse.Response.Releases.Releases != null &&
                 ResponseStatusType.Ok.Equals(musicReleaseResponse.Response.Status))
             {
                 // MyItem must be set before the Select below runs, so the HubItems are built from
@@ -259,7 +259,7 @@ namespace Places.Tapas.UI.Model
                 // rather than stored from page 1.
                 totalRecords = musicReleaseResponse.Response.Releases.TotalItems;
             }
-            else if (playListResponse != null && playListResponse.Response != null && playListResponse.Response.PlayLists != null && ResponseStatusType.Ok.Equals(playListResponse.Response.Status))
+            else if (playListResponse != null && playListResponse.Response != null && playListResponse.Response.PlayLists != null && playListResponse.Response.PlayLists.PlayLists != null && ResponseStatusType.Ok.Equals(playListResponse.Response.Status))
             {
                 foreach (PlayList p in playListResponse.Response.PlayLists.PlayLists)
                 {

@@ -7,11 +7,11 @@ namespace Places.Tapas.UI.Model
     public class TrackArtistComparer : IEqualityComparer<Track>
     {
         /// <summary>
-        /// Two tracks are equal when their artist ids match; a null ArtistId on x throws.
+        /// Two tracks are equal when their artist ids match; two null ArtistIds match.
         /// </summary>
         public bool Equals(Track x, Track y)
         {
-            return x.ArtistId.Equals(y.ArtistId);
+            return string.Equals(x.ArtistId, y.ArtistId);
         }
 
         public int GetHashCode(Track obj)

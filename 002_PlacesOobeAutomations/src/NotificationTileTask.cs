@@ -12,8 +12,8 @@ namespace Places.Oobe.Automations
         public async void Run(IBackgroundTaskInstance taskInstance)
         {
             // The deferral keeps the task alive past the first await; without it the system may
-            // end the task before the channel opens. Complete is only reached if nothing earlier
-            // throws.
+            // end the task before the channel opens. A channel that fails to open is tried again on
+            // the next run, and Complete is still reached.
             BackgroundTaskDeferral _deferral = taskInstance.GetDeferral();
             if (Utils.HasInternetAccess())
             {
@@ -24,7 +24,13 @@ namespace Places.Oobe.Automations
                 {
                     channelServiceUrl = "http://notifications.example/";
                 }
-                await ChannelManager.OpenChannel(channelServiceUrl + "NotificationService.svc");
+                try
+                {
+                    await ChannelManager.OpenChannel(channelServiceUrl + "NotificationService.svc");
+                }
+                catch (Exception)
+                {
+                }
             }
             // Runs even when offline.
             TileUpdateManager.CreateTileUpdaterForApplication().EnableNotificationQueue(enable: true);

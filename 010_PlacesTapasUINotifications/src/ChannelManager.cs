@@ -95,15 +95,15 @@ namespace Places.Tapas.UI.Notifications
 
             try
             {
-                WebResponse webResponse = await webRequest.GetResponseAsync();
-                StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
+                using WebResponse webResponse = await webRequest.GetResponseAsync();
+                using StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
             }
             catch (WebException webexception)
             {
                 // The error body is read before wrapping; Response is null when no reply arrived,
-                // such as on a connection failure.
-                StreamReader srr = new StreamReader(webexception.Response.GetResponseStream());
+                // such as on a connection failure, and then nothing is read.
+                StreamReader srr = new StreamReader(webexception.Response?.GetResponseStream() ?? Stream.Null);
                 var dataa = srr.ReadToEnd();
 
                 throw new Exception("Could not open the Push Notification Channel", webexception);
@@ -125,13 +125,13 @@ namespace Places.Tapas.UI.Notifications
 
             try
             {
-                WebResponse webResponse = await webRequest.GetResponseAsync();
-                StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
+                using WebResponse webResponse = await webRequest.GetResponseAsync();
+                using StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
                 var data = streamReader.ReadToEnd();
             }
             catch (WebException webexception)
             {
-                StreamReader srr = new StreamReader(webexception.Response.GetResponseStream());
+                StreamReader srr = new StreamReader(webexception.Response?.GetResponseStream() ?? Stream.Null);
                 var dataa = srr.ReadToEnd();
 
                 throw new Exception("Could not open the Push Notification Channel and Country", webexception);
@@ -141,16 +141,17 @@ namespace Places.Tapas.UI.Notifications
         #region private methods, called from OpenChannel
         private async static Task Subscribe(string serverUrl, Subscription subscription)
         {
-            HttpClient httpClient = new HttpClient();
+            using HttpClient httpClient = new HttpClient();
 
             string serviceUriSubscription = serverUrl + "/PostSubscription";
 
             string content = Serialize(subscription);
             var stringContent = new StringContent(content, Encoding.UTF8, "application/json");
 
-            // The response status is not checked, so a server error still lets OpenChannel store
-            // the channel as renewed.
-            await httpClient.PostAsync(serviceUriSubscription, stringContent);            
+            // A status other than success throws, so OpenChannel stores nothing and the next call
+            // subscribes again.
+            using HttpResponseMessage response = await httpClient.PostAsync(serviceUriSubscription, stringContent);
+            response.EnsureSuccessStatusCode();
         }
 
         private static string Serialize(Subscription subscription)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Places.Framework.Model.Client;
 using Places.Server;
@@ -10,7 +11,8 @@ using Xunit;
 
 namespace Places.Tests.Notifications
 {
-    /// <summary>N3: the channel is subscribed with the country, stored, and posted again only once it expires.</summary>
+    /// <summary>N3: the channel is subscribed with the country, stored, and posted again only once it expires; a refused
+    /// subscription is not stored.</summary>
     [Collection("Places")]
     public class ChannelManagerTests
     {
@@ -44,6 +46,10 @@ namespace Places.Tests.Notifications
             await ChannelManager.OpenChannel(serverUrl);
             Assert.Equal(posted + 2, PlacesServer.Subscriptions.Count);
             Assert.True(Settings.NotificationData.Renewed > DateTime.Now);
+
+            Settings.NotificationData = null;
+            await Assert.ThrowsAsync<HttpRequestException>(() => ChannelManager.OpenChannel(Settings.NotificationUrl + "Missing.svc"));
+            Assert.Null(Settings.NotificationData);
             Restore("Country", country);
         }
 

@@ -282,7 +282,8 @@ namespace Places.Tapas.UI.Controls
             {
                 // Posted to the owner's dispatcher so the callback runs on that owner's UI thread.
                 // RunAsync is not awaited, so this handler returns before the callback has run.
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnStopCallback());
+                // The callback is read again when the work item runs, so one cleared meanwhile is skipped.
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnStopCallback != null) OnStopCallback(); });
             }
         }
 
@@ -290,7 +291,7 @@ namespace Places.Tapas.UI.Controls
         {
             if (OnPreviousCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnPreviousCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnPreviousCallback != null) OnPreviousCallback(); });
             }
         }
 
@@ -298,7 +299,7 @@ namespace Places.Tapas.UI.Controls
         {
             if (OnNextCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnNextCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnNextCallback != null) OnNextCallback(); });
             }
         }
 
@@ -306,7 +307,7 @@ namespace Places.Tapas.UI.Controls
         {
             if (OnTogglePlayCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnTogglePlayCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnTogglePlayCallback != null) OnTogglePlayCallback(); });
             }
         }
 
@@ -314,7 +315,7 @@ namespace Places.Tapas.UI.Controls
         {
             if (OnPauseCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnPauseCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnPauseCallback != null) OnPauseCallback(); });
             }
         }
 
@@ -322,7 +323,7 @@ namespace Places.Tapas.UI.Controls
         {
             if (OnPlayCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnPlayCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnPlayCallback != null) OnPlayCallback(); });
             }
         }
 
@@ -334,7 +335,7 @@ namespace Places.Tapas.UI.Controls
         {
             if (OnMediaOpenedCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnMediaOpenedCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnMediaOpenedCallback != null) OnMediaOpenedCallback(); });
             }
         }
 
@@ -342,7 +343,7 @@ namespace Places.Tapas.UI.Controls
         {
             if (OnMediaFailedCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnMediaFailedCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnMediaFailedCallback != null) OnMediaFailedCallback(); });
             }
         }
 
@@ -350,7 +351,7 @@ namespace Places.Tapas.UI.Controls
         {
             if (OnMediaEndedCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnMediaEndedCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnMediaEndedCallback != null) OnMediaEndedCallback(); });
             }
         }
 
@@ -365,7 +366,7 @@ namespace Places.Tapas.UI.Controls
 
             if (OnMediaStateChangedCallback != null)
             {
-                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => OnMediaStateChangedCallback());
+                Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => { if (OnMediaStateChangedCallback != null) OnMediaStateChangedCallback(); });
             }
         }
 

@@ -139,6 +139,16 @@ namespace Places.Tapas.UI.Controls
                 return;
             }
 
+            // A tile loaded again, as on a cached page, drops the title pages of its last load and
+            // rolls again from the leading title page, which carries no item and no detail link.
+            foreach (var oldTitle in Panel.Children.OfType<RollingTileTitle>().ToList())
+            {
+                Panel.Children.Remove(oldTitle);
+            }
+            CurrentIndex = 0;
+            RollingTileSharedInfo.RollingPlaceToDetailUrl[(Items.FirstOrDefault() as Channel).Place] = "";
+            SetBinding();
+
             // A title page goes first and an identical one goes last, so the panel reads title,
             // item 1 … item N, title. The matching copy at the end lets the roll jump back to the
             // start without a visible change.

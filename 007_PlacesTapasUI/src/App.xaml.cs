@@ -335,6 +335,8 @@ namespace Places.Tapas.UI
             windowBounds = Window.Current.Bounds;
 
             // Size changed events
+            // Removed first, so a re-activation of a running app does not attach it again.
+            Window.Current.SizeChanged -= this.OnWindowSizeChanged;
             Window.Current.SizeChanged += this.OnWindowSizeChanged;
 
             // This handler is attached only when the app was not already running, so a relaunch of

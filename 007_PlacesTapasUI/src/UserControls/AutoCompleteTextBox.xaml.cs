@@ -120,6 +120,11 @@ namespace Places.Tapas.UI.UserControls
 
         private async void txtAuto_TextChanged(object sender, TextChangedEventArgs e)
         {
+            // Text written while the box has no focus, such as the location LoadText writes after
+            // its await, is not typing.
+            if (txtAuto.FocusState == FocusState.Unfocused)
+                return;
+
             // Fewer than three characters never queries; it only hides the list. Clearing the box
             // on focus lands here too.
             if (txtAuto.Text.Length >= 3)

@@ -220,12 +220,16 @@ namespace Places.Tapas.UI.UserControls
         /// <summary>
         /// One rotation moves the current head to the tail, so the following track becomes the
         /// head; from the last track this wraps to the first.
+        /// While the head is not the playing track, as in a freshly loaded album, it plays first.
         /// </summary>
         protected virtual void GoToNext()
         {
             if (this.TracksToPlay.Count > 0)
             {
-                this.TracksToPlay.Enqueue(this.TracksToPlay.Dequeue());
+                if (this.TracksToPlay.Peek() == this.NowPlaying)
+                {
+                    this.TracksToPlay.Enqueue(this.TracksToPlay.Dequeue());
+                }
                 this.NowPlaying = this.TracksToPlay.Peek();
                 this.SetNowPlayingInfo();
                 this.Play();
@@ -271,12 +275,14 @@ namespace Places.Tapas.UI.UserControls
         /// <summary>
         /// The current media is stopped before the preview url is awaited, so a slow lookup leaves
         /// silence rather than the old track. An empty url leaves playback stopped.
+        /// A url that arrives after another track was chosen, or after a stop, is dropped.
         /// </summary>
         protected virtual async void Play()
         {
             GlobalMedia.Stop();
+            var track = this.NowPlaying;
             var uri = await NowPlaying.GetPreviewUrl();
-            if (!string.IsNullOrEmpty(uri))
+            if (!string.IsNullOrEmpty(uri) && track == this.NowPlaying)
             {
                 GlobalMedia.SetSource(new Uri(uri), true, true);
                 this.SetNowPlayingInfo();

@@ -246,7 +246,12 @@ namespace Places.Tapas.UI.UserControls
                 // The head of the queue is always the current track. Moving it to the back makes
                 // the next one current: [A,B,C] becomes [B,C,A]. With a single track, that track
                 // plays again.
-                TracksToPlay.Enqueue(TracksToPlay.Dequeue());
+                // While the head is not the playing track, as in a freshly loaded release or
+                // playlist, the head itself plays first.
+                if (TracksToPlay.Peek() == this.NowPlaying)
+                {
+                    TracksToPlay.Enqueue(TracksToPlay.Dequeue());
+                }
                 this.NowPlaying = TracksToPlay.Peek();
                 this.SetNowPlayingInfo();
                 this.Play();
@@ -322,9 +327,11 @@ namespace Places.Tapas.UI.UserControls
             // Stops the old source before awaiting the streaming address, so the previous track
             // doesn't keep playing during the fetch. If the address comes back null or empty,
             // nothing new is set and playback stays stopped.
+            // An address that arrives after another track was chosen, or after a stop, is dropped.
             GlobalMedia.Stop();
+            var track = this.NowPlaying;
             string trackURI = await NowPlaying.GetStreamingUrl();
-            if (!string.IsNullOrEmpty(trackURI))
+            if (!string.IsNullOrEmpty(trackURI) && track == this.NowPlaying)
             {
                 GlobalMedia.SetSource(new Uri(trackURI), true, true);
                 this.SetNowPlayingInfo();

@@ -52,13 +52,16 @@ namespace Places.Tapas.UI.UserControls
             PrivacyPolicyButton.Content = CultureUtil.GetStringResourceOSFallBack("_PrivacyPolicyButton/Content");
             // The qualifier map can change while the panel is open. The handler may run off the UI
             // thread, so the layout refresh goes through the Dispatcher.
-            ResourceManager.Current.DefaultContext.QualifierValues.MapChanged += async (s, m) =>
+            Windows.Foundation.Collections.MapChangedEventHandler<string, string> refreshLayout = async (s, m) =>
             {
                 await Dispatcher.RunAsync(Windows.UI.Core.CoreDispatcherPriority.Normal, delegate
                     {
                         UpdateLayout();
                     });
             };
+            ResourceManager.Current.DefaultContext.QualifierValues.MapChanged += refreshLayout;
+            // The map outlives the panel, so the handler is removed once the panel is closed.
+            this.Unloaded += (s, e) => ResourceManager.Current.DefaultContext.QualifierValues.MapChanged -= refreshLayout;
         }
 
         private void MySettingsBackClicked(object sender, Windows.UI.Xaml.RoutedEventArgs e)

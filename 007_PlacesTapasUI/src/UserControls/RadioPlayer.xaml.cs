@@ -250,12 +250,12 @@ namespace Places.Tapas.UI.UserControls
         {
             try
             {
-                // The release title goes into the query unescaped.
+                // The release title is escaped for the query.
                 var url = string.Format("http://{0}?place=music&store={1}&locale={2}&oid_hash_arg_name_0=q&oid_hash_arg_value_0={3}&oid_hashSplitted=1",
                                         "musicstore.example/promo/searchProxy.do",
                                         Settings.Country,
                                         Settings.Locale,
-                                        NowPlaying.ReleaseTitle);
+                                        Uri.EscapeDataString(NowPlaying.ReleaseTitle ?? string.Empty));
 
                 // The launch is not awaited, so the catch sees only exceptions thrown
                 // synchronously.
@@ -280,6 +280,10 @@ namespace Places.Tapas.UI.UserControls
                     radioPlayableItem.Tracks.Clear();
 
                 await ((PlayableRadioItem)radioPlayableItem).FillTracks();
+
+                // A refill for a station that is no longer the current item is dropped.
+                if (Item != radioPlayableItem)
+                    return;
 
                 foreach (var track in radioPlayableItem.Tracks)
                     TracksToPlay.Enqueue(track);

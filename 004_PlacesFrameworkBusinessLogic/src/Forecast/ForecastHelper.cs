@@ -33,11 +33,12 @@ namespace Places.Framework.BusinessLogic.Forecast
             ResponseDocument<ForecastResponse> response = new ResponseDocument<ForecastResponse>();
             // Refetch when asked, when nothing is cached, after expiry, or when the language
             // changed; a changed city only counts when geolocation is off.
-            if (erasecache || Forecast == null || ExpirationDate.CompareTo(DateTime.Now) < 0 || !LastClientLang.Equals(Settings.ClientLanguage) || (!Settings.ForecastGeoLocation && !Equals(LastCityId, Settings.ForecastLastCityId)))
+            bool keysChanged = !LastClientLang.Equals(Settings.ClientLanguage) || (!Settings.ForecastGeoLocation && !Equals(LastCityId, Settings.ForecastLastCityId));
+            if (erasecache || Forecast == null || ExpirationDate.CompareTo(DateTime.Now) < 0 || keysChanged)
             {
                 // The keys are updated before the fetch; a new city or language drops the old
                 // forecast, so a failed fetch for it returns null and the next call fetches again.
-                if (!LastClientLang.Equals(Settings.ClientLanguage) || (!Settings.ForecastGeoLocation && !Equals(LastCityId, Settings.ForecastLastCityId)))
+                if (keysChanged)
                     Forecast = null;
                 LastCityId = Settings.ForecastLastCityId;
                 LastClientLang = Settings.ClientLanguage;

@@ -2,7 +2,7 @@
 // and label under /tp-api/resource/tapas/welcome/), which can't be had here: one generic handler over
 // a route table (path -> data collection, filters, envelope names) and the data file
 // places-data.json. Every answer is {"response":{"status":"ok"|"error",...}}, errors as
-// {"errors":{"error":[{"code":...,"errorMessage":...}]}}, the shapes the DataContracts of 006 read.
+// {"errors":{"error":[{"code":...,"errorMessage":...}]}}, the shapes the model's DataContracts read.
 // Members of the data items that start with "_" are the service's own (lists, tags, genres an item
 // belongs to) and are not sent.
 using System;

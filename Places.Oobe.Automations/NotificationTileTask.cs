@@ -14,7 +14,7 @@ namespace Places.Oobe.Automations
             // The deferral keeps the task alive past the first await; without it the system may
             // end the task before the channel opens. A channel that fails to open is tried again on
             // the next run, and Complete is still reached.
-            BackgroundTaskDeferral _deferral = taskInstance.GetDeferral();
+            BackgroundTaskDeferral deferral = taskInstance.GetDeferral();
             if (Utils.HasInternetAccess())
             {
                 string channelServiceUrl = ApplicationData.Current.LocalSettings.Values["NotificationUrl"] as string;
@@ -34,7 +34,7 @@ namespace Places.Oobe.Automations
             }
             // Runs even when offline.
             TileUpdateManager.CreateTileUpdaterForApplication().EnableNotificationQueue(enable: true);
-            _deferral.Complete();
+            deferral.Complete();
         }
     }
 }

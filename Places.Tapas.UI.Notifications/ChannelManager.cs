@@ -97,16 +97,16 @@ namespace Places.Tapas.UI.Notifications
             {
                 using WebResponse webResponse = await webRequest.GetResponseAsync();
                 using StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
-                var data = streamReader.ReadToEnd();
+                streamReader.ReadToEnd();
             }
-            catch (WebException webexception)
+            catch (WebException webException)
             {
                 // The error body is read before wrapping; Response is null when no reply arrived,
                 // such as on a connection failure, and then nothing is read.
-                StreamReader srr = new StreamReader(webexception.Response?.GetResponseStream() ?? Stream.Null);
-                var dataa = srr.ReadToEnd();
+                StreamReader errorReader = new StreamReader(webException.Response?.GetResponseStream() ?? Stream.Null);
+                errorReader.ReadToEnd();
 
-                throw new Exception("Could not open the Push Notification Channel", webexception);
+                throw new Exception("Could not open the Push Notification Channel", webException);
             }
         }
         
@@ -127,14 +127,14 @@ namespace Places.Tapas.UI.Notifications
             {
                 using WebResponse webResponse = await webRequest.GetResponseAsync();
                 using StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
-                var data = streamReader.ReadToEnd();
+                streamReader.ReadToEnd();
             }
-            catch (WebException webexception)
+            catch (WebException webException)
             {
-                StreamReader srr = new StreamReader(webexception.Response?.GetResponseStream() ?? Stream.Null);
-                var dataa = srr.ReadToEnd();
+                StreamReader errorReader = new StreamReader(webException.Response?.GetResponseStream() ?? Stream.Null);
+                errorReader.ReadToEnd();
 
-                throw new Exception("Could not open the Push Notification Channel and Country", webexception);
+                throw new Exception("Could not open the Push Notification Channel and Country", webException);
             }
         }
 
@@ -166,9 +166,7 @@ namespace Places.Tapas.UI.Notifications
             }
             // DataContractJsonSerializer writes UTF-8, so decoding the same bytes gives the JSON
             // text sent as the request body.
-            var result = Encoding.UTF8.GetString(jsonBytes, 0, jsonBytes.Length);
-
-            return result;
+            return Encoding.UTF8.GetString(jsonBytes, 0, jsonBytes.Length);
         }
         #endregion private methods
     }

@@ -43,20 +43,4 @@ namespace Places.Framework.Model
         ForecastHourly,
         AcetraxToplists
     }
-
-    /// <summary>
-    /// Lets a UI element ask how many grid rows and columns it spans.
-    /// </summary>
-    public interface IVariableSizeUIElement
-    {
-        /*
-        * Row span of UI control
-        */
-        int GetIdentityRowSpan();
-        /*
-        * Col span of UI control
-        */
-        int GetIdentityColSpan();
-
-    }
 }

@@ -16,6 +16,6 @@ namespace Places.Tapas.UI.Common
         /// The languages offered for the UI: the content languages of the countries that can be
         /// forced, each named by a "Language_" resource.
         /// </summary>
-        public static readonly List<string> LocaleForceToCountryValueAdv = Constants.ForcableCountriesToLocales.Values.SelectMany(o => o).Distinct().ToList();
+        public static readonly List<string> LocaleForceToCountryValueAdv = Constants.ForceableCountriesToLocales.Values.SelectMany(o => o).Distinct().ToList();
     }
 }

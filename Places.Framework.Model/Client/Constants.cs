@@ -95,7 +95,7 @@ namespace Places.Framework.Model.Client
 		/// Countries that can be forced, each with its language. This table is the supported list
 		/// plus US, MX and BR.
 		/// </summary>
-		public static Dictionary<string, string[]> ForcableCountriesToLocales = new Dictionary<string, string[]>
+		public static Dictionary<string, string[]> ForceableCountriesToLocales = new Dictionary<string, string[]>
 		{
 			{ "AT", new string[] { "de" } },
 			{ "BE", new string[] { "fr" } },

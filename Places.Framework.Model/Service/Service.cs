@@ -160,7 +160,7 @@ namespace Places.Framework.Model.Service
 					{
 						// E.g. groups desc, list, desc give two groups: desc with two values, list
 						// with one.
-						List<string> groupNames = InternalDetailsList.Details.Select(detailList => detailList.Group).Distinct().ToList();
+						List<string> groupNames = InternalDetailsList.Details.Select(detail => detail.Group).Distinct().ToList();
 						foreach(string detailGroupName in groupNames)
 						{
 							IEnumerable<Detail> details = InternalDetailsList.Details.Where(detail => detail.Group.Equals(detailGroupName));
@@ -188,7 +188,7 @@ namespace Places.Framework.Model.Service
 			{
 				// Returns the first "desc" value, or an empty string when that group is absent or
 				// empty.
-				DetailGroup detailsGroup = DetailGroups.Where(o => o.Name.Equals("desc")).FirstOrDefault();
+				DetailGroup detailsGroup = DetailGroups.Where(detailGroup => detailGroup.Name.Equals("desc")).FirstOrDefault();
 				if(detailsGroup == null || detailsGroup.Details == null || detailsGroup.Details.Count() <= 0)
 				{
 					return string.Empty;
@@ -202,7 +202,7 @@ namespace Places.Framework.Model.Service
 			get
 			{
 				// Returns a copy of the "list" values, or a new empty list when absent.
-				DetailGroup detailsGroup = DetailGroups.Where(o => o.Name.Equals("list")).FirstOrDefault();
+				DetailGroup detailsGroup = DetailGroups.Where(detailGroup => detailGroup.Name.Equals("list")).FirstOrDefault();
 				if (detailsGroup == null || detailsGroup.Details == null)
 				{
 					return new List<string>();

@@ -30,10 +30,10 @@ namespace Places.Framework.Model.Software
 					{
 						// One category per distinct category id, keeping the first name seen for
 						// it.
-						categories = InternalApplications.InternalApplications.Select(category => new Category
+						categories = InternalApplications.InternalApplications.Select(application => new Category
 						{
-							Id = category.InternalCategoryId,
-							Name = category.InternalCategoryName
+							Id = application.InternalCategoryId,
+							Name = application.InternalCategoryName
 						}).Distinct(new CategoryComparer()).ToList();
 						foreach (Category category in categories)
 						{

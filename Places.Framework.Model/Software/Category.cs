@@ -64,9 +64,9 @@ namespace Places.Framework.Model.Software
 				return 0;
 			}
 
-			int out_id = 0;
-			Int32.TryParse(category.Id, out out_id);
-			return out_id;
+			int id = 0;
+			Int32.TryParse(category.Id, out id);
+			return id;
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace Places.Tapas.UI.UserControls
             Urls.Add(new SettingsItem(res.GetString("ProductionEnvironment"), "http://notifications.example/"));
             this.NotificationUrlComboBox.ItemsSource = Urls;
 
-            foreach (var m in Constants.ForcableCountriesToLocales)
+            foreach (var m in Constants.ForceableCountriesToLocales)
             {
                 // The country code serves as both label and value, so the value sent to the
                 // service is the dictionary key.

@@ -40,7 +40,7 @@ namespace Places.Framework.Model
 		{
 			get
 			{
-				return this.ImageUrl.ToString();
+				return this.ImageUrl;
 			}
 			set
 			{
@@ -56,7 +56,7 @@ namespace Places.Framework.Model
 		{
 			get
 			{
-				return this.ImageHqUrl.ToString();
+				return this.ImageHqUrl;
 			}
 			set
 			{

@@ -66,9 +66,9 @@ namespace Places.Framework.Model.Client
 					ResourceContext newResourceContext = new ResourceContext();
 					newResourceContext.Languages = new List<string> { ci.TwoLetterISOLanguageName };
 					ResourceMap resourceMap = ResourceManager.Current.MainResourceMap.GetSubtree(@"Resources");
-					String ret = resourceMap.GetValue("UserPreference", newResourceContext).ValueAsString;
+					_ = resourceMap.GetValue("UserPreference", newResourceContext).ValueAsString;
 					ResourceMap alternativeResourceMap = ResourceManager.Current.MainResourceMap.GetSubtree(@"Resources");
-					String ret2 = alternativeResourceMap.GetValue("UserPreference").ValueAsString;
+					_ = alternativeResourceMap.GetValue("UserPreference").ValueAsString;
 
 					// Override app language, please notice that
 					// this is not suggested methode to change app
@@ -103,7 +103,7 @@ namespace Places.Framework.Model.Client
 			set
 			{
 				// Save setting value
-				ApplicationData.Current.LocalSettings.Values["CountryForced"] = Convert.ToBoolean(value).ToString();
+				ApplicationData.Current.LocalSettings.Values["CountryForced"] = value.ToString();
 			}
 		}
 
@@ -376,7 +376,7 @@ namespace Places.Framework.Model.Client
 			set
 			{
 				// Save setting value
-				ApplicationData.Current.LocalSettings.Values["ForecastGeoLocation"] = Convert.ToBoolean(value).ToString();
+				ApplicationData.Current.LocalSettings.Values["ForecastGeoLocation"] = value.ToString();
 			}
 		}
 

@@ -149,7 +149,7 @@ namespace Places.Tapas.UI.Model
                 Video video = new Video();
                 if (place == Place.Video)
                 {
-                    var responseVideos = await (channel == ChannelsType.AcetraxTags || channel == ChannelsType.AcetraxToplists ? new Video { Id = itemId }.GetAcetraxDetails() : new Video { Id = itemId }.GetViesterDetails());
+                    var responseVideos = await (channel == ChannelsType.AcetraxTags || channel == ChannelsType.AcetraxToplists ? new Video { Id = itemId }.GetAcetraxDetails() : new Video { Id = itemId }.GetViewsterDetails());
                     if (responseVideos.Response.Videos != null && responseVideos.Response.Videos.Videos != null && responseVideos.Response.Videos.Videos.Exists((o) => o.Id.Equals(itemId)))
                     {
                         return new HubItem(responseVideos.Response.Videos.Videos.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);

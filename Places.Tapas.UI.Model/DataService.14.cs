@@ -74,7 +74,7 @@ namespace Places.Tapas.UI.Model
                             case ChannelsType.ViewsterFree:
                             case ChannelsType.ViewsterTop:
                                 video.Id = itemId;
-                                response = await video.GetViesterDetails();
+                                response = await video.GetViewsterDetails();
                                 resultHubItem = new HubItem(response.Response.Videos.Videos.Where(v => v.Id.Equals(itemId)).FirstOrDefault(), channel, String.Empty, null);
                                 break;
                             case ChannelsType.AcetraxTags:

@@ -217,7 +217,7 @@ namespace Places.Tapas.UI.Model
 
                         if (string.IsNullOrEmpty(this.Detail.Description))
                         {
-                            var result = await ((Video)this.Detail).GetViesterDetails();
+                            var result = await ((Video)this.Detail).GetViewsterDetails();
 
                             // The description is copied only on success with exactly one video
                             // returned.

@@ -50,7 +50,7 @@ namespace Places.Framework.BusinessLogic.Video.Viewster
             return await videoDal.GetSimilar(video.Id, page, pageSize);
         }
 
-        public static async System.Threading.Tasks.Task<ResponseDocument<VideosResponse>> GetViesterDetails(this Model.Video.Video video)
+        public static async System.Threading.Tasks.Task<ResponseDocument<VideosResponse>> GetViewsterDetails(this Model.Video.Video video)
         {
             IVideoDal videoDal = new VideoJsonDal();
             return await videoDal.GetDetails(video.Id);

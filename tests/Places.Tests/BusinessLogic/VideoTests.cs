@@ -36,7 +36,7 @@ namespace Places.Tests.BusinessLogic
         public async Task Viewster_ListsSearchSimilarDetailsStreamingUrl_GenresAndTheirVideos()
         {
             var video = new Video();
-            var detail = (await new Video { Id = "w1" }.GetViesterDetails()).Response.Videos.Videos.Single();
+            var detail = (await new Video { Id = "w1" }.GetViewsterDetails()).Response.Videos.Videos.Single();
             var genres = (await new Genre().GetGenres(1, 10)).Response.Genres.Genres;
 
             Assert.Equal("w1,w2", Ids((await video.GetTopOfWeek(1, 10)).Response.Videos.Videos));

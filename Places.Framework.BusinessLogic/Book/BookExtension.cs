@@ -73,7 +73,7 @@ namespace Places.Framework.BusinessLogic.Book
 
         public static Dictionary<String, String> CommercialTrackInfo(this Places.Framework.Model.Book.Book book, TrackingTransactionType transactionType)
         {
-			var comercialTrackParams = new Dictionary<string, string>();
+			var commercialTrackParams = new Dictionary<string, string>();
 			
             // Any exception while reading the book, such as null Authors or Prices, is swallowed,
             // and the keys filled so far are still returned, so the result may hold only some of
@@ -82,28 +82,28 @@ namespace Places.Framework.BusinessLogic.Book
             {
                 if (transactionType == TrackingTransactionType.basket_add) //Purhcased
                 {
-					 comercialTrackParams[TrackingData.AUTHORS] = book.Authors.Count() > 0 ? book.Authors.FirstOrDefault() : "";
-					 comercialTrackParams[TrackingData.ID] = book.Id;
-					 comercialTrackParams[TrackingData.TITLE] = book.Name;
+					 commercialTrackParams[TrackingData.AUTHORS] = book.Authors.Count() > 0 ? book.Authors.FirstOrDefault() : "";
+					 commercialTrackParams[TrackingData.ID] = book.Id;
+					 commercialTrackParams[TrackingData.TITLE] = book.Name;
 					 // Currency and price both come from the first price entry; with no prices
 					 // both are empty strings.
-					 comercialTrackParams[TrackingData.CURRENCY] = book.Prices.Count() > 0 ? book.Prices.FirstOrDefault().Currency : "";
+					 commercialTrackParams[TrackingData.CURRENCY] = book.Prices.Count() > 0 ? book.Prices.FirstOrDefault().Currency : "";
 					 // InvariantCulture keeps a dot as decimal separator whatever the device
 					 // culture, so 12.5 is sent as "12.5", never "12,5".
-					 comercialTrackParams[TrackingData.PRICE] = book.Prices.Count() > 0 ? String.Format(CultureInfo.InvariantCulture, "{0}", book.Prices.FirstOrDefault().Value) : "";
+					 commercialTrackParams[TrackingData.PRICE] = book.Prices.Count() > 0 ? String.Format(CultureInfo.InvariantCulture, "{0}", book.Prices.FirstOrDefault().Value) : "";
                     
                 }
 				else if(transactionType == TrackingTransactionType.detail) //View detail
 				{
-					 comercialTrackParams[TrackingData.AUTHORS] = book.Authors.Count() > 0 ? book.Authors.FirstOrDefault() : "";
-					 comercialTrackParams[TrackingData.ID] = book.Id;
-					 comercialTrackParams[TrackingData.TITLE] = book.Name;
+					 commercialTrackParams[TrackingData.AUTHORS] = book.Authors.Count() > 0 ? book.Authors.FirstOrDefault() : "";
+					 commercialTrackParams[TrackingData.ID] = book.Id;
+					 commercialTrackParams[TrackingData.TITLE] = book.Name;
 				}
             }
             catch (Exception) { }
 			
 			// Transaction types other than PURCHASE and VIEW yield an empty dictionary.
-			return comercialTrackParams;
+			return commercialTrackParams;
         }
     }
 }

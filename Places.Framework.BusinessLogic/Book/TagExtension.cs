@@ -12,8 +12,8 @@ namespace Places.Framework.BusinessLogic.Book
 		/// </summary>
 		public static async Task<ResponseDocument<TagsResponse>> Get(this Tag tag)
 		{
-			ITagDal bookJsonDal = new TagJsonDal();
-			return await bookJsonDal.GetTags();
+			ITagDal tagJsonDal = new TagJsonDal();
+			return await tagJsonDal.GetTags();
 		}
 
 		public static async Task<ResponseDocument<BooksResponse>> GetBooks(this Tag tag, OrderField orderField,

@@ -135,7 +135,7 @@ namespace Places.Framework.BusinessLogic.Channel
             // from the given responses, in argument order. With no responses it is empty, never
             // null.
             channels = new Model.Channel[0];
-            IEnumerable<Model.Channel> temp;
+            IEnumerable<Model.Channel> spotlightChannels;
             foreach (var response in responses)
             {
                 // Responses whose page or channel list is null are skipped, but a null response
@@ -144,10 +144,10 @@ namespace Places.Framework.BusinessLogic.Channel
                 {
                     // Only channels flagged IsSpotlight are kept, so a response with channels but
                     // none flagged adds nothing.
-                    temp = response.Response.Channels.Channels.Where(item => item.IsSpotlight);
+                    spotlightChannels = response.Response.Channels.Channels.Where(item => item.IsSpotlight);
                     // Each pass copies the accumulated array, so the total copying grows with the
                     // number of responses times the channels kept so far.
-                    channels = channels.Concat(temp).ToArray();
+                    channels = channels.Concat(spotlightChannels).ToArray();
                 }
             }
 

@@ -193,12 +193,12 @@ namespace Places.Framework.BusinessLogic.Music
             // are tried in chart order, and the first one that gets a successful, non-empty
             // recommendation list is returned. The page and pageSize values apply to that
             // recommendation request, not to the chart.
-            var recommendedReleases = await releaseDal.Chart(Period.Week, 1, 20);
-            if (ResponseStatusType.Ok.Equals(recommendedReleases.Response.Status))
+            var weekChart = await releaseDal.Chart(Period.Week, 1, 20);
+            if (ResponseStatusType.Ok.Equals(weekChart.Response.Status))
             {
-                foreach (var recommended in recommendedReleases.Response.Releases.Releases)
+                foreach (var chartRelease in weekChart.Response.Releases.Releases)
                 {
-                    var newRecommendation = await releaseDal.GetRecommended(recommended.Id, page, pageSize);
+                    var newRecommendation = await releaseDal.GetRecommended(chartRelease.Id, page, pageSize);
                     if (ResponseStatusType.Ok.Equals(newRecommendation.Response.Status)
                         && newRecommendation.Response.Releases.TotalItems > 0)
                     {

@@ -24,8 +24,8 @@ namespace Places.Framework.BusinessLogic.Music
         /// <param name="pageSize">page size</param>
         public static async Task<ResponseDocument<ReleasesResponse>> GetUserTracks(this Track track, int page, int pageSize)
         {
-            IMyMusicDal cardDal = new MyMusicJsonDal();
-            ResponseDocument<ReleasesResponse> response = await cardDal.LockerUserLibrary(page, pageSize);
+            IMyMusicDal myMusicDal = new MyMusicJsonDal();
+            ResponseDocument<ReleasesResponse> response = await myMusicDal.LockerUserLibrary(page, pageSize);
             // On any non-success status, the caller gets a new document that carries only the
             // FAILURE status, with none of the data from the original response.
             if (!ResponseStatusType.Ok.Equals(response.Response.Status))

@@ -49,11 +49,11 @@ namespace Places.Framework.BusinessLogic.PlayList
 
                     var tracksOfPlaylist = firstPlayList.Tracks;
 
-                    var tracksOfPlayListIDs = tracksOfPlaylist.Select(o => o.Id).ToList();
+                    var tracksOfPlayListIDs = tracksOfPlaylist.Select(track => track.Id).ToList();
 
                     // Tracks absent from the loaded library page are dropped, and the result
                     // follows library order rather than playlist order.
-                    List<Track> tracks = lockerTask.Result.Response.Tracks.Tracks.Where(x => tracksOfPlayListIDs.Contains(x.Id)).ToList();
+                    List<Track> tracks = lockerTask.Result.Response.Tracks.Tracks.Where(track => tracksOfPlayListIDs.Contains(track.Id)).ToList();
 
                     playListTask.Result.Response.PlayLists.PlayLists.First().Tracks = tracks;
 

@@ -40,16 +40,16 @@ namespace Places.Framework.BusinessLogic.Radio
 		public static async Task<ResponseDocument<TracksResponse>> GetTracks(this Mood mood)
 		{
 			var dal = new MoodJsonDal();
-			ResponseDocument<TracksResponse> GetResult = await dal.GetTracks(mood.Id);
+			ResponseDocument<TracksResponse> result = await dal.GetTracks(mood.Id);
 
-			if (GetResult.Response.Status == ResponseStatusType.Ok && GetResult.Response.Tracks != null && GetResult.Response.Tracks.Tracks != null)
+			if (result.Response.Status == ResponseStatusType.Ok && result.Response.Tracks != null && result.Response.Tracks.Tracks != null)
 			{
-				foreach (var track in GetResult.Response.Tracks.Tracks)
+				foreach (var track in result.Response.Tracks.Tracks)
 				{
 					track.StationName = mood.Name;
 				}
 			}
-			return GetResult;
+			return result;
 		}
 
 		/// <summary>
@@ -58,16 +58,16 @@ namespace Places.Framework.BusinessLogic.Radio
 		public static async Task<ResponseDocument<TracksResponse>> GetAllMoodsTracks(this Mood mood, string genre)
 		{
 			var dal = new MoodJsonDal();
-			ResponseDocument<TracksResponse> GetResult = await dal.GetAllMoodsTracks(genre);
+			ResponseDocument<TracksResponse> result = await dal.GetAllMoodsTracks(genre);
 
-			if (GetResult.Response.Status == ResponseStatusType.Ok && GetResult.Response.Tracks != null && GetResult.Response.Tracks.Tracks != null)
+			if (result.Response.Status == ResponseStatusType.Ok && result.Response.Tracks != null && result.Response.Tracks.Tracks != null)
 			{
-				foreach (var track in GetResult.Response.Tracks.Tracks)
+				foreach (var track in result.Response.Tracks.Tracks)
 				{
 					track.StationName = mood.Name;
 				}
 			}
-			return GetResult;
+			return result;
 		}
 	}
 }

@@ -53,7 +53,7 @@ namespace Places.Framework.BusinessLogic.Radio
         /// Builds the analytics map for a station: Transaction adds currency and price to the id
         /// and name that View also records; any other type yields an empty map.
         /// </summary>
-        public static Dictionary<string, string> CommercialTrackInfo(this Station artist, TrackingTransactionType transactionType)
+        public static Dictionary<string, string> CommercialTrackInfo(this Station station, TrackingTransactionType transactionType)
         {
             Dictionary<string, string> trackInfo = new Dictionary<string, string>();
 
@@ -61,19 +61,19 @@ namespace Places.Framework.BusinessLogic.Radio
             {
                 if (transactionType == TrackingTransactionType.basket_add)
                 {
-                    trackInfo[TrackingData.ID] = artist.Id;
-                    trackInfo[TrackingData.ARTIST_NAME] = artist.Name;
+                    trackInfo[TrackingData.ID] = station.Id;
+                    trackInfo[TrackingData.ARTIST_NAME] = station.Name;
                     // With no prices, currency and price are empty strings; otherwise the first
                     // price is used.
-                    trackInfo[TrackingData.CURRENCY] = artist.Prices.Count() > 0 ? artist.Prices.FirstOrDefault().Currency : "";
+                    trackInfo[TrackingData.CURRENCY] = station.Prices.Count() > 0 ? station.Prices.FirstOrDefault().Currency : "";
                     // Invariant culture keeps the decimal point fixed, so 4.99 is written "4.99"
                     // on every device locale.
-                    trackInfo[TrackingData.PRICE] = artist.Prices.Count() > 0 ? string.Format(CultureInfo.InvariantCulture, "{0}", artist.Prices.FirstOrDefault().Value) : "";
+                    trackInfo[TrackingData.PRICE] = station.Prices.Count() > 0 ? string.Format(CultureInfo.InvariantCulture, "{0}", station.Prices.FirstOrDefault().Value) : "";
                 }
                 else if (transactionType == TrackingTransactionType.detail)
                 {
-                    trackInfo[TrackingData.ID] = artist.Id;
-                    trackInfo[TrackingData.ARTIST_NAME] = artist.Name;
+                    trackInfo[TrackingData.ID] = station.Id;
+                    trackInfo[TrackingData.ARTIST_NAME] = station.Name;
                 }
             }
             catch (Exception)

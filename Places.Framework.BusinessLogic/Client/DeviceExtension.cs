@@ -20,22 +20,19 @@ namespace Places.Framework.BusinessLogic.Client
         public static async Task<ResponseDocument<DeviceResponse>> Get(this Device device)
         {
             IDeviceDal deviceDal = new DeviceJsonDal();
-            var response = await deviceDal.Get();
-            return response;
+            return await deviceDal.Get();
         }
 
         public static async Task<ResponseDocument<DeviceResponse>> UpdateCountry(this Device device)
         {
             IDeviceDal deviceDal = new DeviceJsonDal();
-            var response = await deviceDal.UpdateCountry();
-            return response;
+            return await deviceDal.UpdateCountry();
         }
 
         public static async Task<ResponseDocument<DeviceResponse>> ForceCountry(this Device device, string country)
         {
             IDeviceDal deviceDal = new DeviceJsonDal();
-            var response = await deviceDal.ForceCountry(country);
-            return response;
+            return await deviceDal.ForceCountry(country);
         }
 
         /// <summary>
@@ -85,8 +82,7 @@ namespace Places.Framework.BusinessLogic.Client
         public static async Task<ResponseDocument<PlacesResponse>> GetAvailableProvidersPerPlace(this Device device)
         {
             IUtilsDal utilsDal = new UtilsJsonDal();
-            ResponseDocument<PlacesResponse> placesDocument = await utilsDal.GetAvailableProviders();
-            return placesDocument;
+            return await utilsDal.GetAvailableProviders();
         }
     }
 }

@@ -72,8 +72,6 @@ namespace Places.Framework.BusinessLogic.Forecast
         /// <returns>List of cities matchin the location</returns>
         public async Task<List<ForecastLocation>> GetLocations(string location)
         {
-            ResponseDocument<ForecastLocationsResponse> response = new ResponseDocument<ForecastLocationsResponse>();
-
             IForecastDal dal = new ForecastJsonDal();
             ResponseDocument<ForecastLocationsResponse> responseDocument = await dal.GetLocations(location);
 

@@ -19,9 +19,7 @@ namespace Places.Framework.BusinessLogic.Music
             // between requests.
             IArtistDal dal = new ArtistJsonDal();
 
-            ResponseDocument<ArtistsResponse> response = await dal.Search(query, showImages, page, pageSize);
-            
-            return response;
+            return await dal.Search(query, showImages, page, pageSize);
         }
         #endregion
 
@@ -30,9 +28,7 @@ namespace Places.Framework.BusinessLogic.Music
         {
             IArtistDal dal = new ArtistJsonDal();
 
-            ResponseDocument<ArtistsResponse> response = await dal.Chart(showImages, page, pageSize);
-            
-            return response;
+            return await dal.Chart(showImages, page, pageSize);
         }
         #endregion
 
@@ -43,9 +39,7 @@ namespace Places.Framework.BusinessLogic.Music
 
             // Only this method reads the receiver: artist.Id is dereferenced, so a null artist
             // throws NullReferenceException before any data access happens.
-            ResponseDocument<ReleasesResponse> response = await dal.GetReleases(artist.Id, page, pageSize);
-            
-            return response;
+            return await dal.GetReleases(artist.Id, page, pageSize);
         }
         #endregion
     }

@@ -37,15 +37,13 @@ namespace Places.Framework.BusinessLogic.Music
             int pageSize)
         {
             var releaseDal = new ReleaseJsonDal();
-            var response = await releaseDal.Search(query, page, pageSize);
-            return response;
+            return await releaseDal.Search(query, page, pageSize);
         }
 
         public async static Task<ResponseDocument<ReleasesResponse>> GetDetails(this Release release, int page, int pageSize)
         {
             var releaseDal = new ReleaseJsonDal();
-            var response = await releaseDal.GetDetails(release.Id, page, pageSize);
-            return response;
+            return await releaseDal.GetDetails(release.Id, page, pageSize);
         }
 
         public async static Task FillTracks(this Release release)
@@ -84,15 +82,13 @@ namespace Places.Framework.BusinessLogic.Music
         public async static Task<ResponseDocument<ReleasesResponse>> GetYearChart(this Release release, int page, int pageSize)
         {
             var releaseDal = new ReleaseJsonDal();
-            var response = await releaseDal.Chart(Period.Year, page, pageSize);
-            return response;
+            return await releaseDal.Chart(Period.Year, page, pageSize);
         }
 
         public async static Task<ResponseDocument<ReleasesResponse>> GetWeekChart(this Release release, int page, int pageSize)
         {
             var releaseDal = new ReleaseJsonDal();
-            var response = await releaseDal.Chart(Period.Week, page, pageSize);
-            return response;
+            return await releaseDal.Chart(Period.Week, page, pageSize);
         }
 
         public async static Task<List<Release>> GetTop(this Release release, int pageSize)

@@ -180,7 +180,7 @@ namespace Places.Framework.BusinessLogic.Client
                 // TrackingResourceType.Unknown.
                 if (place != null)
                 {
-                    await TrackAction((Place) place, provider, transactionType, resource, transactionData);
+                    await TrackAction(place, provider, transactionType, resource, transactionData);
                 }
             }
             catch (Exception) {}

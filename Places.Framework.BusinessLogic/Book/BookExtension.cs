@@ -102,7 +102,7 @@ namespace Places.Framework.BusinessLogic.Book
             }
             catch (Exception) { }
 			
-			// Transaction types other than PURCHASE and VIEW yield an empty dictionary.
+			// Transaction types other than basket_add and detail yield an empty dictionary.
 			return commercialTrackParams;
         }
     }

@@ -39,7 +39,7 @@ namespace Places.Framework.BusinessLogic.Client
     
         /// <summary>
         /// Artist, Genre, Release and Station all count as the Music section. Unlike TrackDetail,
-        /// an unmatched type still sends a Load event with a null place.
+        /// an unmatched type still sends a PlaceLoad event with a null place.
         /// </summary>
         public static async Task TrackPlaceLoad(Type type)
         {
@@ -80,7 +80,7 @@ namespace Places.Framework.BusinessLogic.Client
                 {
                     place = Place.App;
                 }
-                // Every path reaches here, so one Load event is sent per call even when the type
+                // Every path reaches here, so one PlaceLoad event is sent per call even when the type
                 // matched no section.
                 await TrackAction(place, null, TrackingTransactionType.PlaceLoad, null, null);
             }
@@ -88,7 +88,7 @@ namespace Places.Framework.BusinessLogic.Client
         }
 
         /// <summary>
-        /// Sends the installed app version as a VersionControl event with no section, provider or
+        /// Sends the installed app version as a TapasLoad event with no section, provider or
         /// resource.
         /// </summary>
         public static async Task TrackTapasLoad(string version)
@@ -104,7 +104,7 @@ namespace Places.Framework.BusinessLogic.Client
         }
 
         /// <summary>
-        /// Sends a View event only when the item is one of the seven handled kinds; any other
+        /// Sends a detail event only when the item is one of the seven handled kinds; any other
         /// PlaceItem, including null, leaves place unset and nothing is sent. The order of the type
         /// checks decides which branch wins if a type matches more than one.
         /// </summary>
@@ -122,7 +122,7 @@ namespace Places.Framework.BusinessLogic.Client
                     Release release = detailItem as Release;
                     provider = release.Provider;
                     resource = TrackingResourceType.Release;
-                    // The item builds its own payload for the View transaction type; it replaces
+                    // The item builds its own payload for the detail transaction type; it replaces
                     // the empty dictionary created above.
                     transactionData = release.CommercialTrackInfo(transactionType);
                     place = Place.Music;
@@ -176,8 +176,8 @@ namespace Places.Framework.BusinessLogic.Client
                     place = Place.Music;
                 }
 
-                // Guards against unhandled item kinds, so no event goes out with Provider.None and
-                // TrackingResourceType.Unknown.
+                // Guards against unhandled item kinds, so no event goes out with Provider.Unknown and
+                // TrackingResourceType.None.
                 if (place != null)
                 {
                     await TrackAction(place, provider, transactionType, resource, transactionData);

@@ -74,18 +74,18 @@ namespace Places.Framework.BusinessLogic.Game
         /// Gets the dictionary with Commercial Tracking data for the given game and operation.
         /// </summary>
         /// <param name="game"><see cref="Game"/> on which the operation will be performed.</param>
-        /// <param name="transactionType">The transaction type (review,direction..)</param>        
+        /// <param name="transactionType">The transaction type (basket_add, detail)</param>        
         /// <returns>Comercial tracking values</returns>
         public static Dictionary<string, string> CommercialTrackInfo(this Game game, TrackingTransactionType transactionType)
         {
-            // Keys are only written for Reservation and Review, so any other transaction type
+            // Keys are only written for basket_add and detail, so any other transaction type
             // returns an empty dictionary.
             Dictionary<string, string> values = new Dictionary<string, string>();
             // Any exception, such as a null Prices list, is swallowed, so the caller gets
             // whichever keys were set before the failure.
             try 
             { 
-                // A reservation also records the currency and price of the first entry in Prices.
+                // A basket_add also records the currency and price of the first entry in Prices.
                 if (transactionType == TrackingTransactionType.basket_add)
                 {
                     values[TrackingData.ID] = game.Id;

@@ -123,7 +123,7 @@ namespace Places.Framework.BusinessLogic.Music
         //For commercial aggregates
         public static Dictionary<string, string> CommercialTrackInfo(this Track track, TrackingTransactionType transactionType)
         {
-            // Transaction types other than PURCHASE and DISCOVER return this dictionary empty.
+            // Transaction types other than basket_add and detail return this dictionary empty.
             Dictionary<string, string> info = new Dictionary<string, string>();
             // Any exception here is swallowed, and the caller gets whatever keys were written
             // before it. For example, a null Prices makes the currency line throw, leaving only

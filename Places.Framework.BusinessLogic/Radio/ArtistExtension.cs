@@ -45,7 +45,7 @@ namespace Places.Framework.BusinessLogic.Radio
         }
 
         /// <summary>
-        /// Only COMMERCIAL_TRACK and ACCEED_TO_MY_MOSAIC fill entries; any other type yields an
+        /// Only basket_add and detail fill entries; any other type yields an
         /// empty dictionary.
         /// </summary>
         public static Dictionary<string, string> CommercialTrackInfo(this Artist artist, TrackingTransactionType transactionType)

@@ -72,7 +72,7 @@ namespace Places.Framework.BusinessLogic.Radio
             {
             }
 
-            // Transaction types other than paid or visit yield an empty dictionary.
+            // Transaction types other than basket_add and detail yield an empty dictionary.
             return trackInfo;
         }
     }

@@ -50,8 +50,8 @@ namespace Places.Framework.BusinessLogic.Radio
         }
 
         /// <summary>
-        /// Builds the analytics map for a station: Transaction adds currency and price to the id
-        /// and name that View also records; any other type yields an empty map.
+        /// Builds the analytics map for a station: basket_add adds currency and price to the id
+        /// and name that detail also records; any other type yields an empty map.
         /// </summary>
         public static Dictionary<string, string> CommercialTrackInfo(this Station station, TrackingTransactionType transactionType)
         {

@@ -16,7 +16,7 @@ namespace Places.Framework.BusinessLogic.Video
         /// Get commercial info for video tracking.
         /// </summary>
         /// <param name="video">Video object</param>
-        /// <param name="transactionType">Info or order transaction type</param>
+        /// <param name="transactionType">detail or basket_add transaction type</param>
         /// <returns>Video commercial info</returns>
         public static Dictionary<string, string> CommercialTrackInfo(this Model.Video.Video video, TrackingTransactionType transactionType)
         {
@@ -26,7 +26,7 @@ namespace Places.Framework.BusinessLogic.Video
             // a partly filled dictionary.
             try
             {
-                // Only Order adds currency and price; other transaction types than Order and Info
+                // Only basket_add adds currency and price; other transaction types than basket_add and detail
                 // yield an empty dictionary.
                 if (transactionType == TrackingTransactionType.basket_add)
                 {

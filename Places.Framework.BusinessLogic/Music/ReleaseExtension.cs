@@ -23,7 +23,7 @@ namespace Places.Framework.BusinessLogic.Music
             }
             else
             {
-                // Any non-success status is replaced with an empty FAILED response. The service's
+                // Any non-success status is replaced with an empty Error response. The service's
                 // own response, including any error details, is thrown away.
                 var error = new ResponseDocument<ReleasesResponse>();
                 error.Response = new ReleasesResponse();
@@ -202,7 +202,7 @@ namespace Places.Framework.BusinessLogic.Music
                     }
                 }
             }
-            // This FAILED response is returned when the chart call fails or when no chart release
+            // This Error response is returned when the chart call fails or when no chart release
             // yields any recommendations.
             var error = new ResponseDocument<ReleasesResponse>();
             error.Response = new ReleasesResponse();

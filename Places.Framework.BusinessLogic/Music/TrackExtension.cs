@@ -27,7 +27,7 @@ namespace Places.Framework.BusinessLogic.Music
             IMyMusicDal myMusicDal = new MyMusicJsonDal();
             ResponseDocument<ReleasesResponse> response = await myMusicDal.LockerUserLibrary(page, pageSize);
             // On any non-success status, the caller gets a new document that carries only the
-            // FAILURE status, with none of the data from the original response.
+            // Error status, with none of the data from the original response.
             if (!ResponseStatusType.Ok.Equals(response.Response.Status))
             {
                 return new ResponseDocument<ReleasesResponse>

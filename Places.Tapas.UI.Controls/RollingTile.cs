@@ -317,7 +317,7 @@ namespace Places.Tapas.UI.Controls
                     {
                         Path = new PropertyPath(ImageSourceBinding),
                         Source = source,
-                        Converter = new ProviderToLogoConverter2()
+                        Converter = new ProviderToLogoConverter()
                     };
                     LogoElement.SetBinding(Image.SourceProperty, logoBinding);
                 }

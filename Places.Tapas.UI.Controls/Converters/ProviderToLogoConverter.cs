@@ -7,7 +7,7 @@ namespace Places.Tapas.UI.Common.Converters
     /// <summary>
     /// Turns a provider into its logo, the app's Assets/Images/Providers/[provider].png.
     /// </summary>
-    public class ProviderToLogoConverter2 : IValueConverter
+    public class ProviderToLogoConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, string language)
         {

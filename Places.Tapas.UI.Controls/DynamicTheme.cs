@@ -125,12 +125,12 @@ namespace Places.Tapas.UI.Controls
             // a file BaseUri + place + ".xaml" must exist for every place passed in.
             Application.LoadComponent(d, new Uri(this.BaseUri + place.ToString() + ".xaml"));
 
-            var i = this.GetType();
-            var t = i.GetTypeInfo();
+            var type = this.GetType();
+            var typeInfo = type.GetTypeInfo();
             
             // Only properties declared on this class are filled, and only those typed exactly
             // Style; keys missing from the resource file leave the current value unchanged.
-            foreach (var property in t.DeclaredProperties.Where(o => o.PropertyType == typeof(Style)))
+            foreach (var property in typeInfo.DeclaredProperties.Where(o => o.PropertyType == typeof(Style)))
             {
                 if (d.ContainsKey(property.Name))
                 {
@@ -142,7 +142,7 @@ namespace Places.Tapas.UI.Controls
 
             // String properties such as Title are matched the same way, by resource key equal to
             // the property name.
-            foreach (var property in t.DeclaredProperties.Where(o => o.PropertyType == typeof(string)))
+            foreach (var property in typeInfo.DeclaredProperties.Where(o => o.PropertyType == typeof(string)))
             {
                 if (d.ContainsKey(property.Name))
                 {

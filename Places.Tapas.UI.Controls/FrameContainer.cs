@@ -199,8 +199,8 @@ namespace Places.Tapas.UI.Controls
                 // then.
                 if (Media.CurrentState == MediaElementState.Playing || Media.CurrentState == MediaElementState.Paused)
                 {
-                    var seconds = Media.Position;
-                    return (seconds.TotalSeconds * 100) / Media.NaturalDuration.TimeSpan.TotalSeconds;
+                    var position = Media.Position;
+                    return (position.TotalSeconds * 100) / Media.NaturalDuration.TimeSpan.TotalSeconds;
                 }
                 return 0;
             }

@@ -107,8 +107,8 @@ namespace Places.Tapas.UI.Pages
             var installedLocation = Windows.ApplicationModel.Package.Current.InstalledLocation;
             StorageFolder picturesFolder = await installedLocation.GetFolderAsync("Assets\\Images\\Tutorial\\");
             // Sorting by name sets the slide order, so the file names decide the sequence.
-            var folder = await picturesFolder.GetFilesAsync(CommonFileQuery.OrderByName);
-            foreach (var file in folder)
+            var files = await picturesFolder.GetFilesAsync(CommonFileQuery.OrderByName);
+            foreach (var file in files)
             {
                 // Only the scale-100 files are kept, so each picture appears once even when
                 // scale-140 or scale-180 copies sit in the folder. Removing the qualifier leaves

@@ -77,7 +77,7 @@ namespace Places.Tapas.UI.UserControls
 		/// <summary>
 		/// Every state change refreshes both the button visibility and the track text.
 		/// </summary>
-		private void HandleStateChanged(object state, EventArgs e)
+		private void HandleStateChanged(object sender, EventArgs e)
 		{
 			SetVisibility();
 			SetNowPlayingInfo();

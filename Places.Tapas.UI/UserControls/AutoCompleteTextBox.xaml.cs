@@ -50,11 +50,11 @@ namespace Places.Tapas.UI.UserControls
             if (ToggleForecastLocation.IsOn)
             {
                 ForecastHelper helper = new ForecastHelper();
-                ResponseDocument<ForecastResponse> object3 = await helper.GetForecastResponse(erasecache);
+                ResponseDocument<ForecastResponse> forecastResponse = await helper.GetForecastResponse(erasecache);
                 // Without a response the box is left empty.
-                if (object3.Response != null)
+                if (forecastResponse.Response != null)
                 {
-                    SuggestionItem item = new SuggestionItem() { Location = object3.Response.Forecast.Location };
+                    SuggestionItem item = new SuggestionItem() { Location = forecastResponse.Response.Forecast.Location };
 
                     currentLocation = item.FullNameSuggestion;
                 }

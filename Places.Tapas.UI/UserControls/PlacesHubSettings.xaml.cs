@@ -82,13 +82,13 @@ namespace Places.Tapas.UI.UserControls
         private void LanguageChanged(object sender, SelectionChangedEventArgs e)
         {
             // Assumes the selection is a SettingsItem and is not null.
-            var selectedItem = ((SettingsItem)((ComboBox)sender).SelectedItem).Value;
-            if (!string.IsNullOrEmpty(selectedItem))
+            var selectedLanguage = ((SettingsItem)((ComboBox)sender).SelectedItem).Value;
+            if (!string.IsNullOrEmpty(selectedLanguage))
             {
                 // Saved session state is cleared before the new language is stored. An empty Value
                 // leaves both the session state and the language as they are.
                 Common.Lifetime.SuspensionManager.SessionState.Clear();
-                Settings.ClientLanguage = selectedItem;
+                Settings.ClientLanguage = selectedLanguage;
             }
 
         }

@@ -47,7 +47,7 @@ namespace Places.Tapas.UI.UserControls
 
         public object Item
         {
-            get { return (object)GetValue(ItemProperty); }
+            get { return GetValue(ItemProperty); }
             set { SetValue(ItemProperty, value); }
         }
 

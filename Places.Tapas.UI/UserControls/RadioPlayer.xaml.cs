@@ -279,7 +279,7 @@ namespace Places.Tapas.UI.UserControls
                 if (radioPlayableItem.Tracks != null)
                     radioPlayableItem.Tracks.Clear();
 
-                await ((PlayableRadioItem)radioPlayableItem).FillTracks();
+                await radioPlayableItem.FillTracks();
 
                 // A refill for a station that is no longer the current item is dropped.
                 if (Item != radioPlayableItem)

@@ -43,7 +43,7 @@ namespace Places.Tapas.UI.UserControls
         private void PopulateItems()
         {
             var res = new Windows.ApplicationModel.Resources.ResourceLoader();
-            Urls.Add(new SettingsItem(res.GetString("DevelopmentEnvironment"), "http://localhost:9090/"));
+            Urls.Add(new SettingsItem(res.GetString("DevelopmentEnvironment"), Constants.DevelopmentNotificationUrl));
             Urls.Add(new SettingsItem(res.GetString("ProductionEnvironment"), "http://notifications.example/"));
             this.NotificationUrlComboBox.ItemsSource = Urls;
 

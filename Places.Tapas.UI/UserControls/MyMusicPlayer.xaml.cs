@@ -337,7 +337,7 @@ namespace Places.Tapas.UI.UserControls
                 this.SetNowPlayingInfo();
                 this.Resume();
                 // Stays in Loading until OnMediaOpened switches to the Playing state.
-                VisualStateManager.GoToState(this, "Loading", true);
+                VisualStateManager.GoToState(this, LoadingState, true);
             }
         }
 

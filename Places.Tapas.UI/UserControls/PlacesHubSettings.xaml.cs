@@ -97,7 +97,7 @@ namespace Places.Tapas.UI.UserControls
         {
             ResourceLoader resLoader = new ResourceLoader();
             // The privacy page language follows Settings.Locale, not the chosen display language.
-            MetroBridgeUtility.LaunchUriAsync(string.Format("https://openid.vendor.example/privacy-policy/?siteLanguage={0}", Settings.Locale));
+            MetroBridgeUtility.LaunchUriAsync(string.Format(Constants.PrivacyPolicyUrl, Settings.Locale));
         }
 
         private async void UpdateCountry(object sender, RoutedEventArgs e)

@@ -389,8 +389,6 @@ namespace Places.Tapas.UI
             // label is taken from the session state at the moment the pane opens.
             UICommandInvokedHandler handler = this.LoginSettingsCommand;
 
-            var loader = new ResourceLoader();
-
             // The login or logout entry is shown only when online and when the MyMusic service
             // reports itself available. Otherwise no entry for it appears.
             SettingsCommand myPlaces = new SettingsCommand(

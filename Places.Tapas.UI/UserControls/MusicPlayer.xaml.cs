@@ -125,8 +125,6 @@ namespace Places.Tapas.UI.UserControls
 
         protected override void OnMediaOpened()
         {
-            FrameContainer container = FrameContainer.Current;
-            var duration = container.CurrentTrackDuration;
             VisualStateManager.GoToState(this, PlayingState, true);
            
        }

@@ -124,9 +124,6 @@ namespace Places.Tapas.UI.UserControls
 
         protected override void OnMediaOpened()
         {
-            var media = FrameContainer.Current;
-            var timespan = media.CurrentTrackDuration;
-
             VisualStateManager.GoToState(this, PlayingState, true);
         }
 

@@ -37,7 +37,6 @@ namespace Places.Tapas.UI.UserControls
             // clears session state and stores the same language again.
             LoadSettings();
 
-            ResourceLoader resLoader = new ResourceLoader();
             UpdateCountryMessageLabel.Text = string.Format(CultureUtil.GetStringResourceOSFallBack("UploadCountryOkDeviceMessage"), Settings.Country);
             if (Settings.IsCountryForced)
                 UpdateCountryMessageLabel.Text += "[" + Settings.ForcedCountry + "]";
@@ -95,7 +94,6 @@ namespace Places.Tapas.UI.UserControls
 
         private void PrivacyPolicyClicked(object sender, RoutedEventArgs e)
         {
-            ResourceLoader resLoader = new ResourceLoader();
             // The privacy page language follows Settings.Locale, not the chosen display language.
             MetroBridgeUtility.LaunchUriAsync(string.Format(Constants.PrivacyPolicyUrl, Settings.Locale));
         }

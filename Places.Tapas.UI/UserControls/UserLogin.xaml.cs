@@ -93,7 +93,6 @@ namespace Places.Tapas.UI.UserControls
 
 		public void SwitchPanel(bool isLoggedIn)
 		{
-			var resourceLoader = new ResourceLoader();
 			if (isLoggedIn)
 			{
 				this.StatusTextBlock.Text = "Logout";

@@ -21,8 +21,7 @@ namespace Places.Framework.DataAccess.Book
         public async Task<ResponseDocument<BooksResponse>> GetHighlights(int page, int pageSize)
         {
             var request = new PlacesRequest<BooksResponse>(new HighlightsEndpoint(page, pageSize));
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
         /// <summary>
@@ -32,15 +31,13 @@ namespace Places.Framework.DataAccess.Book
         public async Task<ResponseDocument<BooksResponse>> GetByTags(string tags, OrderField orderField, OrderDirection orderDirection, int page, int pageSize)
         {
             var request = new PlacesRequest<BooksResponse>(new GetByTagsEndpoint(tags, orderField, orderDirection, page, pageSize));
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<BooksResponse>> GetBySubject(string subjectId, OrderField orderField, OrderDirection orderDirection, int page, int pageSize)
         {
             var request = new PlacesRequest<BooksResponse>(new GetBySubjectEndpoint(subjectId, orderField, orderDirection, page, pageSize));
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
         /// <summary>
@@ -50,22 +47,19 @@ namespace Places.Framework.DataAccess.Book
         public async Task<ResponseDocument<BooksResponse>> Search(string query, OrderField orderField, OrderDirection orderDirection, int page, int pageSize)
         {
             var request = new PlacesRequest<BooksResponse>(new SearchEndpoint(query, orderField, orderDirection, page, pageSize));
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<BooksResponse>> SearchByTitle(string query, OrderField orderField, OrderDirection orderDirection, int page, int pageSize)
         {
             var request = new PlacesRequest<BooksResponse>(new SearchByTitleEndpoint(query, orderField, orderDirection, page, pageSize));
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<BooksResponse>> SearchByAuthor(string query, OrderField orderField, OrderDirection orderDirection, int page, int pageSize)
         {
             var request = new PlacesRequest<BooksResponse>(new SearchByAuthorEndpoint(query, orderField, orderDirection, page, pageSize));
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<BooksResponse>> GetDetails(string bookId)
@@ -73,8 +67,7 @@ namespace Places.Framework.DataAccess.Book
             // Book details come back typed as BooksResponse, the same shape as the paged lists, so
             // callers read the single book out of that list wrapper.
             var request = new PlacesRequest<BooksResponse>(new DetailEndpoint((bookId)));
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
     }

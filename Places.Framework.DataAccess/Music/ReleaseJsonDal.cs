@@ -20,17 +20,13 @@ namespace Places.Framework.DataAccess.Music
             var request = new PlacesRequest<ReleasesResponse>(new ReleaseSearchEndpoint(query, page, pageSize));
             // Any failure raised by GetResponse propagates to the caller, since nothing here
             // catches it.
-            ResponseDocument<ReleasesResponse> response = await request.GetResponse();
-
-            return response;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<ReleasesResponse>> GetDetails(string releaseId, int page, int pageSize)
         {
             var request = new PlacesRequest<ReleasesResponse>(new ReleaseDetailEndpoint(releaseId, page, pageSize));
-            ResponseDocument<ReleasesResponse> response = await request.GetResponse();
-
-            return response;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<ReleasesResponse>> GetRecommended(string releaseId, int page, int pageSize)
@@ -38,9 +34,7 @@ namespace Places.Framework.DataAccess.Music
             // The first endpoint argument is passed as null, so recommendations are requested by
             // release id alone; the other argument slot is left unused by this method.
             var request = new PlacesRequest<ReleasesResponse>(new ReleaseRecommendEndpoint(null, releaseId, page, pageSize));
-            ResponseDocument<ReleasesResponse> response = await request.GetResponse();
-
-            return response;
+            return await request.GetResponse();
         }
 
         /// <summary>
@@ -50,9 +44,7 @@ namespace Places.Framework.DataAccess.Music
         public async Task<ResponseDocument<ReleasesResponse>> Chart(Period period, int page, int pageSize)
         {
             var request = new PlacesRequest<ReleasesResponse>(new ReleaseChartEndpoint(period, page, pageSize));
-            ResponseDocument<ReleasesResponse> response = await request.GetResponse();
-
-            return response;
+            return await request.GetResponse();
         }
 
         /// <summary>
@@ -62,17 +54,13 @@ namespace Places.Framework.DataAccess.Music
         public async Task<ResponseDocument<ReleasesResponse>> GetTop(string tags, int page, int pageSize)
         {
             var request = new PlacesRequest<ReleasesResponse>(new ReleaseTopByTagEndpoint(tags, page, pageSize));
-            ResponseDocument<ReleasesResponse> response = await request.GetResponse();
-
-            return response;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<ReleasesResponse>> GetNew(string tags, int page, int pageSize)
         {
             var request = new PlacesRequest<ReleasesResponse>(new ReleaseNewByTagEndpoint(tags, page, pageSize));
-            ResponseDocument<ReleasesResponse> response = await request.GetResponse();
-
-            return response;
+            return await request.GetResponse();
         }
 
         /// <summary>
@@ -81,9 +69,7 @@ namespace Places.Framework.DataAccess.Music
         public async Task<ResponseDocument<ReleasesResponse>> GetByTag(string tag, int page, int pageSize)
         {
             var request = new PlacesRequest<ReleasesResponse>(new ReleaseByTagEndpoint(tag, page, pageSize));
-            ResponseDocument<ReleasesResponse> response = await request.GetResponse();
-
-            return response;
+            return await request.GetResponse();
         }
     }
 }

@@ -15,8 +15,7 @@ namespace Places.Framework.DataAccess.Music
         public async Task<ResponseDocument<TagsResponse>> GetTags() 
         {
             var request = new PlacesRequest<TagsResponse>(new TagsEndpoint()); 
-            var tags = await request.GetResponse();
-            return tags;
+            return await request.GetResponse();
         }
     }
 }

@@ -50,8 +50,7 @@ namespace Places.Framework.DataAccess.Music
             // Page and page size are passed to the endpoint unchecked, so zero or negative values
             // reach the service as given.
             var request = new PlacesRequest<TracksResponse>(new TrackChartEndpoint(page,pageSize)); 
-            var tracksResponse = await request.GetResponse();
-            return tracksResponse;
+            return await request.GetResponse();
         }
 
 
@@ -66,8 +65,7 @@ namespace Places.Framework.DataAccess.Music
             // The query string goes to the endpoint as given, with no trimming or empty check
             // here.
             var request = new PlacesRequest<TracksResponse>(new TrackSearchEndpoint(query, page, pageSize));
-            var tracksResponse = await request.GetResponse();
-            return tracksResponse;
+            return await request.GetResponse();
         }
 
 
@@ -78,8 +76,7 @@ namespace Places.Framework.DataAccess.Music
         public async Task<ResponseDocument<TracksResponse>> GetPrice(string releaseId, string trackId)
         {
             var request = new PlacesRequest<TracksResponse>(new TrackPriceEndpoint(releaseId, trackId));
-            var tracksResponse = await request.GetResponse();
-            return tracksResponse;
+            return await request.GetResponse();
         }
     }
 }

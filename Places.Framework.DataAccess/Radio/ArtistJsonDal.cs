@@ -17,8 +17,7 @@ namespace Places.Framework.DataAccess.Radio
             // here.
             var endpoint = new ArtistSearchEndpoint(query);
             var request = new PlacesRequest<ArtistsResponse>(endpoint);
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
         /// <summary>Consume Featured Artist Service</summary>
@@ -28,8 +27,7 @@ namespace Places.Framework.DataAccess.Radio
             // negative values reach it unchanged.
             var endpoint = new ArtistFeaturedEndpoint(page, pageSize);
             var request = new PlacesRequest<ArtistsResponse>(endpoint);
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
 
         /// <summary>Consume Tracks for an Artist</summary>
@@ -38,8 +36,7 @@ namespace Places.Framework.DataAccess.Radio
             var endpoint = new ArtistStationEndpoint(artistId);
             var request = new PlacesRequest<TracksResponse>(endpoint);
             // Any failure from GetResponse propagates to the caller through the returned task.
-            var response = await request.GetResponse();
-            return response;
+            return await request.GetResponse();
         }
         
     }

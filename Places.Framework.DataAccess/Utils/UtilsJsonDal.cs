@@ -20,8 +20,7 @@ namespace Places.Framework.DataAccess.Utils
             // Each call builds a new request object, so no state is shared between calls and
             // concurrent lookups for different places do not interfere.
             var request = new PlacesRequest<CulturesResponse>(new CulturesEndpoint(place));
-			var response = await request.GetResponse();
-			return response;
+			return await request.GetResponse();
 		}
 
         /// <summary>
@@ -33,8 +32,7 @@ namespace Places.Framework.DataAccess.Utils
             // This takes no place argument; the result covers every place, and callers pick the
             // entry for their own place from the response.
             var request = new PlacesRequest<PlacesResponse>(new ProvidersPerPlaceEndpoint());
-			var response = await request.GetResponse();
-			return response;
+			return await request.GetResponse();
 		}
 
         /// <summary>
@@ -54,8 +52,7 @@ namespace Places.Framework.DataAccess.Utils
 				resource, transactionData));
 			// The raw response is returned as it is, so a caller that reports a purchase must
 			// inspect it itself to learn whether tracking succeeded.
-			var response = await request.GetResponse();
-			return response;
+			return await request.GetResponse();
 		}
 	}
 }

@@ -18,8 +18,7 @@ namespace Places.Framework.DataAccess.Video.Acetrax
 		{
             // Genres are fetched fresh on every call; nothing here caches the list.
             var request = new PlacesRequest<GenresResponse>(new GenresEndpoint());
-			var response = await request.GetResponse();
-			return response;
+			return await request.GetResponse();
 		}
 	}
 }

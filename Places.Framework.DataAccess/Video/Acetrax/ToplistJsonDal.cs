@@ -20,8 +20,7 @@ namespace Places.Framework.DataAccess.Video.Acetrax
             // This returns only the toplist definitions; the videos in each one come from
             // GetToplist with its id.
             var request = new PlacesRequest<ToplistsResponse>(new ToplistsEndpoint());
-			var response = await request.GetResponse();
-			return response;
+			return await request.GetResponse();
 		}
 
         /// <summary>
@@ -36,8 +35,7 @@ namespace Places.Framework.DataAccess.Video.Acetrax
             // Page and page size go to the endpoint unvalidated, so a caller walking the list page
             // by page owns the bounds and stopping on an empty page.
             var request = new PlacesRequest<VideosResponse>(new ToplistEndpoint(toplistId, page, pageSize));
-			var response = await request.GetResponse();
-			return response;
+			return await request.GetResponse();
 		}
 	}
 }

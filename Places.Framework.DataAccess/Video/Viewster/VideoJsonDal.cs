@@ -20,43 +20,37 @@ namespace Places.Framework.DataAccess.Video.Viewster
         public async Task<ResponseDocument<VideosResponse>> GetTopOfWeek(int page, int pageSize)
         {
             var request = new PlacesRequest<VideosResponse>(new TopOfWeekEndpoint(page, pageSize));
-            var videos = await request.GetResponse();
-            return videos;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<VideosResponse>> GetFree(int page, int pageSize)
         {
             var request = new PlacesRequest<VideosResponse>(new FreeEndpoint(page, pageSize));
-            var videos = await request.GetResponse();
-            return videos;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<VideosResponse>> GetHighlights(int page, int pageSize)
         {
             var request = new PlacesRequest<VideosResponse>(new HighlightsEndpoint(page, pageSize));
-            var videos = await request.GetResponse();
-            return videos;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<VideosResponse>> Search(string query, int page, int pageSize)
         {
             var request = new PlacesRequest<VideosResponse>(new SearchEndpoint(query, page, pageSize));
-            var videos = await request.GetResponse();
-            return videos;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<VideosResponse>> GetSimilar(string videoId, int page, int pageSize)
         {
             var request = new PlacesRequest<VideosResponse>(new SimilarEndpoint(videoId, page, pageSize));
-            var videos = await request.GetResponse();
-            return videos;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<VideosResponse>> GetByGenre(string genreId, int page, int pageSize)
         {
             var request = new PlacesRequest<VideosResponse>(new VideoByGenreEndpoint(genreId, page, pageSize));
-            var videos = await request.GetResponse();
-            return videos;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<VideosResponse>> GetDetails(string videoId)
@@ -65,8 +59,7 @@ namespace Places.Framework.DataAccess.Video.Viewster
             // per-device variant needs a new parameter here rather than a change at the call
             // sites.
             var request = new PlacesRequest<VideosResponse>(new DetailEndpoint(videoId, DeviceType.Pc));
-            var videos = await request.GetResponse();
-            return videos;
+            return await request.GetResponse();
         }
 
         public async Task<ResponseDocument<VideosResponse>> GetStreamingUrl(string videoId, StreamingUrlType streamingUrlType, string language,
@@ -75,8 +68,7 @@ namespace Places.Framework.DataAccess.Video.Viewster
             // The language, price and currency arguments go to the endpoint unchanged; this class
             // neither validates them nor converts currency.
             var request = new PlacesRequest<VideosResponse>(new FreeOrAdvertisedStreamingUrlEndpoint(videoId, streamingUrlType, language, price, currency));
-            var videos = await request.GetResponse();
-            return videos;
+            return await request.GetResponse();
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Places.Framework.DataAccess.Book
         {
             // Book details come back typed as BooksResponse, the same shape as the paged lists, so
             // callers read the single book out of that list wrapper.
-            var request = new PlacesRequest<BooksResponse>(new DetailEndpoint((bookId)));
+            var request = new PlacesRequest<BooksResponse>(new DetailEndpoint(bookId));
             return await request.GetResponse();
         }
 

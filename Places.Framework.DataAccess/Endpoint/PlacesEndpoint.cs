@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Places.Framework.DataAccess.Endpoint
 {
     /// <summary>
-    /// Wrapper class for places enpoint.
+    /// Wrapper class for places endpoint.
     /// </summary>
     public abstract class PlacesEndpoint
     {
@@ -58,7 +58,7 @@ namespace Places.Framework.DataAccess.Endpoint
             // Host passed as parameter
             uriBuilder.Host = host;
 
-            // Apply appropritate scheme. Use HTTPS for protected methods. Http for public methods
+            // Apply appropriate scheme. Use HTTPS for protected methods. Http for public methods
             uriBuilder.Scheme = SecurityType.Equals(SecurityType.Protected) ? "https" : "http";
 
             // Construct path

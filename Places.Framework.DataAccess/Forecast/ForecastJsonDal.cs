@@ -39,7 +39,7 @@ namespace Places.Framework.DataAccess.Forecast
         }
 
         /// <summary>
-        /// Gets the forecast for given locaton Id, language and unit.
+        /// Gets the forecast for given location Id, language and unit.
         /// </summary>
         /// <param name="locationId">Place Id.</param>
         /// <param name="language">Language.</param>

@@ -14,8 +14,8 @@ namespace Places.Framework.DataAccess.Music
         /// Streaming and download links need the release and format ids as well as the track id,
         /// while a preview needs only the track id.
         /// </summary>
-        Task<ResponseDocument<UrlResponse>> GetStreamingUrl(string trackId, string releaseid, string formatid);
-        Task<ResponseDocument<UrlResponse>> GetDownloadUrl(string trackId, string releaseid, string formatid);
+        Task<ResponseDocument<UrlResponse>> GetStreamingUrl(string trackId, string releaseId, string formatId);
+        Task<ResponseDocument<UrlResponse>> GetDownloadUrl(string trackId, string releaseId, string formatId);
         Task<ResponseDocument<TracksResponse>> Chart(int page, int pageSize);
         Task<ResponseDocument<TracksResponse>> Search(string query, int page, int pageSize);
         /// <summary>

@@ -23,9 +23,9 @@ namespace Places.Framework.DataAccess.Music
         /// The track, release and format ids are all passed to the endpoint, so a streaming link is
         /// asked for one track in one release and format.
         /// </summary>
-        public async Task<ResponseDocument<UrlResponse>> GetStreamingUrl(string trackId,string releaseid, string formatid) 
+        public async Task<ResponseDocument<UrlResponse>> GetStreamingUrl(string trackId,string releaseId, string formatId) 
         {
-            var request = new PlacesRequest<UrlResponse>(new TrackStreamingUrlEndpoint(trackId,releaseid,formatid)); 
+            var request = new PlacesRequest<UrlResponse>(new TrackStreamingUrlEndpoint(trackId,releaseId,formatId)); 
             return await request.GetResponse(); 
         }
 
@@ -33,9 +33,9 @@ namespace Places.Framework.DataAccess.Music
         /// Takes the same three ids as the streaming call but asks a different endpoint, so the two
         /// links must not be swapped.
         /// </summary>
-        public async Task<ResponseDocument<UrlResponse>> GetDownloadUrl(string trackId, string releaseid, string formatid) 
+        public async Task<ResponseDocument<UrlResponse>> GetDownloadUrl(string trackId, string releaseId, string formatId) 
         {
-            var request = new PlacesRequest<UrlResponse>(new TrackDownloadUrlEndpoint(trackId,releaseid,formatid)); 
+            var request = new PlacesRequest<UrlResponse>(new TrackDownloadUrlEndpoint(trackId,releaseId,formatId)); 
             return await request.GetResponse(); 
         }
 

@@ -131,7 +131,7 @@ namespace Places.Tapas.UI.Model
                     Name = resourceLoader.GetString("MyMusicStaticTile"),
                 }, ChannelsType.None, "", theme)
                 {
-                    StaticItemType = StaicHubItemType.MyMusicStaticTile
+                    StaticItemType = StaticHubItemType.MyMusicStaticTile
                 });
             }
             if (myplaylist)
@@ -142,7 +142,7 @@ namespace Places.Tapas.UI.Model
                     Name = "Playlists"
                 }, ChannelsType.None, "", theme)
                 {
-                    StaticItemType = StaicHubItemType.MyPlayListStaticTile
+                    StaticItemType = StaticHubItemType.MyPlayListStaticTile
                 });
             }
             if (myplaylistmanage)
@@ -154,7 +154,7 @@ namespace Places.Tapas.UI.Model
                     DetailUrl = Constants.GetProxyUrl("playlisthelp", true)
                 }, ChannelsType.None, "", theme)
                 {
-                    StaticItemType = StaicHubItemType.MyPlayListStaticTile
+                    StaticItemType = StaticHubItemType.MyPlayListStaticTile
                 });
 
             }
@@ -166,7 +166,7 @@ namespace Places.Tapas.UI.Model
                     Name = resourceLoader.GetString("LoginAndContinueStaticTile"),
                 }, ChannelsType.None, "", theme)
                 {
-                    StaticItemType = StaicHubItemType.LoginAndContinueStaticTyle
+                    StaticItemType = StaticHubItemType.LoginAndContinueStaticTyle
                 });
             }
             return hubitems;

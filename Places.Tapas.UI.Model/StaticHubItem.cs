@@ -13,7 +13,7 @@ namespace Places.Tapas.UI.Model {
         /// Saved with the item, so its value comes back after a reload.
         /// </summary>
         [DataMember]
-        public StaicHubItemType StaticItemType { get; set; }
+        public StaticHubItemType StaticItemType { get; set; }
 
         #endregion
 

@@ -59,7 +59,7 @@ namespace Places.Tapas.UI.Pages
         {
             var item = (HubItem)((ContentWrapper)sender).Content;
             var staticItem = item as StaticHubItem;
-            if (staticItem != null && staticItem.StaticItemType == StaicHubItemType.LoginAndContinueStaticTyle)
+            if (staticItem != null && staticItem.StaticItemType == StaticHubItemType.LoginAndContinueStaticTyle)
             {
                 this.TopBar.OpenLoginPanel();
             }

@@ -3,7 +3,7 @@ namespace Places.Tapas.UI.Model
     /// <summary>
     /// Kinds of fixed tiles; member names are used as they stand.
     /// </summary>
-    public enum StaicHubItemType
+    public enum StaticHubItemType
     {
         MyPlayListStaticTile,
         MyMusicStaticTile,

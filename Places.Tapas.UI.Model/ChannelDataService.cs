@@ -56,21 +56,21 @@ namespace Places.Tapas.UI.Model
                 case Place.Game:
                     return GetGameChannels(theme);
                 case Place.Music:
-                    return GetSampleChannelNewMusic(theme);
+                    return GetMusicChannels(theme);
                 case Place.MyMusic:
-                    return GetSampleChannelMyMusic(theme);
+                    return GetMyMusicChannels(theme);
                 case Place.Book:
                     return GetBooksChannels(theme);
                 case Place.Video:
-                    return PainVideOnDemandChannelGroupsWithGenresAsync(theme);
+                    return GetVideoOnDemandChannelGroupsWithGenresAsync(theme);
                 case Place.App:
-                    return GetSoftwareGroup2(theme);
+                    return GetSoftwareGroup(theme);
                 case Place.Product:
-                    return GetProductGroup2(theme);
+                    return GetProductGroup(theme);
                 case Place.Support:
-                    return GetSupportGroup2(theme);
+                    return GetSupportGroup(theme);
                 case Place.Service:
-                    return GetNewsGroup2(theme);
+                    return GetNewsGroup(theme);
                 case Place.Weather:
                     return GetForecastChannels(theme);
                 default:

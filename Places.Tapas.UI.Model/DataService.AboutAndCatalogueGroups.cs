@@ -72,7 +72,7 @@ namespace Places.Tapas.UI.Model
         /// Get the about channel
         /// </summary>
         /// <returns>AboutChannel object</returns>
-        public async Task<Channel> GetAboutChannel2()
+        public async Task<Channel> GetAboutChannel()
         {
             ResourceLoader loader = new ResourceLoader();
 
@@ -100,7 +100,7 @@ namespace Places.Tapas.UI.Model
         /// </summary>
         /// <param name="theme">The theme of the tile</param>
         /// <returns>IEnumerable of channel groups</returns>
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetNewsGroup2(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetNewsGroup(object theme)
         {
             Service service = new Service();
 
@@ -124,7 +124,7 @@ namespace Places.Tapas.UI.Model
         /// </summary>
         /// <param name="theme">The theme of the tile</param>
         /// <returns>IEnumerable of the channel groups</returns>
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetSupportGroup2(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetSupportGroup(object theme)
         {
             SupportItem item = new SupportItem();
             Task<ResponseDocument<SupportItemsResponse>> task = item.Get();
@@ -147,7 +147,7 @@ namespace Places.Tapas.UI.Model
         /// </summary>
         /// <param name="theme">The theme to display</param>
         /// <returns>IEnumerable of channel group</returns>
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetProductGroup2(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetProductGroup(object theme)
         {
             Product product = new Product();
             Task<ResponseDocument<ProductsResponse>> task = product.Get();
@@ -172,7 +172,7 @@ namespace Places.Tapas.UI.Model
         /// </summary>
         /// <param name="theme">The theme to display</param>
         /// <returns>IEnumerable of channel group</returns>
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetSoftwareGroup2(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetSoftwareGroup(object theme)
         {
             Application app = new Application();
             Task<ResponseDocument<ApplicationsResponse>> task = app.Get();
@@ -205,7 +205,7 @@ namespace Places.Tapas.UI.Model
         /// </summary>
         /// <param name="theme">The theme to display</param>
         /// <returns>IEnumerable of channel group</returns>
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetGameGroup2(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetGameGroup(object theme)
         {
 
             Game game = new Game();

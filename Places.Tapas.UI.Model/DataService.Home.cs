@@ -22,7 +22,7 @@ namespace Places.Tapas.UI.Model
             await RegisterDevice();
             var Channel = new Channel();
             var stringResources = new ResourceLoader();
-            var availablePlaces = await AvailabePlaces();
+            var availablePlaces = await AvailablePlaces();
             #region Looking existence of places and descions about extracting channels
 			// A task stays null when its place is not in availablePlaces. Only ForecastHome is
 			// always started.
@@ -110,7 +110,7 @@ namespace Places.Tapas.UI.Model
             // Item order sets the display order, with Welcome always first. Create may receive a
             // null task for a place the user cannot see.
             groupTopSports.Items = new[] {
-                                        await GetAboutChannel2(),  //Welcome
+                                        await GetAboutChannel(),  //Welcome
                                         Create(stringResources.GetString("SpotlightMusic"),                Framework.Model.Place.Music,            MusicHomeTask       ),  // Music
                                         Create(stringResources.GetString("SpotlightGames"),                Framework.Model.Place.Game,             GameHomeTask        ),  // Games
                                         Create(stringResources.GetString("SpotlightBooks"),                Framework.Model.Place.Book,             BooksHomeTask       ),  // Books

@@ -26,7 +26,7 @@ namespace Places.Tapas.UI.Model
     /// </summary>
     public partial class DataService
     {
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetSampleChannelNewMusic(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetMusicChannels(object theme)
         {
             // Create a list of each of the sample groups.
             var groups = new List<ChannelGroup<HubItem>>();
@@ -181,7 +181,7 @@ namespace Places.Tapas.UI.Model
         /// </summary>
         /// <param name="theme"></param>
         /// <returns></returns>
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetSampleChannelMyMusic(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetMyMusicChannels(object theme)
         {
             var groupsMy = new List<ChannelGroup<HubItem>>();
             var resLoader = new ResourceLoader();

@@ -24,7 +24,7 @@ namespace Places.Tapas.UI.Model
         /// Update providersForPlace list
         /// </summary>
         /// <returns>the providers available per place</returns>
-        public async Task<List<PlaceProvider>> AvailabePlaces()
+        public async Task<List<PlaceProvider>> AvailablePlaces()
         {
             // The list is fetched only while the static cache is null and then shared by every
             // instance; two calls racing before the first fetch completes can each make a request,
@@ -51,7 +51,7 @@ namespace Places.Tapas.UI.Model
         public async Task<bool> CheckProvidersForPlaceAsync()
         {
             // Relies on ProvidersForPlaces filling the cache on first use, so this can be called
-            // before AvailabePlaces.
+            // before AvailablePlaces.
             var availablePlaces = await this.ProvidersForPlaces(Place.Music);
 
             if (availablePlaces.Contains(Provider.SevenDigital))
@@ -69,7 +69,7 @@ namespace Places.Tapas.UI.Model
         public async Task<List<Provider>> ProvidersForPlaces(Place place)
         {
             if (providersForPlace == null)
-                await this.AvailabePlaces();
+                await this.AvailablePlaces();
 
             // Single() below throws if the cached list has more than one entry for the same place,
             // so each place is expected to appear at most once.

@@ -33,7 +33,7 @@ namespace Places.Tapas.UI.Model
         /// <returns></returns>
         public async Task<bool> IsMyMusicAvailable() 
         {
-            return (await this.AvailabePlaces()).Exists(p => p.Place == Place.Music);
+            return (await this.AvailablePlaces()).Exists(p => p.Place == Place.Music);
         }
 
         /// <summary>

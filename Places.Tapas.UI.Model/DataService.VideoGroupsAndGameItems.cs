@@ -23,7 +23,7 @@ namespace Places.Tapas.UI.Model
         /// Obtains the set of video on demand channel groups: top lists, free, highlighted and weekly top videos and the genre browse group
         /// </summary>
         /// <value>Retruns async IEnumerable of ChannelGroup</value>
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> PainVideOnDemandChannelGroupsWithGenresAsync(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetVideoOnDemandChannelGroupsWithGenresAsync(object theme)
         {
             List<ChannelGroup<HubItem>> result = new List<ChannelGroup<HubItem>>();
 

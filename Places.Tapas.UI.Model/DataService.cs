@@ -17,7 +17,7 @@ namespace Places.Tapas.UI.Model
     {
         protected async Task<IEnumerable<HubItem>> GetVideoExcept(HubItem video)
         {
-            var myMusic = await PainVideOnDemandChannelGroupsWithGenresAsync(video.Theme);
+            var myMusic = await GetVideoOnDemandChannelGroupsWithGenresAsync(video.Theme);
             // Groups are flattened without a null check.
             return myMusic.SelectMany(x => x.Items).Where(x => x.Detail.Id != video.Detail.Id).ToList();
         }

@@ -67,11 +67,11 @@ namespace Places.Tests.ViewModel
         public async Task V2_AvailablePlaces_AreFetchedOnceAndGiveEachPlaceItsProviders()
         {
             var service = new DataService();
-            var places = await service.AvailabePlaces();
+            var places = await service.AvailablePlaces();
 
             Assert.Equal("Music:SevenDigital,Aupeo;Video:Acetrax,Viewster;Book:Txtr;Game:Wildtangent;App:Arvato;Product:Arvato;Service:Arvato;Support:Solvimex;Weather:AccuWeather",
                 string.Join(";", places.Select(p => p.Place + ":" + string.Join(",", p.Providers))));
-            Assert.Same(places, await new DataService().AvailabePlaces());
+            Assert.Same(places, await new DataService().AvailablePlaces());
             Assert.Equal(new[] { Provider.Acetrax, Provider.Viewster }, await service.ProvidersForPlaces(Place.Video));
             Assert.Empty(await service.ProvidersForPlaces(Place.Radio));
             Assert.True(await service.IsMyMusicAvailable());
@@ -284,7 +284,7 @@ namespace Places.Tests.ViewModel
         [Fact]
         public async Task PlaceWithoutProviders_IsLeftOutOfTheHubsAndTheSearch()
         {
-            DataService.providersForPlace = (await new DataService().AvailabePlaces()).Where(p => p.Place == Place.Video).ToList();
+            DataService.providersForPlace = (await new DataService().AvailablePlaces()).Where(p => p.Place == Place.Video).ToList();
             DataService.providersForPlace[0].Providers = new List<Provider> { Provider.Acetrax };
 
             Assert.Equal("Spotlight=About,Video,Weather;Video=Top rentals", Show(await new DataService().GetChannelsForHome()));
@@ -298,7 +298,7 @@ namespace Places.Tests.ViewModel
         [Fact]
         public async Task HomeHub_AfterFailedRequests_KeepsOnlyTheSpotlight()
         {
-            await new DataService().AvailabePlaces();
+            await new DataService().AvailablePlaces();
             string host = Settings.Host;
             Settings.Host = "127.0.0.2";
             try

@@ -34,7 +34,7 @@ namespace Places.Tapas.UI.Model
 
         public Provider GroupProvider { get; set; }
 
-        public string channelID { get; set; }
+        public string ChannelID { get; set; }
 
         private List<Provider> _providers;
 

@@ -111,12 +111,12 @@ namespace Places.Tapas.UI.Model
 
             // The news group is built with no title and at most MAX_GENERIC_ITEMS_OCCURENCES
             // items, taken from the services list of the response.
-            var lol = new ChannelGroup<HubItem>[] { LoadGroup(task.Result, o => o.Response.Services.Services, "", (Place)max, ChannelsType.ArvatoService, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES) };
+            var groups = new ChannelGroup<HubItem>[] { LoadGroup(task.Result, o => o.Response.Services.Services, "", (Place)max, ChannelsType.ArvatoService, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES) };
             // A group that could not be built or has no items is removed, so an empty catalogue
             // yields an empty sequence rather than a blank tile group.
-            var pif =  lol.Where(o => o != null && o.Items.Count() > 0).ToArray().ToList();
+            var filledGroups =  groups.Where(o => o != null && o.Items.Count() > 0).ToArray().ToList();
 
-            return pif.Where(o => o != null && o.Items.Count() > 0).ToList();
+            return filledGroups.Where(o => o != null && o.Items.Count() > 0).ToList();
         }
 
         /// <summary>
@@ -134,12 +134,12 @@ namespace Places.Tapas.UI.Model
 
             // The support group uses the static provider, so its items are shown as fixed content
             // rather than pushed channels.
-            var lol = new ChannelGroup<HubItem>[] {
+            var groups = new ChannelGroup<HubItem>[] {
                 LoadGroup(task.Result, o => o.Response.SupportItems.SupportItems, "", (Place)max, ChannelsType.SolvimexSupport, Provider.Solvimex, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES)
             };
 
-            var pif =  lol.Where(o => o != null && o.Items.Count() > 0).ToList();
-            return pif.Where(o => o != null && o.Items.Count() > 0);
+            var filledGroups =  groups.Where(o => o != null && o.Items.Count() > 0).ToList();
+            return filledGroups.Where(o => o != null && o.Items.Count() > 0);
         }
 
         /// <summary>
@@ -158,13 +158,13 @@ namespace Places.Tapas.UI.Model
 
             // Notebooks get a localized title from the ChannelNotebooks resource, unlike news and
             // support which have none.
-            var lol = new ChannelGroup<HubItem>[] {
+            var groups = new ChannelGroup<HubItem>[] {
                 LoadGroup(task.Result, o => o.Response.Products.Products, loader.GetString("ChannelNotebooks"), (Place)max, ChannelsType.ArvatoProduct, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),
             };
             
-            var pif = lol.Where(o => o != null && o.Items.Count() > 0).ToList();
+            var filledGroups = groups.Where(o => o != null && o.Items.Count() > 0).ToList();
 
-            return pif.Where(o => o != null && o.Items.Count() > 0);
+            return filledGroups.Where(o => o != null && o.Items.Count() > 0);
         }
 
         /// <summary>
@@ -210,22 +210,22 @@ namespace Places.Tapas.UI.Model
 
             Game game = new Game();
 
-            Task<ResponseDocument<GamesResponse>> task1 = game.GetNew();
+            Task<ResponseDocument<GamesResponse>> task = game.GetNew();
 
-            await Task.WhenAll(new[] {task1});
+            await Task.WhenAll(new[] {task});
 
             int max = (int)Place.Game;
             ResourceLoader loader = new ResourceLoader();
 
             // Top games use the static provider with the top list parameter, so their tiles open a
             // fixed list rather than a pushed channel.
-            var lol = new ChannelGroup<HubItem>[] {
-                    LoadGroup(task1.Result, o => o.Response.Games.Games, loader.GetString("ChannelTopGames"), (Place)max, ChannelsType.WildtangentNew, Provider.Wildtangent, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),  
+            var groups = new ChannelGroup<HubItem>[] {
+                    LoadGroup(task.Result, o => o.Response.Games.Games, loader.GetString("ChannelTopGames"), (Place)max, ChannelsType.WildtangentNew, Provider.Wildtangent, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),  
                  };
 
-            var pif = lol.Where(o => o != null && o.Items.Count() > 0).ToList();
+            var filledGroups = groups.Where(o => o != null && o.Items.Count() > 0).ToList();
 
-            return pif.Where(o => o != null && o.Items.Count() > 0);
+            return filledGroups.Where(o => o != null && o.Items.Count() > 0);
         }
 
     }

@@ -93,7 +93,7 @@ namespace Places.Tapas.UI.Model
             const int componentCount = 4;
             const Place place = Place.Game;
 
-            const ChannelsType channelCategoryNumberProperty = ChannelsType.WildtangentNew;
+            const ChannelsType channelCategoryNumberNew = ChannelsType.WildtangentNew;
             const ChannelsType channelCategoryNumberCasual = ChannelsType.WildtangentCasual;
             const ChannelsType channelCategoryNumberFamily = ChannelsType.WildtangentFamily;
             const ChannelsType channelCategoryNumberEnthusiast = ChannelsType.WildtangentEnthusiast;
@@ -102,7 +102,7 @@ namespace Places.Tapas.UI.Model
             var components = new ChannelGroup<HubItem>[componentCount]
             {
                 LoadGroup(requestNew.Result, o => o.Response.Games.Games, resource.GetString("ChannelNewGames"),
-                    place, channelCategoryNumberProperty, Provider.Wildtangent, string.Empty, theme, true,
+                    place, channelCategoryNumberNew, Provider.Wildtangent, string.Empty, theme, true,
                     MAX_GENERIC_ITEMS_OCCURENCES),
 
                 LoadGroup(requestCasual.Result, o => o.Response.Games.Games, resource.GetString("ChannelCasual"), place,
@@ -151,7 +151,7 @@ namespace Places.Tapas.UI.Model
             // Both forecast groups use Weather, ChannelsType.None and a null channelID, and each
             // is added even when it holds no items.
             group.Place = Place.Weather;
-            group.channelID = null;
+            group.ChannelID = null;
             group.GroupProvider = Provider.AccuWeather;
 
             var forecastConditions = requestForecast.Result.Response.Forecast.CurrentConditions;
@@ -221,7 +221,7 @@ namespace Places.Tapas.UI.Model
             groupHourly.Channel = ChannelsType.None;
             groupHourly.GroupName = resource.GetString("ForecastHourlyGroupName");
             groupHourly.Place = Place.Weather;
-            groupHourly.channelID = null;
+            groupHourly.ChannelID = null;
             groupHourly.GroupProvider = Provider.AccuWeather;
 
             foreach (var hourly in requestForecast.Result.Response.Forecast.HourlyForecastList.HourlyForecast)

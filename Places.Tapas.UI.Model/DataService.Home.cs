@@ -20,10 +20,10 @@ namespace Places.Tapas.UI.Model
         {
             // The device is registered before any channel request is started.
             await RegisterDevice();
-            var Channel = new Channel();
+            var channel = new Channel();
             var stringResources = new ResourceLoader();
             var availablePlaces = await AvailablePlaces();
-            #region Looking existence of places and descions about extracting channels
+            #region Looking existence of places and decisions about extracting channels
 			// A task stays null when its place is not in availablePlaces. Only ForecastHome is
 			// always started.
 			Task<ResponseDocument<ChannelsResponse>> MusicHomeTask = null,
@@ -38,43 +38,43 @@ namespace Places.Tapas.UI.Model
 			ForecastHome = null;
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Support) != null)
             {
-				SupportHomeTask = Channel.GetSupportChannelsForHome();
+				SupportHomeTask = channel.GetSupportChannelsForHome();
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Product) != null)
             {
-                DealsHomeTask = Channel.GetProductChannelsForHome();
+                DealsHomeTask = channel.GetProductChannelsForHome();
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Music) != null)
             {
-                MusicHomeTask = Channel.GetMusicChannelsForHome();
+                MusicHomeTask = channel.GetMusicChannelsForHome();
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.App) != null)
             {
-                SoftwareHomeTask = Channel.GetSoftwareChannelsForHome();
+                SoftwareHomeTask = channel.GetSoftwareChannelsForHome();
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Service) != null)
             {
-                ServiceHomeTask = Channel.GetServiceChannelsForHome();
+                ServiceHomeTask = channel.GetServiceChannelsForHome();
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Video) != null)
             {
-                VideoHomeTask = Channel.GetVideoChannelsForHome();
+                VideoHomeTask = channel.GetVideoChannelsForHome();
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Book) != null)
             {
-                BooksHomeTask = Channel.GetBookChannelsForHome();
+                BooksHomeTask = channel.GetBookChannelsForHome();
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Game) != null)
             {
-                GameHomeTask = Channel.GetGameChannelsForHome();
+                GameHomeTask = channel.GetGameChannelsForHome();
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Toppics) != null)
             {
-                TopPicksHomeTask = Channel.GetTopPicksChannelsForHome();
+                TopPicksHomeTask = channel.GetTopPicksChannelsForHome();
             }
             // The forecast is requested for every user, with no place check, so the Forecast
             // spotlight entry always has a task behind it.
-            ForecastHome = Channel.GetForecastChannelForHome();
+            ForecastHome = channel.GetForecastChannelForHome();
             #endregion
             #region Requesting
 
@@ -96,11 +96,11 @@ namespace Places.Tapas.UI.Model
 			await Task.WhenAll(tasks.Tasks.ToArray());
 
             #endregion
-            #region Setting up topsports channel
+            #region Setting up spotlight channel
 
             // The spotlight group comes first in the returned list and combines an entry from each
             // place.
-            ChannelGroup<Channel> groupTopSports = new ChannelGroup<Channel>()
+            ChannelGroup<Channel> spotlightGroup = new ChannelGroup<Channel>()
             {
                 Channel = Framework.Model.ChannelsType.SpotlightChannel,
                 Place = Framework.Model.Place.Spotlight,
@@ -109,7 +109,7 @@ namespace Places.Tapas.UI.Model
 
             // Item order sets the display order, with Welcome always first. Create may receive a
             // null task for a place the user cannot see.
-            groupTopSports.Items = new[] {
+            spotlightGroup.Items = new[] {
                                         await GetAboutChannel(),  //Welcome
                                         Create(stringResources.GetString("SpotlightMusic"),                Framework.Model.Place.Music,            MusicHomeTask       ),  // Music
                                         Create(stringResources.GetString("SpotlightGames"),                Framework.Model.Place.Game,             GameHomeTask        ),  // Games
@@ -123,13 +123,13 @@ namespace Places.Tapas.UI.Model
 
             // Hidden spotlight entries are removed here. Where is lazy, so the filter runs again
             // each time Items is enumerated.
-            groupTopSports.Items = groupTopSports.Items.Where(o => o.Hidden == false);
+            spotlightGroup.Items = spotlightGroup.Items.Where(o => o.Hidden == false);
 
-            ChannelGroup<Channel> top = groupTopSports;
+            ChannelGroup<Channel> top = spotlightGroup;
             #endregion
 
             #region Requesting
-            List<ChannelGroup<Channel>> chanelGroups = new List<ChannelGroup<Channel>>()
+            List<ChannelGroup<Channel>> channelGroups = new List<ChannelGroup<Channel>>()
                                                     {
                                                         top
                                                     };
@@ -137,38 +137,38 @@ namespace Places.Tapas.UI.Model
 	        // request, because a task for a place the user may not see stays null. Keep these
 	        // checks matched with the ones above when adding or removing a place.
 	        if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Toppics) != null)
-                chanelGroups.Add(LoadGroup(TopPicksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelTopPicks"), Framework.Model.Place.Toppics));
+                channelGroups.Add(LoadGroup(TopPicksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelTopPicks"), Framework.Model.Place.Toppics));
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Support) != null)
-                chanelGroups.Add(LoadGroup(SupportHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSupportPlaces"), Framework.Model.Place.Support));
+                channelGroups.Add(LoadGroup(SupportHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSupportPlaces"), Framework.Model.Place.Support));
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Product) != null)
-                chanelGroups.Add(LoadGroup(DealsHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelProdPlaces"), Framework.Model.Place.Product));
+                channelGroups.Add(LoadGroup(DealsHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelProdPlaces"), Framework.Model.Place.Product));
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Music) != null)
             {
                 ChannelGroup<Channel> GrpMusic = LoadGroup(MusicHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelMusicPlaces"), Framework.Model.Place.Music);
                 // Providers are awaited one group at a time after all channel requests have
                 // finished, so each provider call adds to the total load time.
                 GrpMusic.Providers = await ProvidersForPlaces(Framework.Model.Place.Music);
-                chanelGroups.Add(GrpMusic);
+                channelGroups.Add(GrpMusic);
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.App) != null)
             {
                 ChannelGroup<Channel> GrpSoftware = LoadGroup(SoftwareHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelSoftsPlaces"), Framework.Model.Place.App);
                 GrpSoftware.Providers = await ProvidersForPlaces(Framework.Model.Place.App);
-                chanelGroups.Add(GrpSoftware);
+                channelGroups.Add(GrpSoftware);
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Service) != null)
-                chanelGroups.Add(LoadGroup(ServiceHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelServicesPlaces"), Framework.Model.Place.Service));
+                channelGroups.Add(LoadGroup(ServiceHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelServicesPlaces"), Framework.Model.Place.Service));
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Video) != null)
             {
                 ChannelGroup<Channel> GrpVideo = LoadGroup(VideoHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelVideoPlaces"), Framework.Model.Place.Video);
                 GrpVideo.Providers = await ProvidersForPlaces(Framework.Model.Place.Video);
-                chanelGroups.Add(GrpVideo);
+                channelGroups.Add(GrpVideo);
             }
             if (availablePlaces.Find(o => o.Place == Framework.Model.Place.Book) != null)
             {
                 ChannelGroup<Channel> GrpBooks = LoadGroup(BooksHomeTask.Result, o => (o != null) ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelBookPlaces"), Framework.Model.Place.Book);
                 GrpBooks.Providers = await ProvidersForPlaces(Framework.Model.Place.Book);
-                chanelGroups.Add(GrpBooks);
+                channelGroups.Add(GrpBooks);
             }
             // Games is the only group that also checks the task, its result, the response and the
             // channel list for null before building. A failed or empty games reply simply leaves
@@ -177,12 +177,12 @@ namespace Places.Tapas.UI.Model
             {
                 ChannelGroup<Channel> GrpGames = LoadGroup(GameHomeTask.Result, o => o != null ? o.Response.Channels.Channels : new List<Channel>(), stringResources.GetString("_ChannelGamePlaces"), Framework.Model.Place.Game);
                 GrpGames.Providers = await ProvidersForPlaces(Framework.Model.Place.Game);
-                chanelGroups.Add(GrpGames);
+                channelGroups.Add(GrpGames);
             }
             #endregion
             // Groups that are null or have no items are dropped. This can remove the spotlight
             // group too, when every entry in it is hidden.
-            return chanelGroups.Where(o => o != null && o.Items != null && o.Items.Count() > 0);
+            return channelGroups.Where(o => o != null && o.Items != null && o.Items.Count() > 0);
         }
 	}
 }

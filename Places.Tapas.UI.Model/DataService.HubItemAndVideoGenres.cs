@@ -117,18 +117,18 @@ namespace Places.Tapas.UI.Model
                         // in an exception rather than an empty item.
                         if (response != null)
                         {
-                            var itemdIdNormalized = itemId;
+                            var itemIdNormalized = itemId;
                             // Game UIDs are compared without any query part, so everything from
                             // the first "?" onward is dropped first. For example, "abc?x=1"
                             // becomes "abc", and an id with no "?" is used unchanged.
                             var indexOfChar = itemId.IndexOf("?");
                             if (indexOfChar != -1)
                             {
-                                itemdIdNormalized = itemId.Substring(0, indexOfChar);
+                                itemIdNormalized = itemId.Substring(0, indexOfChar);
                             }
                             // The match is exact and case-sensitive against the trimmed id. If no
                             // game matches, FirstOrDefault passes null to HubItem.
-                            resultHubItem = new HubItem(response.Response.Games.Games.Where(s => s.Id.Equals(itemdIdNormalized)).FirstOrDefault(), channel, String.Empty, null);
+                            resultHubItem = new HubItem(response.Response.Games.Games.Where(s => s.Id.Equals(itemIdNormalized)).FirstOrDefault(), channel, String.Empty, null);
                         }
                         else
                         {

@@ -33,9 +33,9 @@ namespace Places.Tapas.UI.Model
             {
                 var device = new Device();
 
-                var o = await device.GetAvailableProvidersPerPlace();
+                var response = await device.GetAvailableProvidersPerPlace();
 
-                providersForPlace = o.Response.Places.PlaceProviders;
+                providersForPlace = response.Response.Places.PlaceProviders;
             }
 
             return providersForPlace;
@@ -52,9 +52,9 @@ namespace Places.Tapas.UI.Model
         {
             // Relies on ProvidersForPlaces filling the cache on first use, so this can be called
             // before AvailablePlaces.
-            var availablePlaces = await this.ProvidersForPlaces(Place.Music);
+            var musicProviders = await this.ProvidersForPlaces(Place.Music);
 
-            if (availablePlaces.Contains(Provider.SevenDigital))
+            if (musicProviders.Contains(Provider.SevenDigital))
                 return true;
             else
                 return false;

@@ -18,29 +18,29 @@ namespace Places.Tapas.UI.Model
             Station station = new Station();
             Artist artist = new Artist();
             Genre genre = new Genre();
-            ResponseDocument<StationsResponse> radioResponseDocument = null;
-            ResponseDocument<ArtistsResponse> radioResponseDocument1 = null;
-            ResponseDocument<GenresResponse> radioResponseDocument2 = null;
+            ResponseDocument<StationsResponse> stationsResponse = null;
+            ResponseDocument<ArtistsResponse> artistsResponse = null;
+            ResponseDocument<GenresResponse> genresResponse = null;
             // A channel with no case here leaves all three documents null and yields an empty
             // response.
             switch (channel)
             {
                 case ChannelsType.AupeoStationArtists:
                 {
-                    radioResponseDocument1 = await ArtistExtension.Featured(artist, pageNumber, pageSize);
+                    artistsResponse = await ArtistExtension.Featured(artist, pageNumber, pageSize);
                     break;
                 }
                 case ChannelsType.AupeoStationGenres:
                 {
                     // Genres are fetched without pageNumber or pageSize, so every call returns the
                     // same unpaged set.
-                    radioResponseDocument2 = await GenreExtension.Get(genre);
+                    genresResponse = await GenreExtension.Get(genre);
                     break;
                 }
                 case ChannelsType.AupeoStationsBroadcast:
                 {
                     // Featured stations likewise ignore the paging arguments.
-                    radioResponseDocument = await StationExtension.GetBroadcastFeatured(station);
+                    stationsResponse = await StationExtension.GetBroadcastFeatured(station);
                     break;
                 }
             }
@@ -48,9 +48,9 @@ namespace Places.Tapas.UI.Model
             int totalItems = 0;
             // Only the switch case that ran assigns a document, so at most one of these branches
             // can match; the order of the checks does not matter.
-            if (radioResponseDocument != null && ResponseStatusType.Ok.Equals(radioResponseDocument.Response.Status))
+            if (stationsResponse != null && ResponseStatusType.Ok.Equals(stationsResponse.Response.Status))
             {
-                List<Station> stations = radioResponseDocument.Response.Stations.Stations;
+                List<Station> stations = stationsResponse.Response.Stations.Stations;
                 // Select is lazy, so each HubItem is built only when the caller enumerates the
                 // response, and again on each re-enumeration.
                 hubItems = stations.Select<Station, HubItem>((Station v) => new HubItem(v, channel, channelID, theme));
@@ -58,15 +58,15 @@ namespace Places.Tapas.UI.Model
                 // genres come back.
                 totalItems = 0;
             }
-            else if (radioResponseDocument1 != null && ResponseStatusType.Ok.Equals(radioResponseDocument1.Response.Status))
+            else if (artistsResponse != null && ResponseStatusType.Ok.Equals(artistsResponse.Response.Status))
             {
-                List<Artist> artists = radioResponseDocument1.Response.Artists.Artists;
+                List<Artist> artists = artistsResponse.Response.Artists.Artists;
                 hubItems = artists.Select<Artist, HubItem>((Artist v) => new HubItem(v, channel, channelID, theme));
                 totalItems = 0;
             }
-            else if (radioResponseDocument2 != null && ResponseStatusType.Ok.Equals(radioResponseDocument2.Response.Status))
+            else if (genresResponse != null && ResponseStatusType.Ok.Equals(genresResponse.Response.Status))
             {
-                List<Genre> genres = radioResponseDocument2.Response.Genres.Genres;
+                List<Genre> genres = genresResponse.Response.Genres.Genres;
                 hubItems = genres.Select<Genre, HubItem>((Genre v) => new HubItem(v, channel, channelID, theme));
                 totalItems = 0;
             }
@@ -139,40 +139,40 @@ namespace Places.Tapas.UI.Model
         public async Task<IPagedResponse<HubItem>> GetGameItems(ChannelsType channel, string channelID, int pageNumber, int pageSize, object theme = null)
         {
             Game game = new Game();
-            ResponseDocument<GamesResponse> gamesResponseDocument1 = null;
+            ResponseDocument<GamesResponse> gamesResponse = null;
             switch (channel)
             {
                 case ChannelsType.WildtangentCasual:
                 {
-                    gamesResponseDocument1 = await game.GetCasual();
+                    gamesResponse = await game.GetCasual();
                     break;
                 }
                 case ChannelsType.WildtangentFamily:
                 {
-                    gamesResponseDocument1 = await game.GetFamily();
+                    gamesResponse = await game.GetFamily();
                     break;
                 }
                 case ChannelsType.WildtangentEnthusiast:
                 {
-                    gamesResponseDocument1 = await game.GetEnthusiast();
+                    gamesResponse = await game.GetEnthusiast();
                     break;
                 }
                 case ChannelsType.WildtangentNew:
                 {
-                    gamesResponseDocument1 = await game.GetNew();
+                    gamesResponse = await game.GetNew();
                     break;
                 }
             }
             IEnumerable<HubItem> values = null;
             // A null document, from an unhandled channel or from a non-OK status, gives an empty
             // list.
-            if (gamesResponseDocument1 == null || !ResponseStatusType.Ok.Equals(gamesResponseDocument1.Response.Status))
+            if (gamesResponse == null || !ResponseStatusType.Ok.Equals(gamesResponse.Response.Status))
             {
                 values = Enumerable.Empty<HubItem>();
             }
             else
             {
-                List<Game> games = gamesResponseDocument1.Response.Games.Games;
+                List<Game> games = gamesResponse.Response.Games.Games;
                 values = games.Select<Game, HubItem>((Game v) => new HubItem(v, channel, channelID, theme));
             }
             // The page size is passed as the total count here, so paging code sees exactly

@@ -38,7 +38,7 @@ namespace Places.Tapas.UI.Model
             var artist = new Artist();
             Task<ResponseDocument<BooksResponse>> responseBook = Task.FromResult(new ResponseDocument<BooksResponse>());
             Task<ResponseDocument<ReleasesResponse>> responseMusic = Task.FromResult(new ResponseDocument<ReleasesResponse>());
-            Task<ResponseDocument<ArtistsResponse>> responsedRadio = Task.FromResult(new ResponseDocument<ArtistsResponse>());
+            Task<ResponseDocument<ArtistsResponse>> responseRadio = Task.FromResult(new ResponseDocument<ArtistsResponse>());
             Task<ResponseDocument<VideosResponse>> responseVideoViewster = Task.FromResult(new ResponseDocument<VideosResponse>());
             Task<ResponseDocument<VideosResponse>> responseVideo = Task.FromResult(new ResponseDocument<VideosResponse>());
 
@@ -50,7 +50,7 @@ namespace Places.Tapas.UI.Model
             }
             if (musicProviders.Contains(Provider.Aupeo))
             {
-                responsedRadio = artist.Search(query);
+                responseRadio = artist.Search(query);
             }
 
             var videoProviders = await ProvidersForPlaces(Place.Video);
@@ -70,7 +70,7 @@ namespace Places.Tapas.UI.Model
             }
 
             // Wait for all responses to return
-            await Task.WhenAll(responseBook, responseMusic, responsedRadio,responseVideoViewster, responseVideo);
+            await Task.WhenAll(responseBook, responseMusic, responseRadio,responseVideoViewster, responseVideo);
 
             List<PlaceItem> allMusicResultsForQuery = new List<PlaceItem>();
             if (musicProviders.Contains(Provider.SevenDigital) && ((Response)responseMusic.Result.Response).Status == ResponseStatusType.Ok
@@ -78,9 +78,9 @@ namespace Places.Tapas.UI.Model
                 foreach (Release t in responseMusic.Result.Response.Releases.Releases)
                     allMusicResultsForQuery.Add(t);
 
-            if (musicProviders.Contains(Provider.Aupeo) && ((Response)responsedRadio.Result.Response).Status == ResponseStatusType.Ok
-                && responsedRadio.Result.Response.Artists.Artists != null)
-                foreach (Artist art in responsedRadio.Result.Response.Artists.Artists)
+            if (musicProviders.Contains(Provider.Aupeo) && ((Response)responseRadio.Result.Response).Status == ResponseStatusType.Ok
+                && responseRadio.Result.Response.Artists.Artists != null)
+                foreach (Artist art in responseRadio.Result.Response.Artists.Artists)
                     allMusicResultsForQuery.Add(art);
 
             List<PlaceItem> allVideosResultsForQuery = new List<PlaceItem>();
@@ -176,11 +176,11 @@ namespace Places.Tapas.UI.Model
                     }
                     else
                     {
-                        var itemdIdNormalized = itemId.Replace(".amw", "");
+                        var itemIdNormalized = itemId.Replace(".amw", "");
 
-                        if (responseGames.Response.Games != null && responseGames.Response.Games.Games != null && responseGames.Response.Games.Games.Exists((o) => o.Id.StartsWith(itemdIdNormalized)))
+                        if (responseGames.Response.Games != null && responseGames.Response.Games.Games != null && responseGames.Response.Games.Games.Exists((o) => o.Id.StartsWith(itemIdNormalized)))
                         {
-                            return new HubItem(responseGames.Response.Games.Games.Find((o) => o.Id.StartsWith(itemdIdNormalized)), channel, itemId, null);
+                            return new HubItem(responseGames.Response.Games.Games.Find((o) => o.Id.StartsWith(itemIdNormalized)), channel, itemId, null);
                         }
                     }
                 }

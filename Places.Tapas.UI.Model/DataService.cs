@@ -17,9 +17,9 @@ namespace Places.Tapas.UI.Model
     {
         protected async Task<IEnumerable<HubItem>> GetVideoExcept(HubItem video)
         {
-            var myMusic = await GetVideoOnDemandChannelGroupsWithGenresAsync(video.Theme);
+            var videoGroups = await GetVideoOnDemandChannelGroupsWithGenresAsync(video.Theme);
             // Groups are flattened without a null check.
-            return myMusic.SelectMany(x => x.Items).Where(x => x.Detail.Id != video.Detail.Id).ToList();
+            return videoGroups.SelectMany(x => x.Items).Where(x => x.Detail.Id != video.Detail.Id).ToList();
         }
         protected ChannelGroup<HubItem> LoadGroup<K>(ResponseDocument<K> result,
             Func<ResponseDocument<K>, IEnumerable<PlaceItem>> retrieve, string name, Place place, ChannelsType ct,Provider groupProvider,string channelID, object theme,
@@ -34,7 +34,7 @@ namespace Places.Tapas.UI.Model
                 group.GroupName = name;
                 group.Channel = ct;
                 group.Place = place;
-                group.channelID = channelID;
+                group.ChannelID = channelID;
                 group.GroupProvider = groupProvider;
                 var items = retrieve(result) ?? Enumerable.Empty<PlaceItem>();
                 group.Items = items.Select(item => new HubItem(item, ct,channelID, theme)).ToArray();
@@ -114,7 +114,7 @@ namespace Places.Tapas.UI.Model
             {
                 var group = new ChannelGroup<HubItem>();
                 group.GroupName = name;
-                group.channelID = channelID;
+                group.ChannelID = channelID;
                 group.Items = result.Select(item => new HubItem(item, ct, channelID, theme)).ToArray();
                 // Here exactly 8 items already get a MoreItem appended, giving 9 entries.
                 if (group.Items.Count() >= 8)

@@ -11,15 +11,15 @@ namespace Places.Tapas.UI.Model
         [DataMember]
         public IEnumerable<Channel> Spotlights { get; set; }
 
-        public SpotlightChannel(Framework.Model.Place place, IEnumerable<Channel> spotlighItems)
+        public SpotlightChannel(Framework.Model.Place place, IEnumerable<Channel> spotlightItems)
 		{
             // Runs before Place is set, so the filter works from the argument, not the property.
-            FilterSpotlight(place, spotlighItems);
+            FilterSpotlight(place, spotlightItems);
             Place        = place;
             IsSpotlight = true;
 		}
 
-        void FilterSpotlight(Framework.Model.Place place, IEnumerable<Channel> spotLighItems)
+        void FilterSpotlight(Framework.Model.Place place, IEnumerable<Channel> spotlightItems)
         {
             // Only the listed places keep their spotlight channels; every other place gets an
             // empty array.
@@ -36,7 +36,7 @@ namespace Places.Tapas.UI.Model
                 case Framework.Model.Place.Weather:
                     // ToArray copies the sequence once, so later changes to the source do not show
                     // through, and a null source throws here.
-                    Spotlights = spotLighItems.ToArray();
+                    Spotlights = spotlightItems.ToArray();
                     break;
 
                 default:

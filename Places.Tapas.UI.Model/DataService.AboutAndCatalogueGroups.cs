@@ -107,14 +107,13 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<ServicesResponse>> task = service.Get();
             await Task.WhenAll(task);
 
-            int max = (int)Place.Service;
 
             // The news group is built with no title and at most MAX_GENERIC_ITEMS_OCCURENCES
             // items, taken from the services list of the response.
-            var groups = new ChannelGroup<HubItem>[] { LoadGroup(task.Result, o => o.Response.Services.Services, "", (Place)max, ChannelsType.ArvatoService, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES) };
+            var groups = new ChannelGroup<HubItem>[] { LoadGroup(task.Result, o => o.Response.Services.Services, "", Place.Service, ChannelsType.ArvatoService, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES) };
             // A group that could not be built or has no items is removed, so an empty catalogue
             // yields an empty sequence rather than a blank tile group.
-            var filledGroups =  groups.Where(o => o != null && o.Items.Count() > 0).ToArray().ToList();
+            var filledGroups =  groups.Where(o => o != null && o.Items.Count() > 0).ToList();
 
             return filledGroups.Where(o => o != null && o.Items.Count() > 0).ToList();
         }
@@ -130,12 +129,11 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<SupportItemsResponse>> task = item.Get();
             await Task.WhenAll(task);
 
-            int max = (int)Place.Support;
 
             // The support group uses the static provider, so its items are shown as fixed content
             // rather than pushed channels.
             var groups = new ChannelGroup<HubItem>[] {
-                LoadGroup(task.Result, o => o.Response.SupportItems.SupportItems, "", (Place)max, ChannelsType.SolvimexSupport, Provider.Solvimex, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES)
+                LoadGroup(task.Result, o => o.Response.SupportItems.SupportItems, "", Place.Support, ChannelsType.SolvimexSupport, Provider.Solvimex, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES)
             };
 
             var filledGroups =  groups.Where(o => o != null && o.Items.Count() > 0).ToList();
@@ -153,13 +151,12 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<ProductsResponse>> task = product.Get();
             await Task.WhenAll(task);
 
-            int max = (int)Place.Product;
             ResourceLoader loader = new ResourceLoader();
 
             // Notebooks get a localized title from the ChannelNotebooks resource, unlike news and
             // support which have none.
             var groups = new ChannelGroup<HubItem>[] {
-                LoadGroup(task.Result, o => o.Response.Products.Products, loader.GetString("ChannelNotebooks"), (Place)max, ChannelsType.ArvatoProduct, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),
+                LoadGroup(task.Result, o => o.Response.Products.Products, loader.GetString("ChannelNotebooks"), Place.Product, ChannelsType.ArvatoProduct, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),
             };
             
             var filledGroups = groups.Where(o => o != null && o.Items.Count() > 0).ToList();
@@ -178,7 +175,6 @@ namespace Places.Tapas.UI.Model
             Task<ResponseDocument<ApplicationsResponse>> task = app.Get();
             await Task.WhenAll(task);
 
-            int max = (int)Place.App;
 
             List<ChannelGroup<HubItem>> groups = new List<ChannelGroup<HubItem>>();
             var loader = new ResourceLoader();
@@ -191,7 +187,7 @@ namespace Places.Tapas.UI.Model
                     List<Application> apps = category.Applications;
                     // Each category becomes its own group, named after the category, so the hub
                     // shows one software group per category.
-                    groups.Add(LoadGroupFromList(apps, category.Name, (Place)max, ChannelsType.ArvatoSoftware, Provider.Arvato, string.Empty, theme, true));
+                    groups.Add(LoadGroupFromList(apps, category.Name, Place.App, ChannelsType.ArvatoSoftware, Provider.Arvato, string.Empty, theme, true));
                 }
             }
 
@@ -214,13 +210,12 @@ namespace Places.Tapas.UI.Model
 
             await Task.WhenAll(new[] {task});
 
-            int max = (int)Place.Game;
             ResourceLoader loader = new ResourceLoader();
 
             // Top games use the static provider with the top list parameter, so their tiles open a
             // fixed list rather than a pushed channel.
             var groups = new ChannelGroup<HubItem>[] {
-                    LoadGroup(task.Result, o => o.Response.Games.Games, loader.GetString("ChannelTopGames"), (Place)max, ChannelsType.WildtangentNew, Provider.Wildtangent, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),  
+                    LoadGroup(task.Result, o => o.Response.Games.Games, loader.GetString("ChannelTopGames"), Place.Game, ChannelsType.WildtangentNew, Provider.Wildtangent, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),  
                  };
 
             var filledGroups = groups.Where(o => o != null && o.Items.Count() > 0).ToList();

@@ -35,7 +35,6 @@ namespace Places.Tapas.UI.Model
             await Task.WhenAll(tasks);
 
             var genres = new List<ChannelGroup<HubItem>>();
-            var gb = new Book();
 
             const Place sourcePlace = Place.Book;
             const ChannelsType channelNumber = ChannelsType.Tag;

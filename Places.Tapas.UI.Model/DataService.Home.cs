@@ -125,13 +125,12 @@ namespace Places.Tapas.UI.Model
             // each time Items is enumerated.
             spotlightGroup.Items = spotlightGroup.Items.Where(o => o.Hidden == false);
 
-            ChannelGroup<Channel> top = spotlightGroup;
             #endregion
 
             #region Requesting
             List<ChannelGroup<Channel>> channelGroups = new List<ChannelGroup<Channel>>()
                                                     {
-                                                        top
+                                                        spotlightGroup
                                                     };
 	        // Each group reads its task's Result only under the same place check that started the
 	        // request, because a task for a place the user may not see stays null. Keep these

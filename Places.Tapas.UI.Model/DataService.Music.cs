@@ -150,7 +150,7 @@ namespace Places.Tapas.UI.Model
 
                 #endregion
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
 

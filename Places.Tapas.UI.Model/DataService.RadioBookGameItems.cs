@@ -76,8 +76,7 @@ namespace Places.Tapas.UI.Model
                 totalItems = 0;
             }
             // The response wraps the lazy item sequence together with the total chosen above.
-            DataServicePagedResponse dataServicePagedResponse1 = new DataServicePagedResponse(hubItems, totalItems);
-            return dataServicePagedResponse1;
+            return new DataServicePagedResponse(hubItems, totalItems);
         }
 
         public async Task<IPagedResponse<HubItem>> GetBookItems(ChannelsType channel, string channelID, int pageNumber, int pageSize, object theme = null)
@@ -132,8 +131,7 @@ namespace Places.Tapas.UI.Model
                 hubItems = Enumerable.Empty<HubItem>();
                 totalItems = 0;
             }
-            DataServicePagedResponse dataServicePagedResponse1 = new DataServicePagedResponse(hubItems, totalItems);
-            return dataServicePagedResponse1;
+            return new DataServicePagedResponse(hubItems, totalItems);
         }
 
         public async Task<IPagedResponse<HubItem>> GetGameItems(ChannelsType channel, string channelID, int pageNumber, int pageSize, object theme = null)
@@ -178,8 +176,7 @@ namespace Places.Tapas.UI.Model
             // The page size is passed as the total count here, so paging code sees exactly
             // pageSize items available whatever the response held; pageNumber is never used for
             // games.
-            DataServicePagedResponse dataServicePagedResponse = new DataServicePagedResponse(values, pageSize);
-            return dataServicePagedResponse;
+            return new DataServicePagedResponse(values, pageSize);
         }
     }
 }

@@ -73,23 +73,23 @@ namespace Places.Tapas.UI.Model
             await Task.WhenAll(responseBook, responseMusic, responseRadio,responseVideoViewster, responseVideo);
 
             List<PlaceItem> allMusicResultsForQuery = new List<PlaceItem>();
-            if (musicProviders.Contains(Provider.SevenDigital) && ((Response)responseMusic.Result.Response).Status == ResponseStatusType.Ok
+            if (musicProviders.Contains(Provider.SevenDigital) && responseMusic.Result.Response.Status == ResponseStatusType.Ok
                 && responseMusic.Result.Response.Releases.Releases != null)
                 foreach (Release t in responseMusic.Result.Response.Releases.Releases)
                     allMusicResultsForQuery.Add(t);
 
-            if (musicProviders.Contains(Provider.Aupeo) && ((Response)responseRadio.Result.Response).Status == ResponseStatusType.Ok
+            if (musicProviders.Contains(Provider.Aupeo) && responseRadio.Result.Response.Status == ResponseStatusType.Ok
                 && responseRadio.Result.Response.Artists.Artists != null)
                 foreach (Artist art in responseRadio.Result.Response.Artists.Artists)
                     allMusicResultsForQuery.Add(art);
 
             List<PlaceItem> allVideosResultsForQuery = new List<PlaceItem>();
-            if (videoProviders.Contains(Provider.Viewster) && ((Response)responseVideoViewster.Result.Response).Status == ResponseStatusType.Ok
+            if (videoProviders.Contains(Provider.Viewster) && responseVideoViewster.Result.Response.Status == ResponseStatusType.Ok
                 && responseVideoViewster.Result.Response.Videos.Videos != null)
                 foreach (Video t in responseVideoViewster.Result.Response.Videos.Videos)
                     allVideosResultsForQuery.Add(t);
 
-            if (videoProviders.Contains(Provider.Acetrax) && ((Response)responseVideo.Result.Response).Status == ResponseStatusType.Ok
+            if (videoProviders.Contains(Provider.Acetrax) && responseVideo.Result.Response.Status == ResponseStatusType.Ok
                 && responseVideo.Result.Response.Videos.Videos != null)
                 foreach (Video t in responseVideo.Result.Response.Videos.Videos)
                     allVideosResultsForQuery.Add(t);
@@ -102,9 +102,7 @@ namespace Places.Tapas.UI.Model
                 LoadGroup(responseBook.Result, o => o.Response.Books != null ? o.Response.Books.Books : new List<Book>(), resourceLoader.GetString("_ChannelBookPlaces"), Place.Book, ChannelsType.BookSearched, Provider.Unknown, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),
             };
 
-            var responseGroups = new List<ChannelGroup<HubItem>>(groups.Where(o => o != null && o.Items.Count() > 0));
-
-            return responseGroups;
+            return new List<ChannelGroup<HubItem>>(groups.Where(o => o != null && o.Items.Count() > 0));
         }
 
         public async Task<HubItem> GetItemById(Place place, ChannelsType channel, string itemId)
@@ -136,7 +134,6 @@ namespace Places.Tapas.UI.Model
                         return new HubItem(responseGenres.Response.Genres.Genres.Find((o) => o.Id.Equals(itemId)), channel, itemId, null);
                     }
                 }
-                Release release = new Release();
                 if (place == Place.Music)
                 {
                     var responseReleases = await new Release { Id = itemId }.GetDetails(1, 50);
@@ -146,7 +143,6 @@ namespace Places.Tapas.UI.Model
                     }
                 }
 
-                Video video = new Video();
                 if (place == Place.Video)
                 {
                     var responseVideos = await (channel == ChannelsType.AcetraxTags || channel == ChannelsType.AcetraxToplists ? new Video { Id = itemId }.GetAcetraxDetails() : new Video { Id = itemId }.GetViewsterDetails());
@@ -156,7 +152,6 @@ namespace Places.Tapas.UI.Model
                     }
                 }
 
-                Book book = new Book();
                 if (place == Place.Book)
                 {
                     var responseBooks = await new Book { Id = itemId }.GetDetails();

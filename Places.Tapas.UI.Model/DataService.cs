@@ -165,7 +165,7 @@ namespace Places.Tapas.UI.Model
         private static bool HasItems(ChannelGroup<HubItem> o)
         {
             // Null groups count as empty, so failed loads drop out of search results.
-            return o != null && ((IEnumerable<HubItem>)o).Count() > 0;
+            return o != null && o.Count() > 0;
         }
 
         public static async Task UpdateClientCountryAndLanguage()

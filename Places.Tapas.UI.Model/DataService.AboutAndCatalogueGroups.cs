@@ -130,8 +130,8 @@ namespace Places.Tapas.UI.Model
             await Task.WhenAll(task);
 
 
-            // The support group uses the static provider, so its items are shown as fixed content
-            // rather than pushed channels.
+            // The support group has no title and no More item, and keeps at most
+            // MAX_GENERIC_ITEMS_OCCURENCES items.
             var groups = new ChannelGroup<HubItem>[] {
                 LoadGroup(task.Result, o => o.Response.SupportItems.SupportItems, "", Place.Support, ChannelsType.SolvimexSupport, Provider.Solvimex, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES)
             };
@@ -212,8 +212,8 @@ namespace Places.Tapas.UI.Model
 
             ResourceLoader loader = new ResourceLoader();
 
-            // Top games use the static provider with the top list parameter, so their tiles open a
-            // fixed list rather than a pushed channel.
+            // Top games are the new games list under the ChannelTopGames title, with no More
+            // item.
             var groups = new ChannelGroup<HubItem>[] {
                     LoadGroup(task.Result, o => o.Response.Games.Games, loader.GetString("ChannelTopGames"), Place.Game, ChannelsType.WildtangentNew, Provider.Wildtangent, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES),  
                  };

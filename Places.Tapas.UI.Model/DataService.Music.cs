@@ -9,7 +9,7 @@ using Places.Framework.BusinessLogic.User;
 using Places.Framework.Model;
 using Windows.ApplicationModel.Resources;
 
-#region temp for refactor
+#region Model aliases
 
 using Release = Places.Framework.Model.Music.Release;
 using Station = Places.Framework.Model.Radio.Station;
@@ -17,18 +17,18 @@ using Genre = Places.Framework.Model.Radio.Genre;
 using Artist = Places.Framework.Model.Radio.Artist;
 using PlayList = Places.Framework.Model.MyMusic.PlayList;
 
-#endregion temp
+#endregion
 
 namespace Places.Tapas.UI.Model
 {
     /// <summary>
-    /// Creates a collection of sample items.
+    /// Builds the music and my music channel groups.
     /// </summary>
     public partial class DataService
     {
         public async Task<IEnumerable<ChannelGroup<HubItem>>> GetMusicChannels(object theme)
         {
-            // Create a list of each of the sample groups.
+            // Create a list of each of the music groups.
             var groups = new List<ChannelGroup<HubItem>>();
             var loader = new ResourceLoader();
 

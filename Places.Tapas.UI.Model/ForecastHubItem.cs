@@ -3,7 +3,7 @@ using Places.Framework.Model;
 
 namespace Places.Tapas.UI.Model {
     /// <summary>
-    /// Foreccast data
+    /// Forecast data
     /// </summary>
     public sealed class ForecastHubItem : HubItem {
         #region Constructors

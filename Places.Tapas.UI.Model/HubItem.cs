@@ -114,7 +114,7 @@ namespace Places.Tapas.UI.Model
             set { this.Detail.DetailUrl = value; }
         }
 
-        // Restored after Detail (members without an Order come first), as its setter writes through Detail.
+        // Read after Detail (members without an Order come first), as its setter writes through Detail.
         [DataMember(Order = 1)]
         public string Description
         {

@@ -70,7 +70,7 @@ namespace Places.Tapas.UI.Model
                 case Place.Support:
                     return GetSupportGroup(theme);
                 case Place.Service:
-                    return GetNewsGroup(theme);
+                    return GetServiceGroup(theme);
                 case Place.Weather:
                     return GetForecastChannels(theme);
                 default:

@@ -96,11 +96,11 @@ namespace Places.Tapas.UI.Model
         }
 
         /// <summary>
-        /// Get all the channels for group news
+        /// Get all the channels for group services
         /// </summary>
         /// <param name="theme">The theme of the tile</param>
         /// <returns>IEnumerable of channel groups</returns>
-        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetNewsGroup(object theme)
+        public async Task<IEnumerable<ChannelGroup<HubItem>>> GetServiceGroup(object theme)
         {
             Service service = new Service();
 
@@ -108,7 +108,7 @@ namespace Places.Tapas.UI.Model
             await Task.WhenAll(task);
 
 
-            // The news group is built with no title and at most MAX_GENERIC_ITEMS_OCCURENCES
+            // The service group is built with no title and at most MAX_GENERIC_ITEMS_OCCURENCES
             // items, taken from the services list of the response.
             var groups = new ChannelGroup<HubItem>[] { LoadGroup(task.Result, o => o.Response.Services.Services, "", Place.Service, ChannelsType.ArvatoService, Provider.Arvato, string.Empty, theme, false, MAX_GENERIC_ITEMS_OCCURENCES) };
             // A group that could not be built or has no items is removed, so an empty catalogue

@@ -86,7 +86,7 @@ namespace Places.Tapas.UI.Model
         /// update country and language when they are missing from the settings
         /// </summary>
         /// <returns></returns>
-        public async Task TurnGpsOnAndUpdateSettings()
+        public async Task UpdateMissingCountryAndLanguage()
         {
             // Either value being null or empty triggers a refresh of both; when both are present
             // nothing is requested.

@@ -83,7 +83,7 @@ namespace Places.Tests.ViewModel
             Windows.Storage.ApplicationData.Current.LocalSettings.Values.Remove("Country");
             DataService.providersForPlace = new List<PlaceProvider>();
 
-            await new DataService().TurnGpsOnAndUpdateSettings();
+            await new DataService().UpdateMissingCountryAndLanguage();
 
             string country = (await new Device().Get()).Response.Device.Country;
             Assert.False(string.IsNullOrEmpty(country));
